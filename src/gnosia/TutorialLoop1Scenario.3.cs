@@ -1,0 +1,6 @@
+namespace gnosia
+{
+    public partial class TutorialLoop1Scenario : ScenarioContents
+    {
+    }
+}
