@@ -27,15 +27,15 @@ public class TMProTest : MonoBehaviour
     private void Update()
     {
         controllerContext.MyUpdate();
-        if(controllerContext.IsButtonPressed(Button.L2))
+        if(controllerContext.IsButtonPressed(ControllerContext.kButtonL))
         {
-            // L2 steps to the next size, wrapping from 1920x1080 back to 960x540.
+            // The L button steps to the next size, wrapping from 1920x1080 back to 960x540.
             i = (i + 1) % 3;
             Screen.SetResolution(w[i] , h[i], full);
         }
-        else if(controllerContext.IsButtonPressed(Button.R3))
+        else if(controllerContext.IsButtonPressed(ControllerContext.kButtonR))
         {
-            // R3 toggles fullscreen and keeps the current size.
+            // The R button toggles fullscreen and keeps the current size.
             full = !full;
             Screen.SetResolution(w[i] , h[i], full);
         }

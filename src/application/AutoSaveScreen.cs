@@ -1,3 +1,4 @@
+using resource;
 using sce.SampleUtil.Input;
 using systemService.saveData;
 using systemService.trophy;
@@ -28,8 +29,8 @@ namespace application {
 			gameObject.SetActive(true);
 
 			m_saveDataManager = gameLogManager.m_saveDataManager;
-			// States: 0 saving, 1 success or acknowledged notice, 2 finished after notice, 3
-			// waiting on retry dialog, 99 hold timer, negatives failure.
+			// States: 0 saving, 1 success, 2 finished after notice, 3 waiting on retry dialog, 4
+			// waiting on notice dialog, 99 hold timer, negatives failure.
 			saveResult = 0;
 
 			SetPackedTexture(0, transform, "interface", "autoSave", 0, 100, new Vector2(825.75f, 506f));
@@ -73,7 +74,7 @@ namespace application {
 						NotifyFinish();
 					}
 				}
-				else if (saveResult == 1) {
+				else if (saveResult == 4) {
 					if (m_scriptParser.GetSelect() >= 0) {
 						m_scriptParser.RemoveScreen(60400);
 						saveResult = 2;
@@ -112,7 +113,7 @@ namespace application {
 						m_scriptParser.SetScreen(screen, 60400, false);
 						screen.SetDialogMessage(m_resourceManager.GetScreenText(0, 1), 1);
 
-						saveResult = 1;
+						saveResult = 4;
 					}
 				}
 			}

@@ -7,7 +7,6 @@ using systemService.trophy;
 using coreSystem;
 using resource;
 using setting;
-using math;
 using gnosia;
 
 namespace application {

@@ -158,7 +158,7 @@ internal class InfoRScreen : Screen
 						m_scriptParser.RemoveScreen(45000u);
 						m_scriptParser.RemoveScreen(45001u);
 						return true;
-					}, (float e) => true, manualEnd: false);
+					}, (float e) => true, b: false);
 				}
 				else if ((mydata.baseData.sce_flg & 0x4000000) > 0)
 				{

@@ -220,7 +220,7 @@ internal class InfoScreen : Screen
 					m_scriptParser.RemoveScreen(45000u);
 					m_scriptParser.RemoveScreen(45001u);
 					return true;
-				}, (float e) => true, manualEnd: false);
+				}, (float e) => true, b: false);
 			}
 		}
 		return 1;

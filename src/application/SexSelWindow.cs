@@ -3,21 +3,11 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using System;
 using coreSystem;
-using coreSystem.sys_data;
-using dataSystem;
-using dataSystem.system;
 using gnosia;
 using resource;
-using resource.table.elements;
-using rnd;
 using setting;
-using snd;
-using event_asset;
 using systemService.trophy;
-using systemService.unity;
-using coreSystem.sys_parser.glm_parser;
 using sce.SampleUtil.Input;
-using sce.SampleUtil.Guild;
 using util;
 
 namespace application {
@@ -102,7 +92,7 @@ namespace application {
                 // Confirm comes from the decide button, a left click caught by the hit areas, or a
                 // mouse-enter press while the pointer is over none of them. The !isOnPoint guard
                 // keeps a click on a hit area from being counted twice in one frame.
-                if (controllerContext.IsButtonPressed(ContKeyMenu.DECIDE) || isEnter || !isOnPoint && controllerContext.IsMouseEnterPressed() == true) {
+                if (controllerContext.IsButtonPressed(ControllerContext.kButtonCircle) || isEnter || !isOnPoint && controllerContext.IsMouseEnterPressed() == true) {
                     isEnter = false;
                     m_scriptParser.m_sm.PlaySe("se_select", 1f);
                     // The script reads select[0] as 1 to 3 for the three options and 0 for cancel,
@@ -110,7 +100,7 @@ namespace application {
                     m_scriptParser.select[0] = selectTgt + 1;
                     NotifyFinish(0f, 0, false);
                     isScreenEnd = true;
-                } else if (controllerContext.IsButtonPressed(ContKeyMenu.CANCEL)) {
+                } else if (controllerContext.IsButtonPressed(ControllerContext.kButtonCross)) {
                     m_scriptParser.select[0] = 0;
                     m_scriptParser.m_sm.PlaySe("se_cancel", 1f);
                     NotifyFinish(0f, 0, false);

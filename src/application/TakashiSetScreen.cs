@@ -546,7 +546,7 @@ namespace application
 					// Keyboard confirm is ignored while the name field is being typed in. Mouse
 					// click counts only when not over a hotspot, since hotspot clicks arrive
 					// through isEnter.
-					if (this.inputFieldState != TakashiSetScreen.InputFieldState.active && (controllerContext.IsButtonPressed(Buttons.ENTER) || this.isEnter || (!this.isOnPoint && controllerContext.IsMouseEnterPressed())))
+					if (this.inputFieldState != TakashiSetScreen.InputFieldState.active && (controllerContext.IsButtonPressed(global::sce.SampleUtil.Input.ControllerContext.kButtonCircle) || this.isEnter || (!this.isOnPoint && controllerContext.IsMouseEnterPressed())))
 					{
 						this.isEnter = false;
 						if (this.selectTgt == 0)
@@ -633,7 +633,7 @@ namespace application
 							}, true));
 						}
 					}
-					else if (this.inputFieldState != TakashiSetScreen.InputFieldState.active && (controllerContext.IsButtonPressed(Buttons.START) || this.isStart))
+					else if (this.inputFieldState != TakashiSetScreen.InputFieldState.active && (controllerContext.IsButtonPressed(global::sce.SampleUtil.Input.ControllerContext.kButtonStart) || this.isStart))
 					{
 						this.isStart = false;
 						if (this.m_spriteMap[1u].GetVisible())
@@ -676,7 +676,7 @@ namespace application
 					{
 						if (this.selectState == 1)
 						{
-							if (controllerContext.IsButtonPressed(Buttons.CANCEL))
+							if (controllerContext.IsButtonPressed(global::sce.SampleUtil.Input.ControllerContext.kButtonCross))
 							{
 								this.inputField.gameObject.SetActive(false);
 								this.inputFieldState = TakashiSetScreen.InputFieldState.inactive;

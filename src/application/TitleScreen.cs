@@ -2,11 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
 
-using gnosia.Data;
 using sce.SampleUtil.Input;
 using coreSystem;
 using system;
-using creen;
 using systemService.saveData;
 using systemService.trophy;
 using util;
@@ -233,7 +231,7 @@ namespace application
 						isScreenEnd = false;
 					}
 				}
-				else if (state == 98)
+				else if (state == 98 || state == 97)
 				{
 					if (m_scriptParser.GetSelect(0) >= 0)
 					{
@@ -355,7 +353,7 @@ namespace application
 							m_scriptParser.scriptQueue.Enqueue(new ScriptParser.Script(delegate (float e)
 							{
 								m_gameLogManager.UnloadData();
-								m_scriptParser.SetColorScreen(sp.m_rs.defColor_blueScr - 0x9f, 100, -1);
+								m_scriptParser.SetColorScreen(m_scriptParser.m_rs.defColor_blueScr - 0x9f, 100, -1);
 
 								m_scriptParser.SetScreen(setting.Setting.Screen.s_LoadSlot, 200, true);
 								return true;
@@ -373,7 +371,7 @@ namespace application
 							List<uint> fadeScreens = new List<uint>();
 							fadeScreens.Add(0);
 							m_scriptParser.SetFadeScreen(fadeScreens, 400, 0.21f, 0, false, false, true);
-							m_scriptParser.SetColorScreen(sp.m_rs.defColor_blueScr - 0x9f, 100, -1);
+							m_scriptParser.SetColorScreen(m_scriptParser.m_rs.defColor_blueScr - 0x9f, 100, -1);
 							m_scriptParser.LoadTexture("menu_option");
 							m_scriptParser.LoadTexture("menu_keyconfig");
 							m_scriptParser.WaitLoad();
@@ -416,7 +414,7 @@ namespace application
 						}
 						else if (selectTgt == selectMax - 1)
 						{
-							Application.Quit();
+							UnityEngine.Application.Quit();
 						}
 						// Blocks mouse input from this point until the queued transition has been
 						// processed.

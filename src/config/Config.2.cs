@@ -1,5 +1,3 @@
-using scripts.Atlas;
-using scripts.Sound;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

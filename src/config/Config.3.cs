@@ -2433,6 +2433,17 @@ namespace config {
 					new UnityEngine.Vector2 (0, 0),
 					new UnityEngine.Vector2(151,111), new System.Collections.Generic.Dictionary<string, UnityEngine.Vector2> (), 0f) }
 			});
+
+			//p01.png～p14.png、衣装違いのp02a.pngなど（立ち絵：シート全体の体と、その子の表情face0～face7）
+			foreach (string sheet in new string[] { "p01", "p02", "p03", "p04", "p05", "p06", "p07", "p08", "p09", "p10", "p11", "p12", "p13", "p14", "p02a", "p02b", "p02c", "p04a", "p05a", "p11a" }) {
+				System.Collections.Generic.Dictionary<string, UnityEngine.Vector2> faces = new System.Collections.Generic.Dictionary<string, UnityEngine.Vector2> ();
+				m_packedMap.Add (sheet, new System.Collections.Generic.Dictionary<string, PackedTexture> ());
+				for (int face = 0; face < 8; face++) {
+					faces.Add ("face" + face, new UnityEngine.Vector2 (0, 0));
+					m_packedMap[sheet].Add ("face" + face, new PackedTexture(new UnityEngine.Vector2 (0, 0), new UnityEngine.Vector2 (1280, 720), new System.Collections.Generic.Dictionary<string, UnityEngine.Vector2> (), 0f));
+				}
+				m_packedMap[sheet].Add ("body", new PackedTexture(new UnityEngine.Vector2 (0, 0), new UnityEngine.Vector2 (1280, 720), faces, 0f));
+			}
 		}
 	}
 }

@@ -313,7 +313,7 @@ namespace coreSystem
             i = 0;
 
             // 和文の場合
-            if (Setting.language == (int)Language.k_lang_JAPANESE)
+            if (Setting.language == (int)system.LanguageType.Japanese)
             {
                 do
                 {
@@ -514,7 +514,7 @@ namespace coreSystem
             {
                 str += s + "\n";
                 strNowList.Add(0);
-                if ((logType == (int)messageLogType.k_name || logType == (int)messageLogType.k_highLow || logType == (int)messageLogType.k_log) && shouldLog)
+                if ((logType == (int)messageLogType.messageLogType_Name || logType == (int)messageLogType.messageLogType_Dialog || logType == (int)messageLogType.messageLogType_Text) && shouldLog)
                     MessageLog.RecordLog((messageLogType)logType, s);
             }
         }

@@ -1,7 +1,6 @@
 using gnosia;
 using System.Collections.Generic;
 using UnityEngine;
-using static gnosia.gd;
 
 namespace gnosia
 {
@@ -41,7 +40,7 @@ namespace gnosia
             Chara[id].d_tokkiType = new List<int>() { 0, 1, 0, 0, 0, 1, 3 };   // 0理系,1文系,2芸術系,3その他
             // Called after the traits and before the stats, using this id and the value 6. Its
             // effect is defined outside this method.
-            SetColorData(id, 6);
+            gd.SetColorData(id, 6);
             // Six values in the fixed order strength, stamina, intelligence, willpower, speed,
             // luck. All three stat lists below use the same order and length, and every value here
             // lies between 0.01 and 0.99.

@@ -9,12 +9,6 @@ namespace gnosia
 {
 	internal partial class Data
 	{
-        /// <summary>
-        /// Shared table of character records; it must be allocated with at least eight entries
-        /// before SetRemnantLove runs, or indexing slot 7 throws.
-        /// </summary>
-        public static Data.CharaData[] Chara;
-
         public static void SetRemnantLove()
         {
             // By ref, so the assignment below writes into the array element itself rather than

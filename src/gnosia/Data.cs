@@ -44,7 +44,5 @@ namespace gnosia
 		}
 
 		public static ScriptParser sp;
-
-		public static Data.CharaData[] Chara;
 	}
 }

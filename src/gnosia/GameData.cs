@@ -107,6 +107,12 @@ namespace gnosia
 		public List<actionData> actionsDid = new List<actionData>();
 		public actionData actionDoIt;
 		public ulong actionFlg = 0;
+		//actionFlgのビット: 疑う、庇う、投票しろ、投票するな。最上位ビットは反論の強さを無効にする
+		public const ulong ACTION_FLAG_UTAGAI = 1ul << 1;
+		public const ulong ACTION_FLAG_KABAI = 1ul << 12;
+		public const ulong ACTION_FLAG_DOTOHYO = 1ul << 15;
+		public const ulong ACTION_FLAG_DONTTOHYO = 1ul << 16;
+		public const ulong ACTION_FLAG_NO_ALL = 1ul << 63;
 		public List<scenarioData> sceOn = new List<scenarioData>();
 
 		public List<nissiData> nissiList = new List<nissiData>();
@@ -154,6 +160,16 @@ namespace gnosia
 		/// ushort.
 		/// </summary>
 		public ushort[] peopleFlg = new ushort[15];
+		//peopleFlgの添字: 生存、候補(投票・容疑の対象になる人)、人間と判明した人
+		public const int PEOPLE_STATUS = 0;
+		public const int PEOPLE_VICTOM = 1;
+		public const int PEOPLE_REVEAL = 8;
+		//peopleFlgの添字: 生存、グノーシアと判明した人
+		public enum People
+		{
+			PEOPLE_ENABLE = 0,
+			PEOPLE_DEAD = 9,
+		}
 
 		public ushort[] yakuAliveNum = new ushort[9];
 		public ushort[] yakuAlivableNum = new ushort[9];
@@ -1875,10 +1891,10 @@ namespace gnosia
 		}
 
 		/// <summary>
-		/// absolute adds val directly. Otherwise the target's charm scales it by 0.3..1.0, and for
-		/// seats in buf[7] the buf[8] counter drops on gains (not below 0) and rises on losses.
+		/// b (absolute) adds val directly. Otherwise the target's charm scales it by 0.3..1.0, and
+		/// for seats in buf[7] the buf[8] counter drops on gains (not below 0) and rises on losses.
 		/// </summary>
-		public void ChangeFriend(int cid, int tgt, float val, bool absolute = false)
+		public void ChangeFriend(int cid, int tgt, float val, bool b = false)
 		{
 			if (cid < 0 || cid >= baseData.totalNum)
 			{
@@ -1888,7 +1904,7 @@ namespace gnosia
 			{
 				return;
 			}
-			if (absolute)
+			if (b)
 			{
 				chara[cid].friendship[tgt] += val;
 			}
@@ -2724,6 +2740,23 @@ namespace gnosia
 			public ushort ctuizuiP;
 			public float power;
 			public bool nullFlag;
+
+			public delegate void _EndFunc(ref scenarioData scenario, ref actionData action);
+			public _EndFunc mainFunc;
+			public string name;
+			public List<actionData> actionList;
+			public _EndFunc endFunc;
+
+			public scenarioData(float _power, int _flg, _EndFunc _mainFunc, string _name, List<actionData> _actionList, _EndFunc _endFunc) : this(0)
+			{
+				power = _power;
+				flg = (ushort)_flg;
+				mainFunc = _mainFunc;
+				name = _name;
+				actionList = _actionList;
+				endFunc = _endFunc;
+			}
+
 			public scenarioData(int _arg = 0)
 			{
 				id = -1;
@@ -2749,6 +2782,44 @@ namespace gnosia
 				power = 1.0f;
 				nullFlag = false;
 			}
+		}
+
+		//画面のレイヤー番号 (キャラ、コピー、フェード)
+		public enum E_GraphDrawPriority
+		{
+			drawp_hidewin = 20,
+			drawp_fade2 = 28,
+			drawp_fade = 30,
+		}
+
+		//character.bufの添字: 投票しろと言った相手、投票するなと言った相手、疑った相手
+		public enum CBufKind
+		{
+			buf_dotohyo = 1,
+			buf_donttohyo = 3,
+			buf_utagai = 16,
+		}
+
+		//日誌の種類 (RegNissiDataのnotOpen)。スキルの記録は11
+		public enum NississiKind
+		{
+			Yakusyo = 11,
+			My = 11,
+		}
+
+		//baseData.stateの値 (ループ開始、朝、ループ導入、議論)
+		public enum gameState_
+		{
+			startScenario = 0,
+			enter = 4,
+			roular = 5,
+			start = 8,
+		}
+
+		//baseData.phaseの値
+		public static class Phase
+		{
+			public const int ACTIONSELECT = 0;
 		}
 
 		public enum ScenarioState
@@ -2786,6 +2857,28 @@ namespace gnosia
 			public float cpower3;
 
 			public int type;
+
+			//日誌の種類 (RegNissiDataのnotOpen)
+			public enum Xtype
+			{
+				NissiJinroSk = 11,
+			}
+
+			public string name;
+			public scenarioData._EndFunc doFunc;
+			public uint flg;
+			public string nissi;
+
+			public actionData(int _type, string _name, int _mainP, scenarioData._EndFunc _doFunc, float _power, uint _flg, string _nissi) : this(0)
+			{
+				type = _type;
+				name = _name;
+				mainP = _mainP;
+				doFunc = _doFunc;
+				power = _power;
+				flg = _flg;
+				nissi = _nissi;
+			}
 
 			public actionData(int _arg = 0)
 			{
@@ -2982,10 +3075,10 @@ namespace gnosia
 		}
 
 		/// <summary>
-		/// Marks a scene image as seen. Unless sabunOnly, it also marks the scene and gives the
+		/// Marks a scene image as seen. Unless b (sabun only), it also marks the scene and gives the
 		/// event the next order slot the first time.
 		/// </summary>
-		public void RegMemEvent(int eventId, int sceneId, int childId, bool sabunOnly = false)
+		public void RegMemEvent(int eventId, int sceneId, int childId = 0, bool b = false)
 		{
 			//イベント回想の中のイメージ画像をセット
 			if (eventId < 0 || eventId >= 90
@@ -2996,10 +3089,10 @@ namespace gnosia
 			}
 
 			if (((int)baseData.memEventList[eventId].childImg[sceneId] & (1 << childId)) == 0
-			|| (((int)baseData.memEventList[eventId].sceneList & (1 << sceneId)) == 0 && !sabunOnly))
+			|| (((int)baseData.memEventList[eventId].sceneList & (1 << sceneId)) == 0 && !b))
 			{
 				baseData.memEventList[eventId].childImg[sceneId] |= (uint)(1 << childId);
-				if (!sabunOnly)
+				if (!b)
 				{
 					baseData.memEventList[eventId].sceneList |= (uint)(1 << sceneId);
 

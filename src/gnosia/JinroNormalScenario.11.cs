@@ -1,10 +1,8 @@
-using dataTable;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using gnosia;
 using coreSystem;
-using scenario;
 using Script = coreSystem.ScriptParser.Script;
 
 namespace gnosia

@@ -4,6 +4,11 @@ namespace gnosia
 {
 	public partial class JinroNormalScenario : ScenarioContents
 	{
+		// One instance of each nested class that holds action bodies.
+		private static readonly ActionHandlers actionHandlers = new ActionHandlers();
+		private static readonly ac acActions = new ac();
+		private static readonly NissiActions nissiActions = new NissiActions();
+
 		/// <summary>
 		/// Builds this scenario's settings and its ordered action list. The masks below are only
 		/// ever assigned, never computed, so the bit layouts described in these comments are the
@@ -57,9 +62,9 @@ namespace gnosia
 			item.shoudShowCommandName = true;
 			item.needSelect = 1;
 			item.SelectUser = SelectUserAction1;
-			item.DoIt = DoItAction1;
-			item.DoAfter = DoAfterAction1;
-			item.FinAtHere = FinAtHereAction1;
+			item.DoIt = actionHandlers.SuspectStart;
+			item.DoAfter = actionHandlers.SuspectResult;
+			item.FinAtHere = actionHandlers.SuspectEnd;
 			item.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 1),
@@ -86,10 +91,10 @@ namespace gnosia
 			item2.forceForward = false;
 			item2.name = Data.sp.m_rs.GetScenarioBaseText(4, 9);
 			item2.needSelect = 0;
-			item2.SelectUser = SelectUserAction2;
-			item2.DoIt = DoItAction2;
-			item2.DoAfter = DoAfterAction2;
-			item2.FinAtHere = FinAtHereAction2;
+			item2.SelectUser = actionHandlers.FollowSuspectSelect;
+			item2.DoIt = actionHandlers.FollowSuspectStart;
+			item2.DoAfter = actionHandlers.FollowSuspectResult;
+			item2.FinAtHere = actionHandlers.FollowSuspectEnd;
 			actions.Add(item2);
 			ActionContents item3 = default(ActionContents);
 			item3.Initialize();
@@ -103,10 +108,10 @@ namespace gnosia
 			item3.name = Data.sp.m_rs.GetScenarioBaseText(4, 10);
 			item3.shoudShowCommandName = true;
 			item3.needSelect = 0;
-			item3.SelectUser = SelectUserAction3;
-			item3.DoIt = DoItAction3;
-			item3.DoAfter = DoAfterAction3;
-			item3.FinAtHere = FinAtHereAction3;
+			item3.SelectUser = actionHandlers.HanronSelect;
+			item3.DoIt = actionHandlers.HanronExecute;
+			item3.DoAfter = actionHandlers.HanronRegisterLog;
+			item3.FinAtHere = actionHandlers.HanronEnd;
 			item3.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 11),
@@ -123,10 +128,10 @@ namespace gnosia
 			item4.forceForward = false;
 			item4.name = Data.sp.m_rs.GetScenarioBaseText(4, 13);
 			item4.needSelect = 0;
-			item4.SelectUser = SelectUserAction4;
-			item4.DoIt = DoItAction4;
-			item4.DoAfter = DoAfterAction4;
-			item4.FinAtHere = FinAtHereAction4;
+			item4.SelectUser = actionHandlers.HanronTuizuiSelect;
+			item4.DoIt = actionHandlers.HanronTuizuiExecute;
+			item4.DoAfter = actionHandlers.HanronTuizuiRegisterLog;
+			item4.FinAtHere = actionHandlers.HanronTuizuiEnd;
 			actions.Add(item4);
 			ActionContents item5 = default(ActionContents);
 			item5.Initialize();
@@ -139,10 +144,10 @@ namespace gnosia
 			item5.name = Data.sp.m_rs.GetScenarioBaseText(4, 14);
 			item5.shoudShowCommandName = true;
 			item5.needSelect = 0;
-			item5.SelectUser = SelectUserAction5;
-			item5.DoIt = DoItAction5;
-			item5.DoAfter = DoAfterAction5;
-			item5.FinAtHere = FinAtHereAction5;
+			item5.SelectUser = actionHandlers.SuspectedSelect;
+			item5.DoIt = actionHandlers.SuspectedExecute;
+			item5.DoAfter = actionHandlers.SuspectedRegisterLog;
+			item5.FinAtHere = actionHandlers.SuspectedEnd;
 			actions.Add(item5);
 			ActionContents item6 = default(ActionContents);
 			item6.Initialize();
@@ -157,10 +162,10 @@ namespace gnosia
 			item6.name = Data.sp.m_rs.GetScenarioBaseText(4, 15);
 			item6.shoudShowCommandName = true;
 			item6.needSelect = 1;
-			item6.SelectUser = SelectUserAction6;
-			item6.DoIt = DoItAction6;
-			item6.DoAfter = DoAfterAction6;
-			item6.FinAtHere = FinAtHereAction6;
+			item6.SelectUser = actionHandlers.DefendSelect;
+			item6.DoIt = aya;
+			item6.DoAfter = ayb;
+			item6.FinAtHere = ayc;
 			item6.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 16),
@@ -178,10 +183,10 @@ namespace gnosia
 			item7.forceForward = false;
 			item7.name = Data.sp.m_rs.GetScenarioBaseText(4, 19);
 			item7.needSelect = 0;
-			item7.SelectUser = SelectUserAction7;
-			item7.DoIt = DoItAction7;
-			item7.DoAfter = DoAfterAction7;
-			item7.FinAtHere = FinAtHereAction7;
+			item7.SelectUser = ayd;
+			item7.DoIt = aye;
+			item7.DoAfter = ayf;
+			item7.FinAtHere = ayg;
 			actions.Add(item7);
 			ActionContents item8 = default(ActionContents);
 			item8.Initialize();
@@ -194,10 +199,10 @@ namespace gnosia
 			item8.name = Data.sp.m_rs.GetScenarioBaseText(4, 20);
 			item8.shoudShowCommandName = true;
 			item8.needSelect = 0;
-			item8.SelectUser = SelectUserAction8;
-			item8.DoIt = DoItAction8;
-			item8.DoAfter = DoAfterAction8;
-			item8.FinAtHere = FinAtHereAction8;
+			item8.SelectUser = ayh;
+			item8.DoIt = ayi;
+			item8.DoAfter = ayj;
+			item8.FinAtHere = ayk;
 			item8.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 21)
@@ -215,10 +220,10 @@ namespace gnosia
 			item9.forceForward = false;
 			item9.name = Data.sp.m_rs.GetScenarioBaseText(4, 22);
 			item9.needSelect = 0;
-			item9.SelectUser = SelectUserAction9;
-			item9.DoIt = DoItAction9;
-			item9.DoAfter = DoAfterAction9;
-			item9.FinAtHere = FinAtHereAction9;
+			item9.SelectUser = ayl;
+			item9.DoIt = acActions.aym;
+			item9.DoAfter = acActions.ayn;
+			item9.FinAtHere = acActions.ayo;
 			actions.Add(item9);
 			ActionContents item10 = default(ActionContents);
 			item10.Initialize();
@@ -231,10 +236,10 @@ namespace gnosia
 			item10.name = Data.sp.m_rs.GetScenarioBaseText(4, 23);
 			item10.shoudShowCommandName = true;
 			item10.needSelect = 0;
-			item10.SelectUser = SelectUserAction10;
-			item10.DoIt = DoItAction10;
-			item10.DoAfter = DoAfterAction10;
-			item10.FinAtHere = FinAtHereAction10;
+			item10.SelectUser = acActions.ayp;
+			item10.DoIt = acActions.ayq;
+			item10.DoAfter = acActions.ayr;
+			item10.FinAtHere = acActions.ays;
 			actions.Add(item10);
 			ActionContents item11 = default(ActionContents);
 			item11.Initialize();
@@ -249,10 +254,10 @@ namespace gnosia
 			item11.name = Data.sp.m_rs.GetScenarioBaseText(4, 24);
 			item11.shoudShowCommandName = true;
 			item11.needSelect = 0;
-			item11.SelectUser = SelectUserAction11;
-			item11.DoIt = DoItAction11;
-			item11.DoAfter = DoAfterAction11;
-			item11.FinAtHere = FinAtHereAction11;
+			item11.SelectUser = acActions.ayt;
+			item11.DoIt = acActions.ayu;
+			item11.DoAfter = acActions.ayv;
+			item11.FinAtHere = acActions.ayw;
 			item11.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 25)
@@ -271,10 +276,10 @@ namespace gnosia
 			item12.forceForward = false;
 			item12.name = Data.sp.m_rs.GetScenarioBaseText(4, 26);
 			item12.needSelect = 0;
-			item12.SelectUser = SelectUserAction12;
-			item12.DoIt = DoItAction12;
-			item12.DoAfter = DoAfterAction12;
-			item12.FinAtHere = FinAtHereAction12;
+			item12.SelectUser = acActions.ayx;
+			item12.DoIt = acActions.ayy;
+			item12.DoAfter = acActions.azf;
+			item12.FinAtHere = acActions.azg;
 			actions.Add(item12);
 			ActionContents item13 = default(ActionContents);
 			item13.Initialize();
@@ -290,7 +295,7 @@ namespace gnosia
 			item13.SelectUser = SelectUserAction13;
 			item13.DoIt = DoItAction13;
 			item13.DoAfter = DoAfterAction13;
-			item13.FinAtHere = FinAtHereAction13;
+			item13.FinAtHere = _P_365;
 			item13.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 28)
@@ -312,9 +317,9 @@ namespace gnosia
 			item14.needSelect = 0;
 			item14.priority = 10;
 			item14.SelectUser = SelectUserAction14;
-			item14.DoIt = DoItAction14;
-			item14.DoAfter = DoAfterAction14;
-			item14.FinAtHere = FinAtHereAction14;
+			item14.DoIt = acActions.DoCounterCo;
+			item14.DoAfter = acActions.FinishCounterCo;
+			item14.FinAtHere = acActions.EndCounterCo;
 			item14.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 30)
@@ -333,10 +338,10 @@ namespace gnosia
 			item15.name = Data.sp.m_rs.GetScenarioBaseText(4, 31);
 			item15.shoudShowCommandName = true;
 			item15.needSelect = 3;
-			item15.SelectUser = SelectUserAction15;
-			item15.DoIt = DoItAction15;
-			item15.DoAfter = DoAfterAction15;
-			item15.FinAtHere = FinAtHereAction15;
+			item15.SelectUser = acActions.SelectCoRequest;
+			item15.DoIt = acActions.DoCoRequest;
+			item15.DoAfter = acActions.FinishCoRequest;
+			item15.FinAtHere = acActions.EndCoRequest;
 			item15.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 32)
@@ -354,10 +359,10 @@ namespace gnosia
 			item16.name = Data.sp.m_rs.GetScenarioBaseText(4, 33);
 			item16.shoudShowCommandName = true;
 			item16.needSelect = 0;
-			item16.SelectUser = SelectUserAction16;
-			item16.DoIt = DoItAction16;
-			item16.DoAfter = DoAfterAction16;
-			item16.FinAtHere = FinAtHereAction16;
+			item16.SelectUser = acActions.SelectCo;
+			item16.DoIt = acActions.DoCo;
+			item16.DoAfter = _P_364;
+			item16.FinAtHere = _P_365;
 			item16.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 34)
@@ -374,10 +379,10 @@ namespace gnosia
 			item17.forceForward = false;
 			item17.name = Data.sp.m_rs.GetScenarioBaseText(4, 35);
 			item17.needSelect = -1;
-			item17.SelectUser = SelectUserAction17;
-			item17.DoIt = DoItAction17;
-			item17.DoAfter = DoAfterAction17;
-			item17.FinAtHere = FinAtHereAction17;
+			item17.SelectUser = _P_367;
+			item17.DoIt = _P_368;
+			item17.DoAfter = _P_369;
+			item17.FinAtHere = _P_370;
 			actions.Add(item17);
 			ActionContents item18 = default(ActionContents);
 			item18.Initialize();
@@ -391,10 +396,10 @@ namespace gnosia
 			item18.name = Data.sp.m_rs.GetScenarioBaseText(4, 37);
 			item18.shoudShowCommandName = true;
 			item18.needSelect = 1;
-			item18.SelectUser = SelectUserAction18;
-			item18.DoIt = DoItAction18;
-			item18.DoAfter = DoAfterAction18;
-			item18.FinAtHere = FinAtHereAction18;
+			item18.SelectUser = _P_371;
+			item18.DoIt = _P_372;
+			item18.DoAfter = _P_373;
+			item18.FinAtHere = _P_374;
 			item18.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 39),
@@ -412,10 +417,10 @@ namespace gnosia
 			item19.name = Data.sp.m_rs.GetScenarioBaseText(4, 41);
 			item19.shoudShowCommandName = true;
 			item19.needSelect = 1;
-			item19.SelectUser = SelectUserAction19;
-			item19.DoIt = DoItAction19;
-			item19.DoAfter = DoAfterAction19;
-			item19.FinAtHere = FinAtHereAction19;
+			item19.SelectUser = _P_375;
+			item19.DoIt = _P_376;
+			item19.DoAfter = nissiActions.NissiSecretDo;
+			item19.FinAtHere = nissiActions.NissiSecretSet;
 			item19.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 43),
@@ -441,10 +446,10 @@ namespace gnosia
 			item20.name = Data.sp.m_rs.GetScenarioBaseText(4, 50);
 			item20.shoudShowCommandName = true;
 			item20.needSelect = 0;
-			item20.SelectUser = SelectUserAction20;
-			item20.DoIt = DoItAction20;
-			item20.DoAfter = DoAfterAction20;
-			item20.FinAtHere = FinAtHereAction20;
+			item20.SelectUser = nissiActions.NissiSecretMove;
+			item20.DoIt = nissiActions.NissiSecretScene;
+			item20.DoAfter = nissiActions.NissiPollutionDo;
+			item20.FinAtHere = nissiActions.NissiPollutionSet;
 			item20.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 51)
@@ -461,10 +466,10 @@ namespace gnosia
 			item21.name = Data.sp.m_rs.GetScenarioBaseText(4, 52);
 			item21.shoudShowCommandName = true;
 			item21.needSelect = 0;
-			item21.SelectUser = SelectUserAction21;
-			item21.DoIt = DoItAction21;
-			item21.DoAfter = DoAfterAction21;
-			item21.FinAtHere = FinAtHereAction21;
+			item21.SelectUser = nissiActions.NissiPollutionMove;
+			item21.DoIt = nissiActions.NissiPollutionScene;
+			item21.DoAfter = nissiActions.NissiSuspiciousDo;
+			item21.FinAtHere = nissiActions.NissiSuspiciousSet;
 			item21.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 53)
@@ -481,10 +486,10 @@ namespace gnosia
 			item22.name = Data.sp.m_rs.GetScenarioBaseText(4, 54);
 			item22.shoudShowCommandName = true;
 			item22.needSelect = 0;
-			item22.SelectUser = SelectUserAction22;
-			item22.DoIt = DoItAction22;
-			item22.DoAfter = DoAfterAction22;
-			item22.FinAtHere = FinAtHereAction22;
+			item22.SelectUser = nissiActions.NissiSuspiciousMove;
+			item22.DoIt = nissiActions.NissiSuspiciousScene;
+			item22.DoAfter = nissiActions.NissiExposedDo;
+			item22.FinAtHere = nissiActions.NissiExposedSet;
 			item22.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 55)
@@ -501,10 +506,10 @@ namespace gnosia
 			item23.name = Data.sp.m_rs.GetScenarioBaseText(4, 56);
 			item23.shoudShowCommandName = true;
 			item23.needSelect = 0;
-			item23.SelectUser = SelectUserAction23;
-			item23.DoIt = DoItAction23;
-			item23.DoAfter = DoAfterAction23;
-			item23.FinAtHere = FinAtHereAction23;
+			item23.SelectUser = nissiActions.NissiExposedMove;
+			item23.DoIt = nissiActions.NissiExposedScene;
+			item23.DoAfter = nissiActions.NissiSuspiciousReplyDo;
+			item23.FinAtHere = nissiActions.NissiSuspiciousReplySet;
 			item23.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 57)
@@ -523,10 +528,10 @@ namespace gnosia
 			item24.forceForward = false;
 			item24.name = Data.sp.m_rs.GetScenarioBaseText(4, 58);
 			item24.needSelect = 0;
-			item24.SelectUser = SelectUserAction24;
+			item24.SelectUser = nissiActions.NissiSuspiciousReplyMove;
 			item24.DoIt = DoItAction24;
 			item24.DoAfter = DoAfterAction24;
-			item24.FinAtHere = FinAtHereAction24;
+			item24.FinAtHere = nissiActions.NissiSuspiciousReplySet;
 			actions.Add(item24);
 			ActionContents item25 = default(ActionContents);
 			item25.Initialize();
@@ -541,8 +546,8 @@ namespace gnosia
 			item25.needSelect = -1;
 			item25.SelectUser = SelectUserAction25;
 			item25.DoIt = DoItAction25;
-			item25.DoAfter = DoAfterAction25;
-			item25.FinAtHere = FinAtHereAction25;
+			item25.DoAfter = _P_369;
+			item25.FinAtHere = nissiActions.NissiSuspiciousReplySet;
 			actions.Add(item25);
 			ActionContents item26 = default(ActionContents);
 			item26.Initialize();
@@ -560,7 +565,7 @@ namespace gnosia
 			item26.SelectUser = SelectUserAction26;
 			item26.DoIt = DoItAction26;
 			item26.DoAfter = DoAfterAction26;
-			item26.FinAtHere = FinAtHereAction26;
+			item26.FinAtHere = _P_365;
 			actions.Add(item26);
 			ActionContents item27 = default(ActionContents);
 			item27.Initialize();
@@ -577,8 +582,8 @@ namespace gnosia
 			item27.needSelect = 0;
 			item27.SelectUser = SelectUserAction27;
 			item27.DoIt = DoItAction27;
-			item27.DoAfter = DoAfterAction27;
-			item27.FinAtHere = FinAtHereAction27;
+			item27.DoAfter = acActions.azf;
+			item27.FinAtHere = acActions.azg;
 			actions.Add(item27);
 			ActionContents item28 = default(ActionContents);
 			item28.Initialize();
@@ -593,7 +598,7 @@ namespace gnosia
 			item28.SelectUser = SelectUserAction28;
 			item28.DoIt = DoItAction28;
 			item28.DoAfter = DoAfterAction28;
-			item28.FinAtHere = FinAtHereAction28;
+			item28.FinAtHere = _P_370;
 			actions.Add(item28);
 			ActionContents item29 = default(ActionContents);
 			item29.Initialize();
@@ -614,7 +619,7 @@ namespace gnosia
 			item29.SelectUser = SelectUserAction29;
 			item29.DoIt = DoItAction29;
 			item29.DoAfter = DoAfterAction29;
-			item29.FinAtHere = FinAtHereAction29;
+			item29.FinAtHere = _P_365;
 			item29.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 67)

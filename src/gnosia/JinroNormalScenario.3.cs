@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Rewired;
 using UnityEngine;
-using core;
 using coreSystem;
-using dataUtil;
 using setting;
 using UnityEngine.UI;
 using util;
@@ -627,7 +625,7 @@ namespace gnosia
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void DefendSelect(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void HanronSelect(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				int mainP = (int)Data.gd.actionsDid[(int)Data.gd.doFinishNum].mainP;
 				ad.targetP = Data.gd.actionsDid[(int)Data.gd.doFinishNum].targetP;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using gs;
 using setting;
 using UnityEngine;
 using util;

@@ -472,7 +472,7 @@ namespace gnosia
 				Data.sp.WaitText(50u, "test");
 				Data.sp.scriptQueue.Enqueue(new(_ =>
 				{
-					Data.sp.m_sm.FadeBgm();
+					Data.sp.m_sm.FadeBgm(-1f, 1f, 1f);
 					Data.sp.SetColorScreen(uint.MaxValue, 50000u);
 					return true;
 				}, _ => true));

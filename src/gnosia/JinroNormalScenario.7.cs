@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using setting;
 using coreSystem;
-using frontierSP;
 using util;
 using static setting.Setting;
 

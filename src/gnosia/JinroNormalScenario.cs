@@ -4,7 +4,7 @@ namespace gnosia
 /// Defers opening, closing and updating entirely to ScenarioContents and adds no per-frame
 /// behaviour.
 /// </summary>
-public class JinroNormalScenario : ScenarioContents
+public partial class JinroNormalScenario : ScenarioContents
 {
 
 	public override bool CanOpen( ref GameData gd )

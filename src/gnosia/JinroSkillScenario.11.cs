@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Rewired;
 using UnityEngine;
-using csDef;
 using util;
 using setting;
 using coreSystem;
@@ -499,7 +498,7 @@ namespace gnosia
 
             // This records a journal entry. The high nibble of the byte is the actor's public
             // role, so the role must fit in 4 bits and the actor index in the low 4 bits.
-            Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (ushort)GameData.NississiKind.Yakusyo
+            Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (byte)GameData.NississiKind.Yakusyo
 
                 , (byte)(((byte)Data.gd.chara[ad.mainP].p_yaku << 4) | ad.mainP)
 
@@ -754,7 +753,7 @@ namespace gnosia
 
         {
 
-            Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (ushort)GameData.NississiKind.Yakusyo
+            Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (byte)GameData.NississiKind.Yakusyo
 
                 , (byte)(((byte)Data.gd.chara[ad.mainP].p_yaku << 4) | ad.mainP)
 
@@ -863,11 +862,11 @@ namespace gnosia
 
                 || ((Data.gd.peopleFlg[GameData.PEOPLE_REVEAL] | Data.gd.peopleFlg[9]) >> ad.targetP & 1) > 0
 
-                || ((int)Data.gd.chara[ad.mainP].i_yaku <= (int)csDef.E_i_yaku.nomal_max
+                || ((int)Data.gd.chara[ad.mainP].i_yaku <= (int)Setting.Yakuwari.y_SinnyuuKonnpa
 
                     && (Data.gd.chara[ad.mainP].i_rate[ad.targetP] >= 1 || Data.gd.chara[ad.mainP].i_enemyRate[ad.targetP] <= 0))
 
-                || (int)Data.gd.chara[ad.mainP].i_yaku > (int)csDef.E_i_yaku.nomal_max
+                || (int)Data.gd.chara[ad.mainP].i_yaku > (int)Setting.Yakuwari.y_SinnyuuKonnpa
 
                     && Data.gd.chara[ad.mainP].p_enemyRate[ad.targetP] <= 0)
 
@@ -1096,7 +1095,7 @@ namespace gnosia
 
         {
 
-            Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (ushort)GameData.NississiKind.My
+            Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (byte)GameData.NississiKind.My
 
                 , (byte)(((byte)Data.gd.chara[ad.mainP].p_yaku << 4) | ad.mainP)
 

@@ -4,6 +4,11 @@ namespace gnosia
 {
     public partial class JinroSkillScenario : ScenarioContents
     {
+        // One instance of each nested class that holds action bodies.
+        private static readonly ae aeActions = new ae();
+        private static readonly SkillSteps skillSteps = new SkillSteps();
+        private static readonly SkillActions skillActions = new SkillActions();
+
         /// <summary>
         /// Fills in this scenario's open/close conditions and its action table. The 64-bit values
         /// are bit sets. Where a mask is written as a large decimal, the notes give the bits it
@@ -66,8 +71,8 @@ namespace gnosia
             item.name = Data.sp.m_rs.GetScenarioBaseText(16, 0);
             item.shoudShowCommandName = true;
             item.needSelect = 0;
-            // The four delegates are bound to methods of this class. Renaming or removing any of
-            // them breaks this table at compile time.
+            // The four delegates are bound to methods of this class or of its nested step
+            // classes. Renaming or removing any of them breaks this table at compile time.
             item.SelectUser = new ActionContents._SelectUser(this.SkillSelect);
             item.DoIt = new ActionContents._DoIt(this.SkillDoitFirst);
             item.DoAfter = new ActionContents._DoAfter(this.SkillDoitLast);
@@ -109,7 +114,7 @@ namespace gnosia
             item3.SelectUser = new ActionContents._SelectUser(this.ShieldUseSelect);
             item3.DoIt = new ActionContents._DoIt(this.ShieldUseDoitFirst);
             item3.DoAfter = new ActionContents._DoAfter(this.ShieldUseDoitLast);
-            item3.FinAtHere = new ActionContents._FinAtHere(this.ShieldUseDoitHere);
+            item3.FinAtHere = new ActionContents._FinAtHere(aeActions.blf);
             this.actions.Add(item3);
             ActionContents item4 = default(ActionContents);
             item4.Initialize();
@@ -123,10 +128,10 @@ namespace gnosia
             item4.shoudShowCommandName = true;
             item4.name = Data.sp.m_rs.GetScenarioBaseText(16, 7);
             item4.needSelect = 0;
-            item4.SelectUser = new ActionContents._SelectUser(this.OtherOkSelect);
-            item4.DoIt = new ActionContents._DoIt(this.OtherOkDoitFirst);
-            item4.DoAfter = new ActionContents._DoAfter(this.OtherOkDoitLast);
-            item4.FinAtHere = new ActionContents._FinAtHere(this.OtherOkDoitHere);
+            item4.SelectUser = new ActionContents._SelectUser(aeActions.blg);
+            item4.DoIt = new ActionContents._DoIt(aeActions.blh);
+            item4.DoAfter = new ActionContents._DoAfter(aeActions.bli);
+            item4.FinAtHere = new ActionContents._FinAtHere(aeActions.blj);
             item4.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 8)};
             this.actions.Add(item4);
             ActionContents item5 = default(ActionContents);
@@ -141,10 +146,10 @@ namespace gnosia
             item5.forceForward = false;
             item5.name = Data.sp.m_rs.GetScenarioBaseText(16, 9);
             item5.needSelect = -1;
-            item5.SelectUser = new ActionContents._SelectUser(this.OtherNgSelect);
-            item5.DoIt = new ActionContents._DoIt(this.OtherNgDoitFirst);
-            item5.DoAfter = new ActionContents._DoAfter(this.OtherNgDoitLast);
-            item5.FinAtHere = new ActionContents._FinAtHere(this.OtherNgDoitHere);
+            item5.SelectUser = new ActionContents._SelectUser(aeActions.blk);
+            item5.DoIt = new ActionContents._DoIt(aeActions.bll);
+            item5.DoAfter = new ActionContents._DoAfter(aeActions.blm);
+            item5.FinAtHere = new ActionContents._FinAtHere(aeActions.bln);
             this.actions.Add(item5);
             ActionContents item6 = default(ActionContents);
             item6.Initialize();
@@ -158,10 +163,10 @@ namespace gnosia
             item6.name = Data.sp.m_rs.GetScenarioBaseText(16, 10);
             item6.shoudShowCommandName = true;
             item6.needSelect = 0;
-            item6.SelectUser = new ActionContents._SelectUser(this.DangerSelect);
-            item6.DoIt = new ActionContents._DoIt(this.DangerDoitFirst);
-            item6.DoAfter = new ActionContents._DoAfter(this.DangerDoitLast);
-            item6.FinAtHere = new ActionContents._FinAtHere(this.DangerDoitHere);
+            item6.SelectUser = new ActionContents._SelectUser(aeActions.blo);
+            item6.DoIt = new ActionContents._DoIt(aeActions.blp);
+            item6.DoAfter = new ActionContents._DoAfter(aeActions.blq);
+            item6.FinAtHere = new ActionContents._FinAtHere(aeActions.blr);
             // This is the only action with three log lines in nissi (texts 11, 12 and 13).
             item6.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 11), Data.sp.m_rs.GetScenarioBaseText(16, 12), Data.sp.m_rs.GetScenarioBaseText(16, 13)};
             this.actions.Add(item6);
@@ -176,10 +181,10 @@ namespace gnosia
             item7.forceForward = false;
             item7.name = Data.sp.m_rs.GetScenarioBaseText(16, 14);
             item7.needSelect = 0;
-            item7.SelectUser = new ActionContents._SelectUser(this.OtherTamaSelect);
-            item7.DoIt = new ActionContents._DoIt(this.OtherTamaDoitFirst);
-            item7.DoAfter = new ActionContents._DoAfter(this.OtherTamaDoitLast);
-            item7.FinAtHere = new ActionContents._FinAtHere(this.OtherTamaDoitHere);
+            item7.SelectUser = new ActionContents._SelectUser(aeActions.bls);
+            item7.DoIt = new ActionContents._DoIt(aeActions.blt);
+            item7.DoAfter = new ActionContents._DoAfter(aeActions.blu);
+            item7.FinAtHere = new ActionContents._FinAtHere(aeActions.blv);
             this.actions.Add(item7);
             ActionContents item8 = default(ActionContents);
             item8.Initialize();
@@ -193,10 +198,10 @@ namespace gnosia
             item8.shoudShowCommandName = true;
             item8.name = Data.sp.m_rs.GetScenarioBaseText(16, 15);
             item8.needSelect = 0;
-            item8.SelectUser = new ActionContents._SelectUser(this.TamaKunSelect);
-            item8.DoIt = new ActionContents._DoIt(this.TamaKunDoitFirst);
-            item8.DoAfter = new ActionContents._DoAfter(this.TamaKunDoitLast);
-            item8.FinAtHere = new ActionContents._FinAtHere(this.TamaKunDoitHere);
+            item8.SelectUser = new ActionContents._SelectUser(aeActions.blw);
+            item8.DoIt = new ActionContents._DoIt(aeActions.blx);
+            item8.DoAfter = new ActionContents._DoAfter(aeActions.bly);
+            item8.FinAtHere = new ActionContents._FinAtHere(aeActions.blz);
             this.actions.Add(item8);
             ActionContents item9 = default(ActionContents);
             item9.Initialize();
@@ -208,10 +213,10 @@ namespace gnosia
             item9.forceForward = false;
             item9.name = Data.sp.m_rs.GetScenarioBaseText(16, 16);
             item9.needSelect = -1;
-            item9.SelectUser = new ActionContents._SelectUser(this.TamaKunNgSelect);
-            item9.DoIt = new ActionContents._DoIt(this.TamaKunNgDoitFirst);
-            item9.DoAfter = new ActionContents._DoAfter(this.TamaKunNgDoitLast);
-            item9.FinAtHere = new ActionContents._FinAtHere(this.TamaKunNgDoitHere);
+            item9.SelectUser = new ActionContents._SelectUser(aeActions.bma);
+            item9.DoIt = new ActionContents._DoIt(aeActions.bmb);
+            item9.DoAfter = new ActionContents._DoAfter(aeActions.bmc);
+            item9.FinAtHere = new ActionContents._FinAtHere(aeActions.bmd);
             this.actions.Add(item9);
             ActionContents item10 = default(ActionContents);
             item10.Initialize();
@@ -226,10 +231,10 @@ namespace gnosia
             item10.shoudShowCommandName = true;
             // needSelect 4 is used only here. Its meaning lies in the selection code.
             item10.needSelect = 4;
-            item10.SelectUser = new ActionContents._SelectUser(this.SpySelect);
-            item10.DoIt = new ActionContents._DoIt(this.SpyDoitFirst);
-            item10.DoAfter = new ActionContents._DoAfter(this.SpyDoitLast);
-            item10.FinAtHere = new ActionContents._FinAtHere(this.SpyDoitHere);
+            item10.SelectUser = new ActionContents._SelectUser(aeActions.bme);
+            item10.DoIt = new ActionContents._DoIt(aeActions.bmf);
+            item10.DoAfter = new ActionContents._DoAfter(aeActions.bmk);
+            item10.FinAtHere = new ActionContents._FinAtHere(aeActions.bml);
             item10.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 21)};
             this.actions.Add(item10);
             ActionContents item11 = default(ActionContents);
@@ -243,10 +248,10 @@ namespace gnosia
             item11.forceForward = false;
             item11.name = Data.sp.m_rs.GetScenarioBaseText(16, 22);
             item11.needSelect = 0;
-            item11.SelectUser = new ActionContents._SelectUser(this.SpyOkSelect);
-            item11.DoIt = new ActionContents._DoIt(this.SpyOkDoitFirst);
-            item11.DoAfter = new ActionContents._DoAfter(this.SpyOkDoitLast);
-            item11.FinAtHere = new ActionContents._FinAtHere(this.SpyOkDoitHere);
+            item11.SelectUser = new ActionContents._SelectUser(aeActions.bmm);
+            item11.DoIt = new ActionContents._DoIt(aeActions.bmn);
+            item11.DoAfter = new ActionContents._DoAfter(aeActions.bmo);
+            item11.FinAtHere = new ActionContents._FinAtHere(aeActions.bmp);
             this.actions.Add(item11);
             ActionContents item12 = default(ActionContents);
             item12.Initialize();
@@ -262,10 +267,10 @@ namespace gnosia
             item12.shoudShowCommandName = true;
             item12.name = Data.sp.m_rs.GetScenarioBaseText(16, 23);
             item12.needSelect = 0;
-            item12.SelectUser = new ActionContents._SelectUser(this.AlertSelect);
-            item12.DoIt = new ActionContents._DoIt(this.AlertDoitFirst);
-            item12.DoAfter = new ActionContents._DoAfter(this.AlertDoitLast);
-            item12.FinAtHere = new ActionContents._FinAtHere(this.AlertDoitHere);
+            item12.SelectUser = new ActionContents._SelectUser(aeActions.bmq);
+            item12.DoIt = new ActionContents._DoIt(aeActions.bmr);
+            item12.DoAfter = new ActionContents._DoAfter(aeActions.bms);
+            item12.FinAtHere = new ActionContents._FinAtHere(aeActions.bmt);
             item12.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 24)};
             this.actions.Add(item12);
             ActionContents item13 = default(ActionContents);
@@ -280,10 +285,10 @@ namespace gnosia
             item13.forceForward = false;
             item13.name = Data.sp.m_rs.GetScenarioBaseText(16, 25);
             item13.needSelect = 0;
-            item13.SelectUser = new ActionContents._SelectUser(this.SpyNgSelect);
-            item13.DoIt = new ActionContents._DoIt(this.SpyNgDoitFirst);
-            item13.DoAfter = new ActionContents._DoAfter(this.SpyNgDoitLast);
-            item13.FinAtHere = new ActionContents._FinAtHere(this.SpyNgDoitHere);
+            item13.SelectUser = new ActionContents._SelectUser(aeActions.bmu);
+            item13.DoIt = new ActionContents._DoIt(this.Roller_Compromise);
+            item13.DoAfter = new ActionContents._DoAfter(this.Roller_CompromiseWait);
+            item13.FinAtHere = new ActionContents._FinAtHere(this.Roller_CompromiseEnd);
             this.actions.Add(item13);
             ActionContents item14 = default(ActionContents);
             item14.Initialize();
@@ -295,10 +300,10 @@ namespace gnosia
             item14.forceForward = false;
             item14.name = Data.sp.m_rs.GetScenarioBaseText(16, 26);
             item14.needSelect = -1;
-            item14.SelectUser = new ActionContents._SelectUser(this.AlertNaiSelect);
-            item14.DoIt = new ActionContents._DoIt(this.AlertNaiDoitFirst);
-            item14.DoAfter = new ActionContents._DoAfter(this.AlertNaiDoitLast);
-            item14.FinAtHere = new ActionContents._FinAtHere(this.AlertNaiDoitHere);
+            item14.SelectUser = new ActionContents._SelectUser(this.Roller_ResultPrepare);
+            item14.DoIt = new ActionContents._DoIt(this.Roller_Result);
+            item14.DoAfter = new ActionContents._DoAfter(this.Roller_ResultWait);
+            item14.FinAtHere = new ActionContents._FinAtHere(this.Roller_ResultEnd);
             this.actions.Add(item14);
             ActionContents item15 = default(ActionContents);
             item15.Initialize();
@@ -316,10 +321,10 @@ namespace gnosia
             // needSelect 1 is shared by item15, item21 and item25, the entry actions that take a
             // target.
             item15.needSelect = 1;
-            item15.SelectUser = new ActionContents._SelectUser(this.CannotSelect);
-            item15.DoIt = new ActionContents._DoIt(this.CannotDoitFirst);
-            item15.DoAfter = new ActionContents._DoAfter(this.CannotDoitLast);
-            item15.FinAtHere = new ActionContents._FinAtHere(this.CannotDoitHere);
+            item15.SelectUser = new ActionContents._SelectUser(this.DoTohyo_Check);
+            item15.DoIt = new ActionContents._DoIt(this.DoTohyo_Play);
+            item15.DoAfter = new ActionContents._DoAfter(this.DoTohyo_Record);
+            item15.FinAtHere = new ActionContents._FinAtHere(this.DoTohyo_End);
             item15.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 28)};
             this.actions.Add(item15);
             ActionContents item16 = default(ActionContents);
@@ -334,10 +339,10 @@ namespace gnosia
             item16.name = Data.sp.m_rs.GetScenarioBaseText(16, 29);
             item16.shoudShowCommandName = true;
             item16.needSelect = -1;
-            item16.SelectUser = new ActionContents._SelectUser(this.CannotNgSelect);
-            item16.DoIt = new ActionContents._DoIt(this.CannotNgDoitFirst);
-            item16.DoAfter = new ActionContents._DoAfter(this.CannotNgDoitLast);
-            item16.FinAtHere = new ActionContents._FinAtHere(this.CannotNgDoitHere);
+            item16.SelectUser = new ActionContents._SelectUser(this.DoTohyoConfess_Check);
+            item16.DoIt = new ActionContents._DoIt(this.DoTohyoConfess_Play);
+            item16.DoAfter = new ActionContents._DoAfter(this.DoTohyoConfess_Result);
+            item16.FinAtHere = new ActionContents._FinAtHere(this.DoTohyoConfess_End);
             this.actions.Add(item16);
             ActionContents item17 = default(ActionContents);
             item17.Initialize();
@@ -349,10 +354,10 @@ namespace gnosia
             item17.forceForward = false;
             item17.name = Data.sp.m_rs.GetScenarioBaseText(16, 30);
             item17.needSelect = 0;
-            item17.SelectUser = new ActionContents._SelectUser(this.CannotOkSelect);
-            item17.DoIt = new ActionContents._DoIt(this.CannotOkDoitFirst);
-            item17.DoAfter = new ActionContents._DoAfter(this.CannotOkDoitLast);
-            item17.FinAtHere = new ActionContents._FinAtHere(this.CannotOkDoitHere);
+            item17.SelectUser = new ActionContents._SelectUser(this.DoTohyoFollow_Check);
+            item17.DoIt = new ActionContents._DoIt(skillSteps.RunVoteFollowUp);
+            item17.DoAfter = new ActionContents._DoAfter(skillSteps.EndVoteFollowUp);
+            item17.FinAtHere = new ActionContents._FinAtHere(skillSteps.AfterVoteFollowUp);
             this.actions.Add(item17);
             ActionContents item18 = default(ActionContents);
             item18.Initialize();
@@ -367,10 +372,10 @@ namespace gnosia
             item18.name = Data.sp.m_rs.GetScenarioBaseText(16, 31);
             item18.shoudShowCommandName = true;
             item18.needSelect = 0;
-            item18.SelectUser = new ActionContents._SelectUser(this.CannotSheildSelect);
-            item18.DoIt = new ActionContents._DoIt(this.CannotSheildDoitFirst);
-            item18.DoAfter = new ActionContents._DoAfter(this.CannotSheildDoitLast);
-            item18.FinAtHere = new ActionContents._FinAtHere(this.CannotSheildDoitHere);
+            item18.SelectUser = new ActionContents._SelectUser(skillSteps.CheckVoteDefense);
+            item18.DoIt = new ActionContents._DoIt(skillSteps.RunVoteDefense);
+            item18.DoAfter = new ActionContents._DoAfter(skillSteps.EndVoteDefense);
+            item18.FinAtHere = new ActionContents._FinAtHere(skillSteps.AfterVoteDefense);
             this.actions.Add(item18);
             ActionContents item19 = default(ActionContents);
             item19.Initialize();
@@ -385,10 +390,10 @@ namespace gnosia
             item19.name = Data.sp.m_rs.GetScenarioBaseText(16, 32);
             item19.shoudShowCommandName = true;
             item19.needSelect = 0;
-            item19.SelectUser = new ActionContents._SelectUser(this.CannotAttackSelect);
-            item19.DoIt = new ActionContents._DoIt(this.CannotAttackDoitFirst);
-            item19.DoAfter = new ActionContents._DoAfter(this.CannotAttackDoitLast);
-            item19.FinAtHere = new ActionContents._FinAtHere(this.CannotAttackDoitHere);
+            item19.SelectUser = new ActionContents._SelectUser(skillSteps.CheckVoteCounter);
+            item19.DoIt = new ActionContents._DoIt(skillSteps.RunVoteCounter);
+            item19.DoAfter = new ActionContents._DoAfter(skillSteps.EndVoteCounter);
+            item19.FinAtHere = new ActionContents._FinAtHere(skillSteps.AfterVoteCounter);
             item19.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 33)};
             this.actions.Add(item19);
             ActionContents item20 = default(ActionContents);
@@ -403,10 +408,10 @@ namespace gnosia
             item20.forceForward = false;
             item20.name = Data.sp.m_rs.GetScenarioBaseText(16, 34);
             item20.needSelect = 0;
-            item20.SelectUser = new ActionContents._SelectUser(this.CannotCoexistenceSelect);
-            item20.DoIt = new ActionContents._DoIt(this.CannotCoexistenceDoitFirst);
-            item20.DoAfter = new ActionContents._DoAfter(this.CannotCoexistenceDoitLast);
-            item20.FinAtHere = new ActionContents._FinAtHere(this.CannotCoexistenceDoitHere);
+            item20.SelectUser = new ActionContents._SelectUser(skillSteps.CheckCounterFollowUp);
+            item20.DoIt = new ActionContents._DoIt(skillSteps.RunCounterFollowUp);
+            item20.DoAfter = new ActionContents._DoAfter(skillSteps.EndCounterFollowUp);
+            item20.FinAtHere = new ActionContents._FinAtHere(skillSteps.AfterCounterFollowUp);
             this.actions.Add(item20);
             ActionContents item21 = default(ActionContents);
             item21.Initialize();
@@ -420,10 +425,10 @@ namespace gnosia
             item21.name = Data.sp.m_rs.GetScenarioBaseText(16, 35);
             item21.shoudShowCommandName = true;
             item21.needSelect = 1;
-            item21.SelectUser = new ActionContents._SelectUser(this.CannotReviveSelect);
-            item21.DoIt = new ActionContents._DoIt(this.CannotReviveDoitFirst);
-            item21.DoAfter = new ActionContents._DoAfter(this.CannotReviveDoitLast);
-            item21.FinAtHere = new ActionContents._FinAtHere(this.CannotReviveDoitHere);
+            item21.SelectUser = new ActionContents._SelectUser(skillSteps.CheckDontVote);
+            item21.DoIt = new ActionContents._DoIt(aeActions.bof);
+            item21.DoAfter = new ActionContents._DoAfter(aeActions.bok);
+            item21.FinAtHere = new ActionContents._FinAtHere(aeActions.bol);
             item21.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 36)};
             this.actions.Add(item21);
             ActionContents item22 = default(ActionContents);
@@ -437,10 +442,10 @@ namespace gnosia
             item22.forceForward = false;
             item22.name = Data.sp.m_rs.GetScenarioBaseText(16, 37);
             item22.needSelect = 0;
-            item22.SelectUser = new ActionContents._SelectUser(this.CannotReviveOkSelect);
-            item22.DoIt = new ActionContents._DoIt(this.CannotReviveOkDoitFirst);
-            item22.DoAfter = new ActionContents._DoAfter(this.CannotReviveOkDoitLast);
-            item22.FinAtHere = new ActionContents._FinAtHere(this.CannotReviveOkDoitHere);
+            item22.SelectUser = new ActionContents._SelectUser(aeActions.bom);
+            item22.DoIt = new ActionContents._DoIt(aeActions.bon);
+            item22.DoAfter = new ActionContents._DoAfter(aeActions.boo);
+            item22.FinAtHere = new ActionContents._FinAtHere(aeActions.bop);
             this.actions.Add(item22);
             ActionContents item23 = default(ActionContents);
             item23.Initialize();
@@ -453,10 +458,10 @@ namespace gnosia
             item23.name = Data.sp.m_rs.GetScenarioBaseText(16, 38);
             item23.shoudShowCommandName = true;
             item23.needSelect = 0;
-            item23.SelectUser = new ActionContents._SelectUser(this.CannotReviveAttackSelect);
-            item23.DoIt = new ActionContents._DoIt(this.CannotReviveAttackDoitFirst);
-            item23.DoAfter = new ActionContents._DoAfter(this.CannotReviveAttackDoitLast);
-            item23.FinAtHere = new ActionContents._FinAtHere(this.CannotReviveAttackDoitHere);
+            item23.SelectUser = new ActionContents._SelectUser(aeActions.boq);
+            item23.DoIt = new ActionContents._DoIt(aeActions.bor);
+            item23.DoAfter = new ActionContents._DoAfter(aeActions.bos);
+            item23.FinAtHere = new ActionContents._FinAtHere(aeActions.bot);
             item23.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 39)};
             this.actions.Add(item23);
             ActionContents item24 = default(ActionContents);
@@ -470,10 +475,10 @@ namespace gnosia
             item24.forceForward = false;
             item24.name = Data.sp.m_rs.GetScenarioBaseText(16, 40);
             item24.needSelect = 0;
-            item24.SelectUser = new ActionContents._SelectUser(this.CannotReviveRoleSelect);
-            item24.DoIt = new ActionContents._DoIt(this.CannotReviveRoleDoitFirst);
-            item24.DoAfter = new ActionContents._DoAfter(this.CannotReviveRoleDoitLast);
-            item24.FinAtHere = new ActionContents._FinAtHere(this.CannotReviveRoleDoitHere);
+            item24.SelectUser = new ActionContents._SelectUser(aeActions.bou);
+            item24.DoIt = new ActionContents._DoIt(aeActions.bov);
+            item24.DoAfter = new ActionContents._DoAfter(aeActions.bow);
+            item24.FinAtHere = new ActionContents._FinAtHere(aeActions.box);
             this.actions.Add(item24);
             ActionContents item25 = default(ActionContents);
             item25.Initialize();
@@ -489,10 +494,10 @@ namespace gnosia
             item25.name = Data.sp.m_rs.GetScenarioBaseText(16, 41);
             item25.shoudShowCommandName = true;
             item25.needSelect = 1;
-            item25.SelectUser = new ActionContents._SelectUser(this.AlertEXTSelect);
-            item25.DoIt = new ActionContents._DoIt(this.AlertEXTDoitFirst);
-            item25.DoAfter = new ActionContents._DoAfter(this.AlertEXTDoitLast);
-            item25.FinAtHere = new ActionContents._FinAtHere(this.AlertEXTDoitHere);
+            item25.SelectUser = new ActionContents._SelectUser(aeActions.boy);
+            item25.DoIt = new ActionContents._DoIt(aeActions.boz);
+            item25.DoAfter = new ActionContents._DoAfter(aeActions.bpc);
+            item25.FinAtHere = new ActionContents._FinAtHere(aeActions.bpd);
             item25.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 42)};
             this.actions.Add(item25);
             ActionContents item26 = default(ActionContents);
@@ -508,10 +513,10 @@ namespace gnosia
             item26.name = Data.sp.m_rs.GetScenarioBaseText(16, 43);
             item26.shoudShowCommandName = true;
             item26.needSelect = 0;
-            item26.SelectUser = new ActionContents._SelectUser(this.EXTSelect);
-            item26.DoIt = new ActionContents._DoIt(this.EXTDoitFirst);
-            item26.DoAfter = new ActionContents._DoAfter(this.EXTDoitLast);
-            item26.FinAtHere = new ActionContents._FinAtHere(this.EXTDoitHere);
+            item26.SelectUser = new ActionContents._SelectUser(aeActions.bpe);
+            item26.DoIt = new ActionContents._DoIt(aeActions.bpf);
+            item26.DoAfter = new ActionContents._DoAfter(aeActions.bpg);
+            item26.FinAtHere = new ActionContents._FinAtHere(aeActions.bph);
             item26.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 44)};
             this.actions.Add(item26);
             ActionContents item27 = default(ActionContents);
@@ -525,10 +530,10 @@ namespace gnosia
             item27.name = Data.sp.m_rs.GetScenarioBaseText(16, 45);
             item27.shoudShowCommandName = true;
             item27.needSelect = 0;
-            item27.SelectUser = new ActionContents._SelectUser(this.EXTSheildSelect);
-            item27.DoIt = new ActionContents._DoIt(this.EXTSheildDoitFirst);
-            item27.DoAfter = new ActionContents._DoAfter(this.EXTSheildDoitLast);
-            item27.FinAtHere = new ActionContents._FinAtHere(this.EXTSheildDoitHere);
+            item27.SelectUser = new ActionContents._SelectUser(aeActions.bpi);
+            item27.DoIt = new ActionContents._DoIt(aeActions.bpj);
+            item27.DoAfter = new ActionContents._DoAfter(aeActions.bpk);
+            item27.FinAtHere = new ActionContents._FinAtHere(aeActions.bpl);
             item27.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 46)};
             this.actions.Add(item27);
             ActionContents item28 = default(ActionContents);
@@ -541,10 +546,10 @@ namespace gnosia
             item28.forceForward = false;
             item28.name = Data.sp.m_rs.GetScenarioBaseText(16, 47);
             item28.needSelect = -1;
-            item28.SelectUser = new ActionContents._SelectUser(this.EXTSheildAtackSelect);
-            item28.DoIt = new ActionContents._DoIt(this.EXTSheildAtackDoitFirst);
-            item28.DoAfter = new ActionContents._DoAfter(this.EXTSheildAtackDoitLast);
-            item28.FinAtHere = new ActionContents._FinAtHere(this.EXTSheildAtackDoitHere);
+            item28.SelectUser = new ActionContents._SelectUser(aeActions.bpm);
+            item28.DoIt = new ActionContents._DoIt(aeActions.bpn);
+            item28.DoAfter = new ActionContents._DoAfter(aeActions.bpo);
+            item28.FinAtHere = new ActionContents._FinAtHere(aeActions.bpp);
             this.actions.Add(item28);
             ActionContents item29 = default(ActionContents);
             item29.Initialize();
@@ -560,10 +565,10 @@ namespace gnosia
             item29.name = Data.sp.m_rs.GetScenarioBaseText(16, 49);
             item29.shoudShowCommandName = true;
             item29.needSelect = 0;
-            item29.SelectUser = new ActionContents._SelectUser(this.SetSelect);
-            item29.DoIt = new ActionContents._DoIt(this.SetDoitFirst);
-            item29.DoAfter = new ActionContents._DoAfter(this.SetDoitLast);
-            item29.FinAtHere = new ActionContents._FinAtHere(this.SetDoitHere);
+            item29.SelectUser = new ActionContents._SelectUser(aeActions.bpq);
+            item29.DoIt = new ActionContents._DoIt(this.Ability);
+            item29.DoAfter = new ActionContents._DoAfter(this.Ability2);
+            item29.FinAtHere = new ActionContents._FinAtHere(this.AbilityProc2);
             item29.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 50)};
             this.actions.Add(item29);
             ActionContents item30 = default(ActionContents);
@@ -580,10 +585,10 @@ namespace gnosia
             item30.name = Data.sp.m_rs.GetScenarioBaseText(16, 51);
             item30.shoudShowCommandName = true;
             item30.needSelect = 0;
-            item30.SelectUser = new ActionContents._SelectUser(this.AlertToSheildSelect);
-            item30.DoIt = new ActionContents._DoIt(this.AlertToSheildDoitFirst);
-            item30.DoAfter = new ActionContents._DoAfter(this.AlertToSheildDoitLast);
-            item30.FinAtHere = new ActionContents._FinAtHere(this.AlertToSheildDoitHere);
+            item30.SelectUser = new ActionContents._SelectUser(this.Ability3);
+            item30.DoIt = new ActionContents._DoIt(this.Ability4);
+            item30.DoAfter = new ActionContents._DoAfter(this.Ability5);
+            item30.FinAtHere = new ActionContents._FinAtHere(this.AbilityProc5);
             item30.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 52)};
             this.actions.Add(item30);
             ActionContents item31 = default(ActionContents);
@@ -597,10 +602,10 @@ namespace gnosia
             item31.name = Data.sp.m_rs.GetScenarioBaseText(16, 53);
             item31.shoudShowCommandName = true;
             item31.needSelect = 0;
-            item31.SelectUser = new ActionContents._SelectUser(this.AlertNotYourFriendSelect);
-            item31.DoIt = new ActionContents._DoIt(this.AlertNotYourFriendDoitFirst);
-            item31.DoAfter = new ActionContents._DoAfter(this.AlertNotYourFriendDoitLast);
-            item31.FinAtHere = new ActionContents._FinAtHere(this.AlertNotYourFriendDoitHere);
+            item31.SelectUser = new ActionContents._SelectUser(skillActions.SelectKyakushokuPlayer);
+            item31.DoIt = new ActionContents._DoIt(skillActions.DoKyakushoku);
+            item31.DoAfter = new ActionContents._DoAfter(skillActions.RegKyakushokuNissi);
+            item31.FinAtHere = new ActionContents._FinAtHere(skillActions.EndKyakushoku);
             item31.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 54)};
             this.actions.Add(item31);
             ActionContents item32 = default(ActionContents);
@@ -615,10 +620,10 @@ namespace gnosia
             item32.name = Data.sp.m_rs.GetScenarioBaseText(16, 55);
             item32.shoudShowCommandName = true;
             item32.needSelect = 0;
-            item32.SelectUser = new ActionContents._SelectUser(this.DangerAttackSelect);
-            item32.DoIt = new ActionContents._DoIt(this.DangerAttackDoitFirst);
-            item32.DoAfter = new ActionContents._DoAfter(this.DangerAttackDoitLast);
-            item32.FinAtHere = new ActionContents._FinAtHere(this.DangerAttackDoitHere);
+            item32.SelectUser = new ActionContents._SelectUser(skillActions.SelectDouiPlayer);
+            item32.DoIt = new ActionContents._DoIt(skillActions.DoDoui);
+            item32.DoAfter = new ActionContents._DoAfter(skillActions.RegDouiNissi);
+            item32.FinAtHere = new ActionContents._FinAtHere(skillActions.EndDoui);
             item32.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 56)};
             this.actions.Add(item32);
             ActionContents item33 = default(ActionContents);
@@ -632,10 +637,10 @@ namespace gnosia
             item33.name = Data.sp.m_rs.GetScenarioBaseText(16, 57);
             item33.shoudShowCommandName = true;
             item33.needSelect = 0;
-            item33.SelectUser = new ActionContents._SelectUser(this.LogicalSelect);
-            item33.DoIt = new ActionContents._DoIt(this.LogicalDoitFirst);
-            item33.DoAfter = new ActionContents._DoAfter(this.LogicalDoitLast);
-            item33.FinAtHere = new ActionContents._FinAtHere(this.LogicalDoitHere);
+            item33.SelectUser = new ActionContents._SelectUser(check_Kyakushoku);
+            item33.DoIt = new ActionContents._DoIt(doResult_Kyakushoku);
+            item33.DoAfter = new ActionContents._DoAfter(doResult_1_Ketsui);
+            item33.FinAtHere = new ActionContents._FinAtHere(doResult_2_Ketsui);
             item33.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 58)};
             this.actions.Add(item33);
             ActionContents item34 = default(ActionContents);
@@ -650,10 +655,10 @@ namespace gnosia
             item34.name = Data.sp.m_rs.GetScenarioBaseText(16, 59);
             item34.shoudShowCommandName = true;
             item34.needSelect = 0;
-            item34.SelectUser = new ActionContents._SelectUser(this.EmotionalSelect);
-            item34.DoIt = new ActionContents._DoIt(this.EmotionalDoitFirst);
-            item34.DoAfter = new ActionContents._DoAfter(this.EmotionalDoitLast);
-            item34.FinAtHere = new ActionContents._FinAtHere(this.EmotionalDoitHere);
+            item34.SelectUser = new ActionContents._SelectUser(check_Skill_Uyamuya);
+            item34.DoIt = new ActionContents._DoIt(doResult_Skill_Uyamuya);
+            item34.DoAfter = new ActionContents._DoAfter(doResult_2_Skill_Uyamuya);
+            item34.FinAtHere = new ActionContents._FinAtHere(doResult_3_Skill_Uyamuya);
             item34.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 60)};
             this.actions.Add(item34);
             ActionContents item35 = default(ActionContents);
@@ -669,10 +674,10 @@ namespace gnosia
             item35.name = Data.sp.m_rs.GetScenarioBaseText(16, 61);
             item35.shoudShowCommandName = true;
             item35.needSelect = 0;
-            item35.SelectUser = new ActionContents._SelectUser(this.SpyAlertSelect);
-            item35.DoIt = new ActionContents._DoIt(this.SpyAlertDoitFirst);
-            item35.DoAfter = new ActionContents._DoAfter(this.SpyAlertDoitLast);
-            item35.FinAtHere = new ActionContents._FinAtHere(this.SpyAlertDoitHere);
+            item35.SelectUser = new ActionContents._SelectUser(check_Skill_Hangeki);
+            item35.DoIt = new ActionContents._DoIt(doResult_Skill_Hangeki);
+            item35.DoAfter = new ActionContents._DoAfter(doResult_F_Skill_Hangeki);
+            item35.FinAtHere = new ActionContents._FinAtHere(aeActions.brj);
             item35.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 62)};
             this.actions.Add(item35);
             ActionContents item36 = default(ActionContents);
@@ -688,10 +693,10 @@ namespace gnosia
             item36.name = Data.sp.m_rs.GetScenarioBaseText(16, 63);
             item36.shoudShowCommandName = true;
             item36.needSelect = 0;
-            item36.SelectUser = new ActionContents._SelectUser(this.CannotSelfAlertSelect);
-            item36.DoIt = new ActionContents._DoIt(this.CannotSelfAlertDoitFirst);
-            item36.DoAfter = new ActionContents._DoAfter(this.CannotSelfAlertDoitLast);
-            item36.FinAtHere = new ActionContents._FinAtHere(this.CannotSelfAlertDoitHere);
+            item36.SelectUser = new ActionContents._SelectUser(aeActions.brk);
+            item36.DoIt = new ActionContents._DoIt(aeActions.brl);
+            item36.DoAfter = new ActionContents._DoAfter(aeActions.brq);
+            item36.FinAtHere = new ActionContents._FinAtHere(aeActions.brr);
             item36.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 64)};
             this.actions.Add(item36);
             ActionContents item37 = default(ActionContents);
@@ -705,10 +710,10 @@ namespace gnosia
             item37.name = Data.sp.m_rs.GetScenarioBaseText(16, 65);
             item37.shoudShowCommandName = true;
             item37.needSelect = 0;
-            item37.SelectUser = new ActionContents._SelectUser(this.YouReviveSelect);
-            item37.DoIt = new ActionContents._DoIt(this.YouReviveDoitFirst);
-            item37.DoAfter = new ActionContents._DoAfter(this.YouReviveDoitLast);
-            item37.FinAtHere = new ActionContents._FinAtHere(this.YouReviveDoitHere);
+            item37.SelectUser = new ActionContents._SelectUser(aeActions.brs);
+            item37.DoIt = new ActionContents._DoIt(aeActions.brt);
+            item37.DoAfter = new ActionContents._DoAfter(aeActions.brw);
+            item37.FinAtHere = new ActionContents._FinAtHere(aeActions.brx);
             item37.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 66)};
             this.actions.Add(item37);
             ActionContents item38 = default(ActionContents);
@@ -725,10 +730,10 @@ namespace gnosia
             item38.shoudShowCommandName = true;
             // needSelect 5 appears only on this action.
             item38.needSelect = 5;
-            item38.SelectUser = new ActionContents._SelectUser(this.YouReviveAlertSelect);
-            item38.DoIt = new ActionContents._DoIt(this.YouReviveAlertDoitFirst);
-            item38.DoAfter = new ActionContents._DoAfter(this.YouReviveAlertDoitLast);
-            item38.FinAtHere = new ActionContents._FinAtHere(this.YouReviveAlertDoitHere);
+            item38.SelectUser = new ActionContents._SelectUser(aeActions.bry);
+            item38.DoIt = new ActionContents._DoIt(aeActions.brz);
+            item38.DoAfter = new ActionContents._DoAfter(aeActions.bsc);
+            item38.FinAtHere = new ActionContents._FinAtHere(aeActions.bsd);
             item38.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 68)};
             this.actions.Add(item38);
             ActionContents item39 = default(ActionContents);
@@ -744,10 +749,10 @@ namespace gnosia
             item39.name = Data.sp.m_rs.GetScenarioBaseText(16, 69);
             item39.shoudShowCommandName = true;
             item39.needSelect = 0;
-            item39.SelectUser = new ActionContents._SelectUser(this.WolfAlertSelect);
-            item39.DoIt = new ActionContents._DoIt(this.WolfAlertDoitFirst);
-            item39.DoAfter = new ActionContents._DoAfter(this.WolfAlertDoitLast);
-            item39.FinAtHere = new ActionContents._FinAtHere(this.WolfAlertDoitHere);
+            item39.SelectUser = new ActionContents._SelectUser(aeActions.bse);
+            item39.DoIt = new ActionContents._DoIt(aeActions.bsf);
+            item39.DoAfter = new ActionContents._DoAfter(aeActions.bsg);
+            item39.FinAtHere = new ActionContents._FinAtHere(aeActions.bsh);
             item39.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 70)};
             this.actions.Add(item39);
         }

@@ -533,7 +533,7 @@ namespace gnosia
                     // Character 0 stays a candidate only if it is the c00 character, autoMode is
                     // on, it has the skill, and sd.flg bit 1024 is clear. In every other case, bit
                     // 0 is removed from the mask.
-                    if (((ad.canPlayUser & 1) > 0) && (Data.gd.chara[0].id == Characters.c00) && ((Data.gd.baseData.autoMode > 0) && (Jinro.HaveSkill(0, SkillList.sk_Logic_DontTohyo) && ((sd.flg & 1024) == 0))))
+                    if (((ad.canPlayUser & 1) > 0) && (Data.gd.chara[0].id == 0) && ((Data.gd.baseData.autoMode > 0) && (Jinro.HaveSkill(0, SkillList.sk_Logic_DontTohyo) && ((sd.flg & 1024) == 0))))
                     {
                         ad.power = 0f;
                     }

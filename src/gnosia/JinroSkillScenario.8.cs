@@ -9,7 +9,7 @@ namespace gnosia
 	{
 		private sealed partial class ae
 		{
-			internal void boy(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void boy(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				ad.canPlayUser = (ushort)(Data.gd.peopleFlg[0] & ~Data.gd.peopleFlg[6] & ~Data.gd.peopleFlg[9]);
 				if ((ad.canPlayUser & 1) > 0 && Data.gd.chara[0].id == 0 && Data.gd.baseData.autoMode > 0 && Jinro.HaveSkill(0, global::setting.Setting.SkillList.sk_Perform_Kyoryoku) && (sd.flg & 4096) == 0 && Data.gd.chara[0].buf[7] == 0)
@@ -169,7 +169,7 @@ namespace gnosia
 				}
 			}
 
-			internal void boz(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void boz(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				// Marking the actor in peopleFlg[6] makes both selectors leave them out of
 				// canPlayUser for the rest of the round.
@@ -254,7 +254,7 @@ namespace gnosia
 				Data.sp.SetText(lines[0], false, 50U, "test");
 			}
 
-			internal void bpc(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpc(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				// The high nibble packs the public role and the low nibble the player index, so
 				// the index must stay under 16.
@@ -268,12 +268,12 @@ namespace gnosia
 				}
 			}
 
-			internal void bpd(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpd(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bpe(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpe(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				// The reply is played by the invited player, so main and target are swapped from
 				// the finished action.
@@ -351,7 +351,7 @@ namespace gnosia
 				}
 			}
 
-			internal void bpf(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpf(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << ad.mainP);
 				Data.gd.GainHate(ad.mainP, 0.1f);
@@ -373,11 +373,11 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, ad.targetP, Data.gd.GetNextPos(), lines, false, false, ad.mainP == 0, true);
 			}
 
-			internal void bpg(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpg(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				// The character is copied, changed and written back, so the flag sticks even if it
 				// is a struct.
-				global::GameData.character value = Data.gd.chara[ad.mainP];
+				global::gnosia.GameData.character value = Data.gd.chara[ad.mainP];
 				if (value.id == 1)
 				{
 					value.scenarioFlg |= 8;
@@ -393,12 +393,12 @@ namespace gnosia
 				Data.gd.ChangeFriend(ad.targetP, ad.mainP, 1.5f, true);
 			}
 
-			internal void bph(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bph(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bpi(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpi(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				ad.mainP = Data.gd.actionsDid[Data.gd.doFinishNum].targetP;
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
@@ -412,7 +412,7 @@ namespace gnosia
 				ad.power = 1f;
 			}
 
-			internal void bpj(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpj(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << ad.mainP);
 				Data.gd.GainHate(ad.mainP, 0.1f);
@@ -466,7 +466,7 @@ namespace gnosia
 				Data.sp.FadeBgmInScript(0f, 1f, 4f, false, -1);
 			}
 
-			internal void bpk(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpk(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				if (Data.gd.chara[ad.targetP].id == 2 && ad.mainP == 0 && (Data.gd.chara[ad.targetP].buf[12] & 1) > 0)
 				{
@@ -479,12 +479,12 @@ namespace gnosia
 				Data.gd.ChangeFriend(ad.targetP, ad.mainP, -0.5f, false);
 			}
 
-			internal void bpl(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpl(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bpm(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpm(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				ad.mainP = Data.gd.actionsDid[Data.gd.doFinishNum].targetP;
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
@@ -497,7 +497,7 @@ namespace gnosia
 				ad.power = -1f;
 			}
 
-			internal void bpn(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpn(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << ad.mainP);
 				List<string> lines = util.Util.Split(Data.sp.m_rs.GetScenarioBaseText(16, 48, -1), new char[]
@@ -510,7 +510,7 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, -1, -1, lines, false, false, true, true);
 			}
 
-			internal void bpo(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpo(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				if (Data.gd.chara[ad.mainP].id == 2 && ad.targetP == 0 && (Data.gd.chara[ad.mainP].buf[12] & 1) > 0)
 				{
@@ -519,12 +519,12 @@ namespace gnosia
 				Data.gd.ChangeFriend(ad.targetP, ad.mainP, -0.25f, false);
 			}
 
-			internal void bpp(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpp(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bpq(ref global::GameData.scenarioData sd, ref global::GameData.actionData ad)
+			internal void bpq(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				// This only runs when actionFlg carries one of the followable accusation or
 				// defence kinds. The branches below test individual bits of that set.

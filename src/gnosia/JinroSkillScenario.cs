@@ -8,7 +8,7 @@ namespace gnosia
     /// Scenario whose open, close and open-check decisions all come straight from ScenarioContents,
     /// so changing the shared scenario rules changes when this one runs.
     /// </summary>
-    public class JinroSkillScenario : ScenarioContents 
+    public partial class JinroSkillScenario : ScenarioContents 
     {
         /// <summary>
         /// Returns whatever the base check returns; any extra condition for this scenario belongs

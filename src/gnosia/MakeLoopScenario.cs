@@ -146,14 +146,14 @@ namespace gnosia
 						// Blocking step: screen 50000 is filled first, so the texture loads below
 						// happen behind an opaque cover.
 						Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(
-							mainFunc:(float time)=>{
+							mf:(float time)=>{
 								Data.sp.SetColorScreen(0xff,50000);
 								return true;
 							},
-							endFunc:(float time)=>{
+							ef:(float time)=>{
 								return true;
 							},
-							nonBlocking:false
+							b:false
 						));
 						// Each load is awaited before the next so both images are ready before the
 						// screen switches.
@@ -162,17 +162,17 @@ namespace gnosia
 						Data.sp.LoadTexture("setup");
 						Data.sp.WaitLoad();
 						Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(
-							mainFunc:(float time)=>{
+							mf:(float time)=>{
 								// Runs non-blocking so the fade below can start at once, while the
 								// music starts from zero volume.
 								Data.sp.SetScreen(Setting.Screen.s_MakeLoop,100,true);
 								Data.sp.m_sm.PlayBgm("bgm12",0.0f,1.0f);
 								return true;
 							},
-							endFunc:(float time)=>{
+							ef:(float time)=>{
 								return true;
 							},
-							nonBlocking:true
+							b:true
 						));
 						// Fades cover 50000 into 50001 over half a second, revealing the setup
 						// screen.

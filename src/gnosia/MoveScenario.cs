@@ -131,14 +131,14 @@ namespace gnosia
 					// Music starts non-blocking before the loads so it plays while the images
 					// load.
 					Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(
-							mainFunc:(float time)=>{
+							mf:(float time)=>{
 								Data.sp.m_sm.PlayBgm("bgm13",0.0f,0.9f);
 								return true;
 							},
-							endFunc:(float time)=>{
+							ef:(float time)=>{
 								return true;
 							},
-							nonBlocking:true
+							b:true
 						));
 
 					// Each load is awaited in turn so both images are present before the screen
@@ -148,17 +148,17 @@ namespace gnosia
 					Data.sp.LoadTexture("move");
 					Data.sp.WaitLoad();
 					Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(
-								mainFunc:(float time)=>{
+								mf:(float time)=>{
 									// The fill and screen switch happen in one step, so the new
 									// screen is set behind the cover before the fade.
 									Data.sp.SetColorScreen(0xff,50000);
 									Data.sp.SetScreen(Setting.Screen.s_Move2,100,true);
 									return true;
 								},
-								endFunc:(float time)=>{
+								ef:(float time)=>{
 									return true;
 								},
-								nonBlocking:true
+								b:true
 							));
 
 					// Fade over 0.4 seconds, slightly shorter than the loop-setup fade.

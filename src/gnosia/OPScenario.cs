@@ -4,7 +4,6 @@ using System.Collections.Generic;  //List
 
 using setting;
 using coreSystem;
-using Face;
 using util;
 
 namespace gnosia{

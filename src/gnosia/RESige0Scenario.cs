@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using coreSystem;
-using spaceship;
 using setting;
 using util;
-using user;
 namespace gnosia {
 	/// <summary>
 	/// Ending scenario that opens only when the character at person id 5 is present, holds the

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using coreSystem;
-using spaceship;
 using setting;
 using util;
-using user;
 namespace gnosia {
 	/// <summary>
 	/// Ending scenario opened when person id 5 exists with a role of 5 or below and

@@ -1,5 +1,3 @@
-using ai;
-using cinemaUgui;
 using coreSystem;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
-using gnosia.setting;
-using gnosia.util;
+using setting;
+using util;
 using coreSystem;
 
 namespace gnosia

@@ -3,10 +3,11 @@ using System.Collections.Generic;
 namespace gnosia
 {
 	/// <summary>
-	/// One scenario built entirely in SetParam. Its actions form a chain through action-flag bits.
+	/// One scenario whose action table is built in SetParam; each action's four steps live in the
+	/// nested step classes. Its actions form a chain through action-flag bits.
 	/// Each action names the bits it needs, the bits that block it, and the bits it sets or clears.
 	/// </summary>
-	public class SQ3Scenario : ScenarioContents
+	public partial class SQ3Scenario : ScenarioContents
 	{
 		public override void SetParam(int sid)
 		{
@@ -38,8 +39,7 @@ namespace gnosia
 			this.openSceOnFlg = 1U;
 			this.selMainFlg = 4U;
 			this.selTgtFlg = 0U;
-			// Both people lists start with exactly one element. The SelectUser delegates below
-			// always write index 0, so the lists must never be empty when they run.
+			// Both people lists start with exactly one element.
 			this.peopleMainFlg = new List<int>
 			{
 				0
@@ -64,36 +64,10 @@ namespace gnosia
 			item.name = Data.sp.m_rs.GetScenarioSQText(2, 0, -1);
 			item.priority = 10;
 			item.needSelect = -1;
-			// Unlike most actions, this one appends to the lists instead of only overwriting index
-			// 0. Each call leaves the lists with three entries: main 8, 16, 6 and target 2, 5, 17.
-			item.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 8;
-				this.peopleMainFlg.Add(16);
-				this.peopleMainFlg.Add(6);
-				this.peopleTgtFlg[0] = 2;
-				this.peopleTgtFlg.Add(5);
-				this.peopleTgtFlg.Add(17);
-				return true;
-			};
-			item.DoIt = delegate()
-			{
-				// Only peopleMainFlg[0] is passed to the event. The extra entries appended above
-				// are read elsewhere, if at all.
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_syouka, this.peopleMainFlg[0], 88, 110, 0);
-				// Each DoIt returns a number that differs per action (100, 50, 30 and so on). Keep
-				// the value paired with its action when reordering the list.
-				return 100;
-			};
-			item.DoAfter = delegate(out bool consM)
-			{
-				consM = false;
-				return false;
-			};
-			item.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item.SelectUser = Handlers.Instance.SelectUser0;
+			item.DoIt = Handlers.Instance.DoIt0;
+			item.DoAfter = Handlers.Instance.DoAfter0;
+			item.FinAtHere = Handlers.Instance.FinAtHere0;
 			// This is the only action in the scenario that attaches a log entry.
 			List<string> nissi = new List<string>();
 			nissi.Add(Data.sp.m_rs.GetScenarioSQText(2, 1, -1));
@@ -114,26 +88,10 @@ namespace gnosia
 			item2.name = Data.sp.m_rs.GetScenarioSQText(2, 2, -1);
 			item2.needSelect = -1;
 			item2.priority = 10;
-			item2.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 17;
-				this.peopleTgtFlg[0] = 9;
-				return true;
-			};
-			item2.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_yakusouku, this.peopleMainFlg[0], 88, 111, 0);
-				return 50;
-			};
-			item2.DoAfter = delegate(out bool consM3)
-			{
-				consM3 = false;
-				return false;
-			};
-			item2.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item2.SelectUser = Handlers.Instance.SelectUser1;
+			item2.DoIt = Handlers.Instance.DoIt1;
+			item2.DoAfter = Handlers.Instance.DoAfter1;
+			item2.FinAtHere = Handlers.Instance.FinAtHere1;
 			this.actions.Add(item2);
 			ScenarioContents.ActionContents item3 = default(ScenarioContents.ActionContents);
 			item3.Initialize();
@@ -147,26 +105,10 @@ namespace gnosia
 			item3.forceForward = false;
 			item3.name = Data.sp.m_rs.GetScenarioSQText(2, 3, -1);
 			item3.needSelect = -1;
-			item3.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 15;
-				this.peopleTgtFlg[0] = 3;
-				return true;
-			};
-			item3.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_game, this.peopleMainFlg[0], 88, 112, 0);
-				return 30;
-			};
-			item3.DoAfter = delegate(out bool consM5)
-			{
-				consM5 = false;
-				return false;
-			};
-			item3.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item3.SelectUser = Handlers.Instance.SelectUser2;
+			item3.DoIt = Handlers.Instance.DoIt2;
+			item3.DoAfter = Handlers.Instance.DoAfter2;
+			item3.FinAtHere = Handlers.Instance.FinAtHere2;
 			this.actions.Add(item3);
 			ScenarioContents.ActionContents item4 = default(ScenarioContents.ActionContents);
 			item4.Initialize();
@@ -178,29 +120,11 @@ namespace gnosia
 			item4.reduceActionFlg = 0UL;
 			item4.forceForward = false;
 			item4.name = Data.sp.m_rs.GetScenarioSQText(2, 6, -1);
-			// With needSelect = 0 and both people set to -1, no fixed actor is chosen here. The -1
-			// is still passed as the main actor to DoIt.
 			item4.needSelect = 0;
-			item4.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item4.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_bura_yes, this.peopleMainFlg[0], 88, 120, 0);
-				return 15;
-			};
-			item4.DoAfter = delegate(out bool consM7)
-			{
-				consM7 = false;
-				return false;
-			};
-			item4.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item4.SelectUser = Handlers.Instance.SelectUser3;
+			item4.DoIt = Handlers.Instance.DoIt3;
+			item4.DoAfter = Handlers.Instance.DoAfter3;
+			item4.FinAtHere = Handlers.Instance.FinAtHere3;
 			this.actions.Add(item4);
 			ScenarioContents.ActionContents item5 = default(ScenarioContents.ActionContents);
 			item5.Initialize();
@@ -214,26 +138,10 @@ namespace gnosia
 			item5.forceForward = false;
 			item5.name = Data.sp.m_rs.GetScenarioSQText(2, 11, -1);
 			item5.needSelect = 0;
-			item5.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item5.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_bura_yes_tenkou_0, this.peopleMainFlg[0], 88, 120, 0);
-				return 100;
-			};
-			item5.DoAfter = delegate(out bool consM9)
-			{
-				consM9 = false;
-				return false;
-			};
-			item5.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item5.SelectUser = Handlers.Instance.SelectUser4;
+			item5.DoIt = Handlers.Instance.DoIt4;
+			item5.DoAfter = Handlers.Instance.DoAfter4;
+			item5.FinAtHere = Handlers.Instance.FinAtHere4;
 			this.actions.Add(item5);
 			ScenarioContents.ActionContents item6 = default(ScenarioContents.ActionContents);
 			item6.Initialize();
@@ -245,26 +153,10 @@ namespace gnosia
 			item6.forceForward = false;
 			item6.name = Data.sp.m_rs.GetScenarioSQText(2, 15, -1);
 			item6.needSelect = -1;
-			item6.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 13;
-				this.peopleTgtFlg[0] = 8;
-				return true;
-			};
-			item6.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_nani_yes, this.peopleMainFlg[0], 88, 120, 0);
-				return 20;
-			};
-			item6.DoAfter = delegate(out bool consM11)
-			{
-				consM11 = false;
-				return false;
-			};
-			item6.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item6.SelectUser = Handlers.Instance.SelectUser5;
+			item6.DoIt = Handlers.Instance.DoIt5;
+			item6.DoAfter = Handlers.Instance.DoAfter5;
+			item6.FinAtHere = Handlers.Instance.FinAtHere5;
 			this.actions.Add(item6);
 			ScenarioContents.ActionContents item7 = default(ScenarioContents.ActionContents);
 			item7.Initialize();
@@ -280,26 +172,10 @@ namespace gnosia
 			item7.forceForward = false;
 			item7.name = Data.sp.m_rs.GetScenarioSQText(2, 17, -1);
 			item7.needSelect = 0;
-			item7.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item7.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_nani_no, this.peopleMainFlg[0], 88, 120, 0);
-				return 14;
-			};
-			item7.DoAfter = delegate(out bool consM13)
-			{
-				consM13 = false;
-				return false;
-			};
-			item7.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item7.SelectUser = Handlers.Instance.SelectUser6;
+			item7.DoIt = ScenarioSteps.Instance.SQ3_000;
+			item7.DoAfter = ScenarioSteps.Instance.SQ3_001;
+			item7.FinAtHere = ScenarioSteps.Instance.SQ3_002;
 			this.actions.Add(item7);
 			ScenarioContents.ActionContents item8 = default(ScenarioContents.ActionContents);
 			item8.Initialize();
@@ -311,26 +187,10 @@ namespace gnosia
 			item8.forceForward = false;
 			item8.name = Data.sp.m_rs.GetScenarioSQText(2, 21, -1);
 			item8.needSelect = 0;
-			item8.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item8.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_nani_no_tenkou_0, this.peopleMainFlg[0], 88, 120, 0);
-				return 15;
-			};
-			item8.DoAfter = delegate(out bool consM15)
-			{
-				consM15 = false;
-				return false;
-			};
-			item8.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item8.SelectUser = ScenarioSteps.Instance.SQ3_003;
+			item8.DoIt = ScenarioSteps.Instance.SQ3_004;
+			item8.DoAfter = ScenarioSteps.Instance.SQ3_005;
+			item8.FinAtHere = ScenarioSteps.Instance.SQ3_006;
 			this.actions.Add(item8);
 			ScenarioContents.ActionContents item9 = default(ScenarioContents.ActionContents);
 			item9.Initialize();
@@ -342,26 +202,10 @@ namespace gnosia
 			item9.forceForward = false;
 			item9.name = Data.sp.m_rs.GetScenarioSQText(2, 24, -1);
 			item9.needSelect = -1;
-			item9.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 13;
-				this.peopleTgtFlg[0] = 0;
-				return true;
-			};
-			item9.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_kimai_yes, this.peopleMainFlg[0], 88, 120, 0);
-				return 50;
-			};
-			item9.DoAfter = delegate(out bool consM17)
-			{
-				consM17 = false;
-				return false;
-			};
-			item9.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item9.SelectUser = ScenarioSteps.Instance.SQ3_007;
+			item9.DoIt = ScenarioSteps.Instance.SQ3_008;
+			item9.DoAfter = ScenarioSteps.Instance.SQ3_009;
+			item9.FinAtHere = ScenarioSteps.Instance.SQ3_010;
 			this.actions.Add(item9);
 			ScenarioContents.ActionContents item10 = default(ScenarioContents.ActionContents);
 			item10.Initialize();
@@ -374,26 +218,10 @@ namespace gnosia
 			item10.forceForward = false;
 			item10.name = Data.sp.m_rs.GetScenarioSQText(2, 26, -1);
 			item10.needSelect = -1;
-			item10.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item10.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_kimai_no, this.peopleMainFlg[0], 88, 120, 0);
-				return 9;
-			};
-			item10.DoAfter = delegate(out bool consM19)
-			{
-				consM19 = false;
-				return false;
-			};
-			item10.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item10.SelectUser = ScenarioSteps.Instance.SQ3_011;
+			item10.DoIt = ScenarioSteps.Instance.SQ3_012;
+			item10.DoAfter = ScenarioSteps.Instance.SQ3_013;
+			item10.FinAtHere = ScenarioSteps.Instance.SQ3_014;
 			this.actions.Add(item10);
 			ScenarioContents.ActionContents item11 = default(ScenarioContents.ActionContents);
 			item11.Initialize();
@@ -408,26 +236,10 @@ namespace gnosia
 			item11.forceForward = false;
 			item11.name = Data.sp.m_rs.GetScenarioSQText(2, 29, -1);
 			item11.needSelect = -1;
-			item11.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 13;
-				this.peopleTgtFlg[0] = 1;
-				return true;
-			};
-			item11.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_soudan_yes, this.peopleMainFlg[0], 88, 120, 0);
-				return 100;
-			};
-			item11.DoAfter = delegate(out bool consM21)
-			{
-				consM21 = false;
-				return false;
-			};
-			item11.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item11.SelectUser = ScenarioSteps.Instance.SQ3_015;
+			item11.DoIt = ScenarioSteps.Instance.SQ3_016;
+			item11.DoAfter = ScenarioSteps.Instance.SQ3_017;
+			item11.FinAtHere = ScenarioSteps.Instance.SQ3_018;
 			this.actions.Add(item11);
 			ScenarioContents.ActionContents item12 = default(ScenarioContents.ActionContents);
 			item12.Initialize();
@@ -439,26 +251,10 @@ namespace gnosia
 			item12.forceForward = false;
 			item12.name = Data.sp.m_rs.GetScenarioSQText(2, 31, -1);
 			item12.needSelect = 0;
-			item12.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item12.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_soudan_yes_tenkou_0, this.peopleMainFlg[0], 88, 120, 0);
-				return 40;
-			};
-			item12.DoAfter = delegate(out bool consM23)
-			{
-				consM23 = false;
-				return false;
-			};
-			item12.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item12.SelectUser = ScenarioSteps.Instance.SQ3_019;
+			item12.DoIt = ScenarioSteps.Instance.SQ3_020;
+			item12.DoAfter = ScenarioSteps.Instance.SQ3_021;
+			item12.FinAtHere = ScenarioSteps.Instance.SQ3_022;
 			this.actions.Add(item12);
 			ScenarioContents.ActionContents item13 = default(ScenarioContents.ActionContents);
 			item13.Initialize();
@@ -470,26 +266,10 @@ namespace gnosia
 			item13.forceForward = false;
 			item13.name = Data.sp.m_rs.GetScenarioSQText(2, 38, -1);
 			item13.needSelect = 0;
-			item13.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item13.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_soudan_yes_tenkou_0, this.peopleMainFlg[0], 88, 120, 0);
-				return 50;
-			};
-			item13.DoAfter = delegate(out bool consM25)
-			{
-				consM25 = false;
-				return false;
-			};
-			item13.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item13.SelectUser = ScenarioSteps.Instance.SQ3_023;
+			item13.DoIt = ScenarioSteps.Instance.SQ3_024;
+			item13.DoAfter = ScenarioSteps.Instance.SQ3_025;
+			item13.FinAtHere = ScenarioSteps.Instance.SQ3_026;
 			this.actions.Add(item13);
 			ScenarioContents.ActionContents item14 = default(ScenarioContents.ActionContents);
 			item14.Initialize();
@@ -502,26 +282,10 @@ namespace gnosia
 			item14.forceForward = false;
 			item14.name = Data.sp.m_rs.GetScenarioSQText(2, 43, -1);
 			item14.needSelect = -1;
-			item14.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 13;
-				this.peopleTgtFlg[0] = 2;
-				return true;
-			};
-			item14.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_haikyo, this.peopleMainFlg[0], 88, 120, 0);
-				return 100;
-			};
-			item14.DoAfter = delegate(out bool consM27)
-			{
-				consM27 = false;
-				return false;
-			};
-			item14.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item14.SelectUser = ScenarioSteps.Instance.SQ3_027;
+			item14.DoIt = ScenarioSteps.Instance.SQ3_028;
+			item14.DoAfter = ScenarioSteps.Instance.SQ3_029;
+			item14.FinAtHere = ScenarioSteps.Instance.SQ3_030;
 			this.actions.Add(item14);
 			ScenarioContents.ActionContents item15 = default(ScenarioContents.ActionContents);
 			item15.Initialize();
@@ -535,26 +299,10 @@ namespace gnosia
 			item15.forceForward = false;
 			item15.name = Data.sp.m_rs.GetScenarioSQText(2, 52, -1);
 			item15.needSelect = 0;
-			item15.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item15.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_haikyo_igakyoku, this.peopleMainFlg[0], 88, 120, 0);
-				return 20;
-			};
-			item15.DoAfter = delegate(out bool consM29)
-			{
-				consM29 = false;
-				return false;
-			};
-			item15.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item15.SelectUser = ScenarioSteps.Instance.SQ3_031;
+			item15.DoIt = ScenarioSteps.Instance.SQ3_032;
+			item15.DoAfter = ScenarioSteps.Instance.SQ3_033;
+			item15.FinAtHere = ScenarioSteps.Instance.SQ3_034;
 			this.actions.Add(item15);
 			ScenarioContents.ActionContents item16 = default(ScenarioContents.ActionContents);
 			item16.Initialize();
@@ -566,26 +314,10 @@ namespace gnosia
 			item16.forceForward = false;
 			item16.name = Data.sp.m_rs.GetScenarioSQText(2, 53, -1);
 			item16.needSelect = 0;
-			item16.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item16.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_haikyo_sintai, this.peopleMainFlg[0], 88, 120, 0);
-				return 25;
-			};
-			item16.DoAfter = delegate(out bool consM31)
-			{
-				consM31 = false;
-				return false;
-			};
-			item16.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item16.SelectUser = ScenarioSteps.Instance.SQ3_035;
+			item16.DoIt = ScenarioSteps.Instance.SQ3_036;
+			item16.DoAfter = ScenarioSteps.Instance.SQ3_037;
+			item16.FinAtHere = ScenarioSteps.Instance.SQ3_038;
 			this.actions.Add(item16);
 			ScenarioContents.ActionContents item17 = default(ScenarioContents.ActionContents);
 			item17.Initialize();
@@ -599,26 +331,10 @@ namespace gnosia
 			item17.forceForward = false;
 			item17.name = Data.sp.m_rs.GetScenarioSQText(2, 54, -1);
 			item17.needSelect = -1;
-			item17.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item17.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_haikyo_tenkou_0, this.peopleMainFlg[0], 88, 120, 0);
-				return 100;
-			};
-			item17.DoAfter = delegate(out bool consM33)
-			{
-				consM33 = false;
-				return false;
-			};
-			item17.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item17.SelectUser = ScenarioSteps.Instance.SQ3_039;
+			item17.DoIt = ScenarioSteps.Instance.SQ3_040;
+			item17.DoAfter = ScenarioSteps.Instance.SQ3_041;
+			item17.FinAtHere = ScenarioSteps.Instance.SQ3_042;
 			this.actions.Add(item17);
 			ScenarioContents.ActionContents item18 = default(ScenarioContents.ActionContents);
 			item18.Initialize();
@@ -631,26 +347,10 @@ namespace gnosia
 			item18.name = Data.sp.m_rs.GetScenarioSQText(2, 57, -1);
 			item18.needSelect = -1;
 			item18.priority = 10;
-			item18.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 22;
-				this.peopleTgtFlg[0] = 7;
-				return true;
-			};
-			item18.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_kyuseishu_mutou, this.peopleMainFlg[0], 88, 120, 0);
-				return 50;
-			};
-			item18.DoAfter = delegate(out bool consM35)
-			{
-				consM35 = false;
-				return false;
-			};
-			item18.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item18.SelectUser = ScenarioSteps.Instance.SQ3_043;
+			item18.DoIt = ScenarioSteps.Instance.SQ3_044;
+			item18.DoAfter = ScenarioSteps.Instance.SQ3_045;
+			item18.FinAtHere = ScenarioSteps.Instance.SQ3_046;
 			this.actions.Add(item18);
 			ScenarioContents.ActionContents item19 = default(ScenarioContents.ActionContents);
 			item19.Initialize();
@@ -664,27 +364,10 @@ namespace gnosia
 			item19.forceForward = false;
 			item19.name = Data.sp.m_rs.GetScenarioSQText(2, 58, -1);
 			item19.needSelect = -1;
-			item19.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 8;
-				this.peopleTgtFlg[0] = 4;
-				return true;
-			};
-			item19.DoIt = delegate()
-			{
-				// This branch passes 121 and 125 where the other actions pass 88 with 110 or 120.
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_taru, this.peopleMainFlg[0], 121, 125, 0);
-				return 75;
-			};
-			item19.DoAfter = delegate(out bool consM37)
-			{
-				consM37 = false;
-				return false;
-			};
-			item19.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item19.SelectUser = ScenarioSteps.Instance.SQ3_047;
+			item19.DoIt = ee.Instance.lkn;
+			item19.DoAfter = ee.Instance.lky;
+			item19.FinAtHere = ee.Instance.lkz;
 			this.actions.Add(item19);
 			ScenarioContents.ActionContents item20 = default(ScenarioContents.ActionContents);
 			item20.Initialize();
@@ -697,26 +380,10 @@ namespace gnosia
 			item20.forceForward = false;
 			item20.name = Data.sp.m_rs.GetScenarioSQText(2, 67, -1);
 			item20.needSelect = 0;
-			item20.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item20.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_taru_mouhitori, this.peopleMainFlg[0], 121, 125, 0);
-				return 50;
-			};
-			item20.DoAfter = delegate(out bool consM39)
-			{
-				consM39 = false;
-				return false;
-			};
-			item20.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item20.SelectUser = ee.Instance.lla;
+			item20.DoIt = ee.Instance.llb;
+			item20.DoAfter = ee.Instance.llg;
+			item20.FinAtHere = ee.Instance.llh;
 			this.actions.Add(item20);
 			ScenarioContents.ActionContents item21 = default(ScenarioContents.ActionContents);
 			item21.Initialize();
@@ -731,26 +398,10 @@ namespace gnosia
 			item21.forceForward = false;
 			item21.name = Data.sp.m_rs.GetScenarioSQText(2, 71, -1);
 			item21.needSelect = -1;
-			item21.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item21.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_taru_zenin, this.peopleMainFlg[0], 121, 125, 0);
-				return 25;
-			};
-			item21.DoAfter = delegate(out bool consM41)
-			{
-				consM41 = false;
-				return false;
-			};
-			item21.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item21.SelectUser = ee.Instance.lli;
+			item21.DoIt = ee.Instance.llj;
+			item21.DoAfter = ee.Instance.llm;
+			item21.FinAtHere = ee.Instance.lln;
 			this.actions.Add(item21);
 			ScenarioContents.ActionContents item22 = default(ScenarioContents.ActionContents);
 			item22.Initialize();
@@ -762,26 +413,10 @@ namespace gnosia
 			item22.forceForward = false;
 			item22.name = Data.sp.m_rs.GetScenarioSQText(2, 74, -1);
 			item22.needSelect = -1;
-			item22.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item22.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_taru_neta, this.peopleMainFlg[0], 121, 125, 0);
-				return 25;
-			};
-			item22.DoAfter = delegate(out bool consM43)
-			{
-				consM43 = false;
-				return false;
-			};
-			item22.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item22.SelectUser = ee.Instance.llo;
+			item22.DoIt = ee.Instance.llp;
+			item22.DoAfter = ee.Instance.llw;
+			item22.FinAtHere = ee.Instance.llx;
 			this.actions.Add(item22);
 			ScenarioContents.ActionContents item23 = default(ScenarioContents.ActionContents);
 			item23.Initialize();
@@ -794,30 +429,10 @@ namespace gnosia
 			item23.name = Data.sp.m_rs.GetScenarioSQText(2, 78, -1);
 			item23.needSelect = -1;
 			item23.priority = 10;
-			item23.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 23;
-				this.peopleTgtFlg[0] = 6;
-				return true;
-			};
-			item23.DoIt = delegate()
-			{
-				// The second argument here is a Rectype value rather than a person index, unlike
-				// most DoIt calls.
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_awake, ScenarioContents.Rectype.combat_syouka, 88, 110, 0);
-				return 100;
-			};
-			item23.DoAfter = delegate(out bool consM45)
-			{
-				consM45 = false;
-				// This is one of the few DoAfter delegates that return true. The rest return
-				// false.
-				return true;
-			};
-			item23.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item23.SelectUser = ee.Instance.lly;
+			item23.DoIt = ee.Instance.llz;
+			item23.DoAfter = ScenarioSteps.Instance.AgreeGainResolve;
+			item23.FinAtHere = ScenarioSteps.Instance.AgreeFadeOut;
 			this.actions.Add(item23);
 			ScenarioContents.ActionContents item24 = default(ScenarioContents.ActionContents);
 			item24.Initialize();
@@ -830,26 +445,10 @@ namespace gnosia
 			item24.name = Data.sp.m_rs.GetScenarioSQText(2, 80, -1);
 			item24.needSelect = -1;
 			item24.priority = 10;
-			item24.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 19;
-				this.peopleTgtFlg[0] = 19;
-				return true;
-			};
-			item24.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_furimawashi, ScenarioContents.Rectype.combat_save_yes, 88, 120, 0);
-				return 100;
-			};
-			item24.DoAfter = delegate(out bool consM47)
-			{
-				consM47 = false;
-				return true;
-			};
-			item24.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item24.SelectUser = ScenarioSteps.Instance.AgreeCheck;
+			item24.DoIt = ScenarioSteps.Instance.AgreeSpeak;
+			item24.DoAfter = ScenarioSteps.Instance.DefendGainResolve;
+			item24.FinAtHere = ScenarioSteps.Instance.DefendFadeOut;
 			this.actions.Add(item24);
 			ScenarioContents.ActionContents item25 = default(ScenarioContents.ActionContents);
 			item25.Initialize();
@@ -868,26 +467,10 @@ namespace gnosia
 			// than the 9500 and 10000 actions below.
 			item25.priority = 100;
 			item25.needSelect = -1;
-			item25.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item25.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_host_era, ScenarioContents.Rectype.combat_host_era, 9, 2, 0);
-				return 100;
-			};
-			item25.DoAfter = delegate(out bool consM49)
-			{
-				consM49 = false;
-				return false;
-			};
-			item25.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item25.SelectUser = ScenarioSteps.Instance.DefendCheck;
+			item25.DoIt = ScenarioSteps.Instance.DefendSpeak;
+			item25.DoAfter = ScenarioSteps.Instance.DefendSetFlag;
+			item25.FinAtHere = ScenarioSteps.Instance.ResetClipAnim;
 			this.actions.Add(item25);
 			ScenarioContents.ActionContents item26 = default(ScenarioContents.ActionContents);
 			item26.Initialize();
@@ -902,26 +485,10 @@ namespace gnosia
 			item26.name = Data.sp.m_rs.GetScenarioSQText(2, 86, -1);
 			item26.needSelect = -1;
 			item26.priority = 9500;
-			item26.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 10;
-				this.peopleTgtFlg[0] = 16;
-				return true;
-			};
-			item26.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_matamata, this.peopleMainFlg[0], 88, 110, 0);
-				return 100;
-			};
-			item26.DoAfter = delegate(out bool consM51)
-			{
-				consM51 = false;
-				return false;
-			};
-			item26.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item26.SelectUser = ScenarioSteps.Instance.EndCheck;
+			item26.DoIt = ScenarioSteps.Instance.EndForward;
+			item26.DoAfter = ScenarioSteps.Instance.EndNone;
+			item26.FinAtHere = ScenarioSteps.Instance.EndSetState;
 			this.actions.Add(item26);
 			ScenarioContents.ActionContents item27 = default(ScenarioContents.ActionContents);
 			item27.Initialize();
@@ -936,32 +503,10 @@ namespace gnosia
 			item27.name = Data.sp.m_rs.GetScenarioSQText(2, 87, -1);
 			item27.needSelect = -1;
 			item27.priority = 10000;
-			item27.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 8;
-				this.peopleMainFlg.Add(13);
-				this.peopleMainFlg.Add(6);
-				this.peopleTgtFlg[0] = 0;
-				this.peopleTgtFlg.Add(12);
-				this.peopleTgtFlg.Add(17);
-				return true;
-			};
-			item27.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_syouka, this.peopleMainFlg[0], 88, 110, 0);
-				return 90;
-			};
-			item27.DoAfter = delegate(out bool consM53)
-			{
-				// consM is set to true here and in the next action only. Every other action leaves
-				// it false.
-				consM53 = true;
-				return false;
-			};
-			item27.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item27.SelectUser = ScenarioSteps.Instance.ResultCheck;
+			item27.DoIt = ScenarioSteps.Instance.ResultScene;
+			item27.DoAfter = ScenarioSteps.Instance.ResultNoneA;
+			item27.FinAtHere = ScenarioSteps.Instance.ResultNoneB;
 			this.actions.Add(item27);
 			ScenarioContents.ActionContents item28 = default(ScenarioContents.ActionContents);
 			item28.Initialize();
@@ -974,26 +519,10 @@ namespace gnosia
 			item28.name = Data.sp.m_rs.GetScenarioSQText(2, 93, -1);
 			item28.needSelect = -1;
 			item28.priority = 10000;
-			item28.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 10;
-				this.peopleTgtFlg[0] = 16;
-				return true;
-			};
-			item28.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_syouka, this.peopleMainFlg[0], 88, 110, 0);
-				return 100;
-			};
-			item28.DoAfter = delegate(out bool consM55)
-			{
-				consM55 = true;
-				return false;
-			};
-			item28.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item28.SelectUser = ScenarioSteps.Instance.TalkCheck;
+			item28.DoIt = ScenarioSteps.Instance.TalkSpeak;
+			item28.DoAfter = ScenarioSteps.Instance.TalkNoneA;
+			item28.FinAtHere = ScenarioSteps.Instance.TalkNoneB;
 			this.actions.Add(item28);
 			ScenarioContents.ActionContents item29 = default(ScenarioContents.ActionContents);
 			item29.Initialize();
@@ -1008,32 +537,10 @@ namespace gnosia
 			item29.name = Data.sp.m_rs.GetScenarioSQText(2, 95, -1);
 			item29.needSelect = 0;
 			item29.priority = 10000;
-			item29.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 2;
-				this.peopleMainFlg.Add(6);
-				this.peopleMainFlg.Add(10);
-				this.peopleMainFlg.Add(16);
-				this.peopleTgtFlg[0] = 21;
-				this.peopleTgtFlg.Add(22);
-				this.peopleTgtFlg.Add(5);
-				this.peopleTgtFlg.Add(3);
-				return true;
-			};
-			item29.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_syouka, this.peopleMainFlg[0], 88, 110, 0);
-				return 100;
-			};
-			item29.DoAfter = delegate(out bool consM57)
-			{
-				consM57 = false;
-				return true;
-			};
-			item29.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item29.SelectUser = ScenarioSteps.Instance.ConfessCheck;
+			item29.DoIt = ScenarioSteps.Instance.ConfessScene;
+			item29.DoAfter = ScenarioSteps.Instance.ConfessFinish;
+			item29.FinAtHere = ScenarioSteps.Instance.ConfessSetState;
 			this.actions.Add(item29);
 			ScenarioContents.ActionContents item30 = default(ScenarioContents.ActionContents);
 			item30.Initialize();
@@ -1046,38 +553,10 @@ namespace gnosia
 			item30.name = Data.sp.m_rs.GetScenarioSQText(2, 115, -1);
 			item30.needSelect = 0;
 			item30.priority = 10000;
-			item30.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = 15;
-				this.peopleMainFlg.Add(17);
-				this.peopleMainFlg.Add(9);
-				this.peopleMainFlg.Add(8);
-				this.peopleMainFlg.Add(7);
-				this.peopleMainFlg.Add(5);
-				this.peopleMainFlg.Add(16);
-				this.peopleTgtFlg[0] = 3;
-				this.peopleTgtFlg.Add(15);
-				this.peopleTgtFlg.Add(0);
-				this.peopleTgtFlg.Add(12);
-				this.peopleTgtFlg.Add(10);
-				this.peopleTgtFlg.Add(14);
-				this.peopleTgtFlg.Add(13);
-				return true;
-			};
-			item30.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_syouka, this.peopleMainFlg[0], 88, 110, 0);
-				return 100;
-			};
-			item30.DoAfter = delegate(out bool consM59)
-			{
-				consM59 = false;
-				return false;
-			};
-			item30.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item30.SelectUser = ScenarioSteps.Instance.ConfessRetryCheck;
+			item30.DoIt = this.lnm;
+			item30.DoAfter = this.lnu;
+			item30.FinAtHere = this.lnv;
 			this.actions.Add(item30);
 			ScenarioContents.ActionContents item31 = default(ScenarioContents.ActionContents);
 			item31.Initialize();
@@ -1090,26 +569,10 @@ namespace gnosia
 			item31.name = Data.sp.m_rs.GetScenarioSQText(2, 143, -1);
 			item31.needSelect = 0;
 			item31.priority = 10000;
-			item31.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item31.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_syouka, this.peopleMainFlg[0], 88, 110, 0);
-				return 100;
-			};
-			item31.DoAfter = delegate(out bool consM61)
-			{
-				consM61 = false;
-				return false;
-			};
-			item31.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item31.SelectUser = this.lnw;
+			item31.DoIt = this.lnx;
+			item31.DoAfter = this.loh;
+			item31.FinAtHere = this.loi;
 			this.actions.Add(item31);
 			ScenarioContents.ActionContents item32 = default(ScenarioContents.ActionContents);
 			item32.Initialize();
@@ -1122,26 +585,10 @@ namespace gnosia
 			item32.name = Data.sp.m_rs.GetScenarioSQText(2, 150, -1);
 			item32.needSelect = 0;
 			item32.priority = 10000;
-			item32.SelectUser = delegate()
-			{
-				this.peopleMainFlg[0] = -1;
-				this.peopleTgtFlg[0] = -1;
-				return true;
-			};
-			item32.DoIt = delegate()
-			{
-				GnosiaManager.sp.scenarioPlayEvent.InsertPlayEventActor(ScenarioContents.Rectype.combat_syouka, this.peopleMainFlg[0], 88, 110, 0);
-				return 100;
-			};
-			item32.DoAfter = delegate(out bool consM63)
-			{
-				consM63 = false;
-				return false;
-			};
-			item32.FinAtHere = delegate()
-			{
-				return false;
-			};
+			item32.SelectUser = this.loj;
+			item32.DoIt = ee.Instance.lok;
+			item32.DoAfter = EventHandlers.Instance.RegisterSelectionMemories;
+			item32.FinAtHere = EventHandlers.Instance.EnterSelectedState;
 			this.actions.Add(item32);
 		}
 	}

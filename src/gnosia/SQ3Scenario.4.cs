@@ -9,6 +9,8 @@ namespace gnosia
 	{
 		private sealed partial class ScenarioSteps
 		{
+			public static readonly SQ3Scenario.ScenarioSteps Instance = new SQ3Scenario.ScenarioSteps();
+
 			/// <summary>
 			/// Opening exchange: the player (index 0) speaks to ad.targetP, then targetP answers in
 			/// two dialogue blocks. The BGM starts after the first block is queued, so it begins

@@ -4,7 +4,7 @@ using UnityEngine;
 using coreSystem;
 using setting;
 using util;
-using coreSystem.ScriptParser;
+using static coreSystem.ScriptParser;
 using gnosia;
 using UnityEngine.UI;
 using TMPro;
@@ -15,6 +15,8 @@ namespace gnosia
   { // begin class SQ3Scenario
     private sealed partial class ee
     {
+      public static readonly SQ3Scenario.ee Instance = new SQ3Scenario.ee();
+
       internal void lkn(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         Data.sp.WaitSec(0.45f, true);

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using setting;
-using Cute;
 using coreSystem;
 using util;
 using gnosia;
-using localization;
-using util.steam;
 
 namespace gnosia
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using util;
 using coreSystem;
 using setting;
-using DG.Tweening;
 
 namespace gnosia
 {

@@ -10,6 +10,8 @@ namespace gnosia
 		[Serializable]
 		private sealed partial class EventHandlers
 		{
+			public static readonly SQ3Scenario.EventHandlers Instance = new SQ3Scenario.EventHandlers();
+
 			// Token: 0x06002DCE RID: 11726 RVA: 0x0010D4BC File Offset: 0x0010B6BC
 			internal void RegisterSelectionMemories(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace gnosia
 {
 	[Serializable]
-	public class SQ3Scenario : ScenarioContents
+	public partial class SQ3Scenario : ScenarioContents
 	{
 		public override bool CanOpen(ref GameData gd)
 		{
@@ -71,7 +71,7 @@ namespace gnosia
 				// toggling it unconditionally would set it again.
 				gd.baseData.sce_flg ^= 16384UL;
 			}
-			ref GameData.character ptr = ref gd.chara[(int)sd.mainP];
+			GameData.character ptr = gd.chara[(int)sd.mainP];
 			ptr.buf[13] = (ushort)(ptr.buf[13] & -2);
 			// Closing before state 32 while the main character is engaged costs 1 trust and 1.5
 			// affection toward the player.
@@ -103,13 +103,13 @@ namespace gnosia
 					{
 						gd.b_trust_max[0][(int)sd.mainP] = 0.01f;
 						gd.b_love_max[0][(int)sd.mainP] = -0.99f;
-						ref GameData.character ptr = ref gd.chara[(int)sd.mainP];
+						GameData.character ptr = gd.chara[(int)sd.mainP];
 						ptr.buf[13] = (ushort)(ptr.buf[13] & -2);
 						return;
 					}
 					gd.b_trust_min[0][(int)sd.mainP] = 0.55f;
 					gd.b_love_min[0][(int)sd.mainP] = 0.55f;
-					ref GameData.character ptr2 = ref gd.chara[(int)sd.mainP];
+					GameData.character ptr2 = gd.chara[(int)sd.mainP];
 					ptr2.buf[13] |= 1;
 					return;
 				}

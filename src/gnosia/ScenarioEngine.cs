@@ -60,6 +60,25 @@ namespace gnosia
 
             public List<string> nissi;
 
+            //trueなら初期化済みで作る
+            public ActionContents(bool initialize) : this()
+            {
+                if (initialize)
+                {
+                    Initialize();
+                }
+            }
+
+            //初期化して4つの処理を設定
+            public ActionContents(_SelectUser selectUser, _DoIt doIt, _DoAfter doAfter, _FinAtHere finAtHere) : this()
+            {
+                Initialize();
+                SelectUser = selectUser;
+                DoIt = doIt;
+                DoAfter = doAfter;
+                FinAtHere = finAtHere;
+            }
+
             //初期化
             public void Initialize()
             {
@@ -259,6 +278,10 @@ namespace gnosia
             public int tgt;
             public float power;
             public int type;
+            public SelPlayerData(int mainP, int tgtP, float selPower, int selType) : this()
+            {
+                Initialize(mainP, tgtP, selPower, selType);
+            }
             public void Initialize(int mainP, int tgtP, float selPower, int selType = -1)
             {
                 main = mainP;
@@ -618,32 +641,32 @@ namespace gnosia
 
         public static void Initialize()
         {
-            ScenarioEngineObj.Initialize();
+            scenarioEngineObj.Initialize();
         }
 
         public static void CharaLoveInitialize()
         {
-            ScenarioEngineObj.CharaLoveInitialize();
+            scenarioEngineObj.CharaLoveInitialize();
         }
 
         public static void MyFinalize()
         {
-            ScenarioEngineObj.MyFinalize();
+            scenarioEngineObj.MyFinalize();
         }
 
         public static void MyStart()
         {
-            ScenarioEngineObj.MyStart();
+            scenarioEngineObj.MyStart();
         }
 
         public static void Stop()
         {
-            ScenarioEngineObj.Stop();
+            scenarioEngineObj.Stop();
         }
 
         static public void MyUpdate()
         {
-            ScenarioEngineObj.MyUpdate();
+            scenarioEngineObj.MyUpdate();
         }
     }
 }

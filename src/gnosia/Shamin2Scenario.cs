@@ -198,13 +198,13 @@ namespace gnosia
                 // chara elements are copied out, changed and written back, because changing a copy
                 // in place would not update the array.
                 var temp = Data.gd.chara[ad.mainP];
-                temp.place = (byte)RoomName.TrueSoul;
+                temp.place = 15;
                 Data.gd.chara[ad.mainP] = temp;
                 temp = Data.gd.chara[ad.targetP];
-                temp.place = (byte)RoomName.TrueSoul;
+                temp.place = 15;
                 Data.gd.chara[ad.targetP] = temp;
                 temp = Data.gd.chara[ad.counterP];
-                temp.place = (byte)RoomName.TrueSoul;
+                temp.place = 15;
                 Data.gd.chara[ad.counterP] = temp;
 
                 // The room records its occupant as 0x80 | mainP. Only mainP is written, even
@@ -589,9 +589,9 @@ namespace gnosia
             ac.FinAtHere = (ref scenarioData sd, ref actionData ad) =>
             {
                 Data.gd.forwardNext	= true; 
-                // Ending here also sends the game into the choose-end state, which the first
-                // step's FinAtHere does not do.
-                Data.gd.SetState( (byte)gameState.CONTENTS_CHOOSEEND_KYORO );
+                // Ending here also moves the game on to state 21, as the other room scenes do;
+                // the first step's FinAtHere does not.
+                Data.gd.SetState( (byte)21 );
             };
 
             actions.Add(ac);

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using coreSystem;
-using coreSystem.ScriptParser;
+using static coreSystem.ScriptParser;
 using gnosia;
 using setting;
 using UnityEngine;

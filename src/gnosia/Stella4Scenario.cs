@@ -504,7 +504,7 @@ namespace gnosia
 				{
 					Data.sp.SetScreen(Setting.Screen.s_none, 0u, b: false, b2: false);
 					Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ivep04_03_00");
-					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visibility: true);
+					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 					Data.sp.SetScreen(Setting.Screen.s_Interface, 50u, b: true, b2: false);
 					return true;
 				}, delegate
@@ -663,7 +663,7 @@ namespace gnosia
 				{
 					Data.sp.SetScreen(Setting.Screen.s_none, 0u, b: false, b2: false);
 					Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ivep04_03_00");
-					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visibility: true);
+					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 					Data.sp.SetColorScreen(255u, 30u);
 					return true;
 				}, delegate
@@ -845,7 +845,7 @@ namespace gnosia
 				Data.sp.SetFadeScreen(new List<uint> { 0u }, 30u, 0.25f, 0, b2: false, b3: false, b4: true);
 				Data.sp.SetVisible(0u, 20, visibility: false);
 				Data.sp.SetVisible(0u, 50);
-				Data.sp.SetClipAnim(new List<uint> { 0u }, new Vector4(100f, 30f, 600f, 337.5f), 0.4f, -2.5f, b2: false);
+				Data.sp.SetClipAnim(new List<uint> { 0u }, new Vector4(100f, 30f, 600f, 337.5f), 0.4f, -2.5f, wait: false);
 				Data.sp.WaitSec(0.4f, u: true);
 				Data.sp.WaitClipAnim(new List<uint> { 0u });
 				Data.sp.WaitFade(new List<uint> { 30u });
@@ -931,7 +931,7 @@ namespace gnosia
 				{
 					Data.sp.SetScreen(Setting.Screen.s_none, 0u, b: false, b2: false);
 					Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ivep04_03_00");
-					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visibility: true);
+					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 					Data.sp.SetColorScreen(255u, 30u);
 					return true;
 				}, delegate
@@ -1166,7 +1166,7 @@ namespace gnosia
 				{
 					Data.sp.SetScreen(Setting.Screen.s_none, 40u, b: false, b2: false);
 					Data.sp.m_sb[40u].SetTexture(0, Data.sp.m_sb[40u].gameObject.transform, 0u, "ivep04_03_03");
-					Data.sp.m_sb[40u].m_spriteMap[0u].SetVisible(visibility: true);
+					Data.sp.m_sb[40u].m_spriteMap[0u].SetVisible(visible: true);
 					Data.sp.m_sb[40u].SetAlphaCoeff(0f);
 					Data.sp.m_sb[40u].SetFade(0.35f, 1f, 0, 0f, -1);
 					return true;
@@ -1910,7 +1910,7 @@ namespace gnosia
 				{
 					Data.sp.SetScreen(Setting.Screen.s_none, 0u, b: false, b2: false);
 					Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ivep04_03_05");
-					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visibility: true);
+					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 					Data.sp.SetColorScreen(255u, 30u);
 					return true;
 				}, delegate
@@ -2085,7 +2085,7 @@ namespace gnosia
 				{
 					Data.sp.SetScreen(Setting.Screen.s_none, 0u, b: false, b2: false);
 					Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ivep04_03_06");
-					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visibility: true);
+					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 					Data.sp.SetColorScreen(255u, 30u);
 					return true;
 				}, delegate
@@ -2108,7 +2108,7 @@ namespace gnosia
 				{
 					Data.sp.SetScreen(Setting.Screen.s_none, 0u, b: false, b2: false);
 					Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ivep04_03_07");
-					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visibility: true);
+					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 					Data.sp.SetColorScreen(255u, 30u);
 					return true;
 				}, delegate
@@ -2130,7 +2130,7 @@ namespace gnosia
 				{
 					Data.sp.SetScreen(Setting.Screen.s_none, 0u, b: false, b2: false);
 					Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ivep04_03_08");
-					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visibility: true);
+					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 					Data.sp.SetColorScreen(255u, 30u);
 					return true;
 				}, delegate
@@ -2152,7 +2152,7 @@ namespace gnosia
 				{
 					Data.sp.SetScreen(Setting.Screen.s_none, 0u, b: false, b2: false);
 					Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ivep04_03_09");
-					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visibility: true);
+					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 					Data.sp.SetColorScreen(255u, 30u);
 					return true;
 				}, delegate
@@ -2176,7 +2176,7 @@ namespace gnosia
 				{
 					Data.sp.SetScreen(Setting.Screen.s_none, 0u, b: false, b2: false);
 					Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ivep04_03_10");
-					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visibility: true);
+					Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 					Data.sp.SetColorScreen(255u, 30u);
 					return true;
 				}, delegate

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using hub;
 using setting;
 using coreSystem;
 using util;

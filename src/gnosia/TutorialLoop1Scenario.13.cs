@@ -9,6 +9,8 @@ namespace gnosia
 	{
 		private sealed partial class ScenarioHandlers
 		{
+			public static readonly TutorialLoop1Scenario.ScenarioHandlers Instance = new TutorialLoop1Scenario.ScenarioHandlers();
+
 			private static List<string> TutorialLines(int line, int variant)
 			{
 				// Tutorial text is looked up by loop 1, a line id and a variant; the result is

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using util;
 using coreSystem;
-using gameCoreSystem;
 
 namespace gnosia
 {

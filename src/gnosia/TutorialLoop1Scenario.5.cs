@@ -15,6 +15,8 @@ namespace gnosia
     {
         private sealed partial class StepHandlers
         {
+            public static readonly TutorialLoop1Scenario.StepHandlers Instance = new TutorialLoop1Scenario.StepHandlers();
+
             /// <summary>
             /// Shows the first wake-up line over interface layer 50, then two portrait-backed lines
             /// for sd.mainP. Each portrait swap fades layers 0 and 20 behind fade layer 30, and the

@@ -7,6 +7,8 @@ namespace gnosia
 	{
 		private sealed partial class ScenarioSteps
 		{
+			public static readonly TutorialLoop1Scenario.ScenarioSteps Instance = new TutorialLoop1Scenario.ScenarioSteps();
+
 			internal void PlayArrivalScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.PlaySeInScript("se_ashioto_02", 0.7f);
@@ -22,8 +24,8 @@ namespace gnosia
 					// runs.
 					Data.sp.SetColorScreen(uint.MaxValue, 50001u, -1);
 					Data.sp.SetScreen(setting.Setting.Screen.s_PlaceName, 50002u, true, false, -1);
-					Data.sp.m_sb[50001u].SetFade(0.3f, 1f, ScreenBase.ANIM_TYPE.NONE, 0f, -1, false);
-					Data.sp.m_sb[50002u].SetFade(0.3f, 1f, ScreenBase.ANIM_TYPE.NONE, 0f, -1, false);
+					Data.sp.m_sb[50001u].SetFade(0.3f, 1f, 0, 0f, -1, false);
+					Data.sp.m_sb[50002u].SetFade(0.3f, 1f, 0, 0f, -1, false);
 					return true;
 				}, (float e) => true, false));
 				// Blocks the queue until both covers finish fading in, so the place can load
@@ -44,8 +46,8 @@ namespace gnosia
 					Data.sp.SetScreen(setting.Setting.Screen.s_BG, 0u, true, false, -1);
 					Data.sp.SetScreen(setting.Setting.Screen.s_Chara, 20u, true, false, -1);
 					Data.sp.SetScreen(setting.Setting.Screen.s_Interface, 50u, true, false, -1);
-					Data.sp.m_sb[50001u].SetFade(1.5f, 0f, ScreenBase.ANIM_TYPE.NONE, -1f, -1, false);
-					Data.sp.m_sb[50002u].SetFade(1.5f, 0f, ScreenBase.ANIM_TYPE.NONE, -1f, -1, false);
+					Data.sp.m_sb[50001u].SetFade(1.5f, 0f, 0, -1f, -1, false);
+					Data.sp.m_sb[50002u].SetFade(1.5f, 0f, 0, -1f, -1, false);
 					return true;
 				}, (float e) => true, true));
 				// The character is put on screen 20, which must already exist, so this call has to
@@ -128,7 +130,7 @@ namespace gnosia
 				{
 					0u,
 					20u
-				}, 30u, 0.6f, ScreenBase.ANIM_TYPE.NONE, false, true, true);
+				}, 30u, 0.6f, 0, false, true, true);
 				Data.sp.UnloadPlace();
 				Data.sp.WaitFade(new List<uint>
 				{
@@ -222,8 +224,8 @@ namespace gnosia
 				{
 					Data.sp.SetColorScreen(uint.MaxValue, 50001u, -1);
 					Data.sp.SetScreen(setting.Setting.Screen.s_PlaceName, 50002u, true, false, -1);
-					Data.sp.m_sb[50001u].SetFade(0.3f, 1f, ScreenBase.ANIM_TYPE.NONE, 0f, -1, false);
-					Data.sp.m_sb[50002u].SetFade(0.3f, 1f, ScreenBase.ANIM_TYPE.NONE, 0f, -1, false);
+					Data.sp.m_sb[50001u].SetFade(0.3f, 1f, 0, 0f, -1, false);
+					Data.sp.m_sb[50002u].SetFade(0.3f, 1f, 0, 0f, -1, false);
 					return true;
 				}, (float e) => true, false));
 				Data.sp.WaitFade(new List<uint>
@@ -239,8 +241,8 @@ namespace gnosia
 					Data.sp.SetScreen(setting.Setting.Screen.s_BG, 0u, true, false, -1);
 					Data.sp.SetScreen(setting.Setting.Screen.s_Chara, 20u, true, false, -1);
 					Data.sp.SetScreen(setting.Setting.Screen.s_Interface, 50u, true, false, -1);
-					Data.sp.m_sb[50001u].SetFade(1f, 0f, ScreenBase.ANIM_TYPE.NONE, -1f, -1, false);
-					Data.sp.m_sb[50002u].SetFade(1f, 0f, ScreenBase.ANIM_TYPE.NONE, -1f, -1, false);
+					Data.sp.m_sb[50001u].SetFade(1f, 0f, 0, -1f, -1, false);
+					Data.sp.m_sb[50002u].SetFade(1f, 0f, 0, -1f, -1, false);
 					return true;
 				}, (float e) => true, true));
 				Data.sp.WaitFade(new List<uint>
@@ -304,7 +306,7 @@ namespace gnosia
 				{
 					0u,
 					20u
-				}, 30u, 0.6f, ScreenBase.ANIM_TYPE.OUT, false, true, true);
+				}, 30u, 0.6f, 4, false, true, true);
 				Data.sp.UnloadPlace();
 				Data.sp.LoadTexture("personalRoom2");
 				Data.sp.WaitFade(new List<uint>
@@ -332,7 +334,7 @@ namespace gnosia
 				Data.sp.SetFadeScreen(new List<uint>
 				{
 					30u
-				}, 31u, 0.6f, ScreenBase.ANIM_TYPE.OUT, false, true, true);
+				}, 31u, 0.6f, 4, false, true, true);
 				Data.sp.scriptQueue.Enqueue(new coreSystem.ScriptParser.Script(delegate(float e)
 				{
 					Data.sp.SetScreen(setting.Setting.Screen.s_none, 0u, false, false, -1);
@@ -369,7 +371,7 @@ namespace gnosia
 				text = Data.sp.m_rs.GetScenarioTutorialText(1, 83, -1);
 				util.Util.Replace(ref text, "{0}", Data.sp.m_rs.GetButtonName(6));
 				// Japanese text uses the option value 2 and every other language uses 3.
-				Data.sp.SetDialogScreen(50400u, text, (setting.Setting.language == Configration.Language.JA_JP) ? 2 : 3, false);
+				Data.sp.SetDialogScreen(50400u, text, (setting.Setting.language == (int)system.LanguageType.Japanese) ? 2 : 3, false);
 				// The queue holds here until a choice is made: GetSelect(0) returns a negative
 				// value while nothing is chosen, and the script finishes once it reaches 0 or
 				// more.

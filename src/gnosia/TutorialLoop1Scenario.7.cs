@@ -11,6 +11,8 @@ namespace gnosia
 	{
 		private sealed partial class TutorialHandlers
 		{
+			public static readonly TutorialLoop1Scenario.TutorialHandlers Instance = new TutorialLoop1Scenario.TutorialHandlers();
+
 			internal void PlayWakeUpScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// The final true on this queued script differs from the later ones that pass

@@ -11,6 +11,8 @@ namespace gnosia
     {
         private sealed partial class EventFuncs
         {
+            public static readonly TutorialLoop1Scenario.EventFuncs Instance = new TutorialLoop1Scenario.EventFuncs();
+
             internal void CalValue(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 // Marks mainP in the bit set peopleFlg[6]. This assumes mainP is below the bit
@@ -193,7 +195,7 @@ namespace gnosia
                 {
                     Data.sp.SetColorScreen(byte.MaxValue, 50001U, -1);
                     return true;
-                }), ef: (ScriptParser.Script._EndFunc)(time => true), printLog: false));
+                }), ef: (ScriptParser.Script._EndFunc)(time => true), b: false));
                 // The screens are switched only after place 32 has finished loading, so they never
                 // show a half-loaded background.
                 Data.sp.WaitLoad();
@@ -207,7 +209,7 @@ namespace gnosia
                     // scene.
                     Data.sp.m_sb[50001U].SetFade(1.5f, 0.0f, 0, -1f, -1, false);
                     return true;
-                }), ef: (ScriptParser.Script._EndFunc)(time => true), printLog: true));
+                }), ef: (ScriptParser.Script._EndFunc)(time => true), b: true));
                 Data.sp.ShowChara((int)ad.mainP, 5, 1, 20U, false);
                 Data.sp.WaitFade(new List<uint>() { 50001U }, true, true);
                 Data.sp.PlayBgmInScript("bgm14", 2f, 0.6f, -1, true);
@@ -236,7 +238,7 @@ namespace gnosia
                     Data.sp.SetColorScreen(uint.MaxValue, 29U, -1);
                     Data.sp.m_sb[29U].SetFadeIn(0.3f, 0);
                     return true;
-                }), ef: (ScriptParser.Script._EndFunc)(time => true), printLog: false));
+                }), ef: (ScriptParser.Script._EndFunc)(time => true), b: false));
                 Data.sp.PlaySeInScript("se_hikaruball", 1f);
                 Data.sp.FadeBgmInScript(-1f, 1f, 1f, false, -1);
                 Data.sp.WaitFade(new List<uint>() { 29U }, false, true);
@@ -246,7 +248,7 @@ namespace gnosia
                     Data.sp.m_sb[0U].SetTexture(0, Data.sp.m_sb[0U].gameObject.transform, 0U, "ive00_1", new Vector2?(), null);
                     Data.sp.m_sb[0U].m_spriteMap[0U].SetVisible(true);
                     return true;
-                }), ef: (ScriptParser.Script._EndFunc)(time => true), printLog: false));
+                }), ef: (ScriptParser.Script._EndFunc)(time => true), b: false));
                 Data.sp.SetFadeScreen(new List<uint>() { 29U }, 30U, 1.2f, 0, false, true, true);
                 Data.sp.WaitFade(new List<uint>() { 30U }, true, true);
                 Data.sp.WaitSec(0.4f, true);
@@ -269,7 +271,7 @@ namespace gnosia
                 }), ef: (ScriptParser.Script._EndFunc)(time =>
                 {
                     return Data.sp.GetSelect(0) >= 0;
-                }), printLog: false));
+                }), b: false));
             }
 
             internal void SaveResultNight(ref GameData.scenarioData sd, ref GameData.actionData ad) => Data.gd.RegMemEvent(0, 1, 0, false);
@@ -312,7 +314,7 @@ namespace gnosia
                     Data.sp.SetScreen(Setting.Screen.s_Chara, 20U, true, false, -1);
                     Data.sp.SetColorScreen(byte.MaxValue, 29U, -1);
                     return true;
-                }), ef: (ScriptParser.Script._EndFunc)(time => true), printLog: true));
+                }), ef: (ScriptParser.Script._EndFunc)(time => true), b: true));
                 Data.sp.ShowChara((int)ad.mainP, 0, 1, 20U, false);
                 // Clips layers 0 and 20 into a 600×337.5 window at (180, 80) before the reveal.
                 Data.sp.SetClipAnim(new List<uint>() { 0U, 20U }, new Vector4(180f, 80f, 600f, 337.5f), 0f, 1f, true, new Vector4?(), true);
@@ -331,7 +333,7 @@ namespace gnosia
                 Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(mf: (ScriptParser.Script._MainFunc)(time => true), ef: (ScriptParser.Script._EndFunc)(time =>
                 {
                     return Data.sp.GetSelect(0) >= 0;
-                }), printLog: false));
+                }), b: false));
                 // Hides the interface on layer 50 between dialogs so the next line starts on a
                 // clear screen.
                 Data.sp.HideInterface(50U, true);
@@ -344,7 +346,7 @@ namespace gnosia
                 Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(mf: (ScriptParser.Script._MainFunc)(time => true), ef: (ScriptParser.Script._EndFunc)(time =>
                 {
                     return Data.sp.GetSelect(0) >= 0;
-                }), printLog: false));
+                }), b: false));
                 Data.sp.HideInterface(50U, true);
                 List<string> stringList6 = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 177, 1), '|');
                 Data.sp.SetNormalSerifu(ad.mainP, ad.targetP, 1, stringList6, false, false, false, true);
@@ -354,7 +356,7 @@ namespace gnosia
                 Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(mf: (ScriptParser.Script._MainFunc)(time => true), ef: (ScriptParser.Script._EndFunc)(time =>
                 {
                     return Data.sp.GetSelect(0) >= 0;
-                }), printLog: false));
+                }), b: false));
                 Data.sp.HideInterface(50U, true);
                 List<string> stringList7 = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 179, 1), '|');
                 string str2 = stringList7[0];
@@ -366,7 +368,7 @@ namespace gnosia
                     Data.sp.SetColorScreen(byte.MaxValue, 50001U, -1);
                     Data.sp.m_sb[50001U].SetFadeIn(3.5f, 0);
                     return true;
-                }), ef: (ScriptParser.Script._EndFunc)(time => true), printLog: true));
+                }), ef: (ScriptParser.Script._EndFunc)(time => true), b: true));
                 Data.sp.FadeBgmInScript(-1f, 0f, 2.5f, true, -1);
                 // The clip rectangle starts at minus 30 screen sizes and spans 61, so it stays
                 // centred on the screen while growing. At a width of 1920, x is −57600 and the

@@ -11,6 +11,8 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 {
 	private sealed partial class jt
 	{
+		public static readonly TutorialLoop1Scenario.jt Instance = new TutorialLoop1Scenario.jt();
+
 		internal void vug(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 			Data.sp.LoadPlace(9, select: true);
@@ -40,10 +42,10 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 				Data.sp.m_sb[50001u].SetFade(0.3f, 0f, 0, -1f);
 				Data.sp.m_sb[50002u].SetFade(0.3f, 0f, 0, -1f);
 				return true;
-			}, (float e) => true, wait: true));
+			}, (float e) => true, b: true));
 			Data.sp.ShowChara(ad.mainP, 0, 1);
 			Data.sp.WaitFade(new List<uint> { 50001u, 50002u }, wait: true, visible_fadeout: true);
-			Data.sp.WaitSec(0.35f, wait: true);
+			Data.sp.WaitSec(0.35f, u: true);
 			Data.sp.PlayBgmInScript("bgm06", 2f, 0.6f);
 			// Only the first entry of the split text holds the "{0}" slot; it is filled with the
 			// name of the character in slot 0.
@@ -62,8 +64,8 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 				Data.sp.SetColorScreen(byte.MaxValue, 29u);
 				Data.sp.m_sb[29u].SetFadeIn(0.75f, 1);
 				return true;
-			}, (float e) => true, wait: true));
-			Data.sp.WaitSec(0.2f, wait: true);
+			}, (float e) => true, b: true));
+			Data.sp.WaitSec(0.2f, u: true);
 			Data.sp.PlaySeInScript("se_ashioto_03", 0.7f);
 			Data.sp.WaitFade(new List<uint> { 29u }, wait: false, visible_fadeout: true);
 			Data.sp.WaitSec(0.4f);
@@ -105,12 +107,12 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 				// The texture is set inside a queued script so it applies only after WaitLoad
 				// above has finished loading "ive00_1".
 				Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ive00_1");
-				Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(_flag: true);
+				Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 				return true;
 			}, (float e) => true));
 			Data.sp.SetFadeScreen(new List<uint> { 29u }, 30u, 1.2f);
 			Data.sp.WaitFade(new List<uint> { 30u }, wait: true, visible_fadeout: true);
-			Data.sp.WaitSec(0.4f, wait: true);
+			Data.sp.WaitSec(0.4f, u: true);
 			list = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 188, -1), '|');
 			value = list[0];
 			Util.Replace(ref value, "{0}", Data.Chara[(int)Data.gd.chara[0].id].name);
@@ -176,7 +178,7 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 				Data.sp.SetScreen(Setting.Screen.s_Chara, 20u);
 				Data.sp.SetColorScreen(byte.MaxValue, 29u);
 				return true;
-			}, (float e) => true, wait: true));
+			}, (float e) => true, b: true));
 			Data.sp.ShowChara(ad.mainP, 0, 1);
 			// 600x337.5 is again 16:9, a wider view than the 720x405 framing.
 			Data.sp.SetClipAnim(new List<uint> { 0u, 20u }, new Vector4(180f, 80f, 600f, 337.5f), 0f, 1f);
@@ -215,7 +217,7 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 				Data.sp.SetScreen(Setting.Screen.s_none, 0u, false);
 				Data.sp.SetColorScreen(byte.MaxValue, 29u);
 				Data.sp.m_sb[0u].SetTexture(0, Data.sp.m_sb[0u].gameObject.transform, 0u, "ive00_2");
-				Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(_flag: true);
+				Data.sp.m_sb[0u].m_spriteMap[0u].SetVisible(visible: true);
 				return true;
 			}, (float e) => true));
 			// Starts on the lower part of the 960x540 image (y 206); the clip animation below pans
@@ -231,14 +233,14 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 			list = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 199, 0), '|');
 			Data.sp.SetNormalSerifu(ad.mainP, ad.targetP, 1, list, true, true, true, true);
 			// BGM is cut in 0.05 s and waited on so the sound effect plays in silence.
-			Data.sp.FadeBgmInScript(-1f, 0f, 0.05f, wait: true);
+			Data.sp.FadeBgmInScript(-1f, 0f, 0.05f, b2: true);
 			Data.sp.PlaySeInScript("se_gatyan");
-			Data.sp.SetFadeScreen(new List<uint> { 0u }, 30u, 0.1f, 0, _fast_mode: true, wait: true, visible_fadeout: true);
+			Data.sp.SetFadeScreen(new List<uint> { 0u }, 30u, 0.1f, 0, b2: true, b3: true, b4: true);
 			Data.sp.UnloadTexture("ive00_2");
 			Data.sp.LoadPlace(32, select: true);
 			Data.sp.WaitSec(0.1f);
 			Data.sp.PlaySeInScript("se_pusyu");
-			Data.sp.WaitSec(1.5f, wait: true);
+			Data.sp.WaitSec(1.5f, u: true);
 			Data.sp.WaitLoad();
 			Data.sp.PlaySeInScript("se_square");
 			// The button layout value depends on the language setting: 1 when the language is 1,
@@ -251,16 +253,16 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 				return true;
 			}, (float e) => !(Data.sp.GetSelect() < 0)));
 			Data.sp.WaitSec(0.1f);
-			Data.sp.WaitSec(0.7f, wait: true);
+			Data.sp.WaitSec(0.7f, u: true);
 			Data.sp.PlaySeInScript("se_jidoudoa");
-			Data.sp.WaitSec(0.4f, wait: true);
+			Data.sp.WaitSec(0.4f, u: true);
 			Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(delegate
 			{
 				Data.sp.SetScreen(Setting.Screen.s_BG, 0u);
 				Data.sp.SetScreen(Setting.Screen.s_Chara, 20u);
 				Data.sp.SetColorScreen(byte.MaxValue, 29u);
 				return true;
-			}, (float e) => true, wait: true));
+			}, (float e) => true, b: true));
 			Data.sp.ShowChara(Data.gd.personFromId[2], 0, 1);
 			Data.sp.SetClipAnim(new List<uint> { 0u, 20u }, new Vector4(120f, 40f, 720f, 405f), 0f, 1f);
 			Data.sp.SetFadeScreen(new List<uint> { 29u }, 30u, 0.75f);
@@ -277,10 +279,10 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 			Data.sp.PlaySeInScript("se_noiseB");
 			// Fades the interface layer 50 as well as the background and characters, so the dialog
 			// that follows opens on an empty screen.
-			Data.sp.SetFadeScreen(new List<uint> { 0u, 20u, 50u }, 30u, 0.1f, 7, _fast_mode: false, wait: true, visible_fadeout: true);
+			Data.sp.SetFadeScreen(new List<uint> { 0u, 20u, 50u }, 30u, 0.1f, 7, b2: false, b3: true, b4: true);
 			Data.sp.UnloadPlace();
 			Data.sp.WaitFade(new List<uint> { 30u }, wait: true, visible_fadeout: true);
-			Data.sp.WaitSec(1.5f, wait: true);
+			Data.sp.WaitSec(1.5f, u: true);
 			Data.sp.PlaySeInScript("se_square");
 			// Layout is 4 when the language is 1, otherwise 3.
 			Data.sp.SetDialogScreen(50400u, Data.sp.m_rs.GetScenarioTutorialText(1, 204), (Setting.language != 1) ? 3 : 4);
@@ -324,7 +326,7 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 			// Sets bit 0x40 before anything else; vvr checks this bit, so it must stay 64 if
 			// either side changes.
 			sd.flg |= 64;
-			Data.sp.FadeBgmInScript(-1f, 0f, 0.4f, wait: true);
+			Data.sp.FadeBgmInScript(-1f, 0f, 0.4f, b2: true);
 			List<string> list = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 206), '|');
 			Data.sp.WaitSec(0.1f);
 			Data.sp.SetInterface(50u, ad.mainP, ad.targetP, isPopup: true, isQuest: true);
@@ -359,7 +361,7 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 		internal void vvo(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 			sd.flg |= 64;
-			Data.sp.FadeBgmInScript(-1f, 0f, 0.4f, wait: true);
+			Data.sp.FadeBgmInScript(-1f, 0f, 0.4f, b2: true);
 			List<string> list = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 208), '|');
 			Data.sp.WaitSec(0.1f);
 			Data.sp.SetInterface(50u, ad.mainP, ad.targetP, isPopup: true, isQuest: true);

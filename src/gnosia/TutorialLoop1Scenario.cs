@@ -6,7 +6,7 @@ namespace gnosia
 	/// Tutorial scenario for the first loop only; it sets scenario flags when opened and clamps
 	/// like/trust between characters on days 1 and 2.
 	/// </summary>
-	public class TutorialLoop1Scenario : ScenarioContents
+	public partial class TutorialLoop1Scenario : ScenarioContents
 	{
 		public override bool CanOpen(ref GameData gd)
 		{

@@ -15,7 +15,7 @@ namespace gnosia
 	/// four delegates; the first sets ad.power or ad.canPlayUser to decide whether the step runs,
 	/// and the second plays it.
 	/// </summary>
-	public class TutorialLoop2Scenario : gnosia.ScenarioContents
+	public partial class TutorialLoop2Scenario : gnosia.ScenarioContents
 	{
 		public TutorialLoop2Scenario()
 		{
@@ -368,13 +368,104 @@ namespace gnosia
 					{
 						return;
 					}
-					// The last action has no playback delegates; it only marks who speaks to whom
-					// when it is chosen.
+					// This action's other three delegates are Talk25, Effect25 and Finish25 in ju.
 					ad.mainP = Data.gd.personFromId[3];
 					ad.targetP = Data.gd.personFromId[11];
 					ad.power = 1f;
-				}, null, null, null)
+				}, ju.Instance.Talk25, ju.Instance.Effect25, ju.Instance.Finish25)
 			};
+		}
+
+		private gnosia.ScenarioContents.ActionContents[] ARR_ACTION;
+
+		/// <summary>
+		/// Registers the eight actions of ARR_ACTION and the forty in ju, ScenarioHandlers and
+		/// ScenarioActions in play order. Each line gives the state the action plays in, the action
+		/// flags it needs, refuses, adds and removes, forceForward, its name row, needSelect, its
+		/// priority and the rows of its diary lines, on the pattern of TutorialLoop1Scenario: a
+		/// state starts at flag 1, the player's choices and the automatic line that stands for
+		/// them share one flag, and the next step needs the flag they add.
+		/// </summary>
+		public override void SetParam(int sid)
+		{
+			this.id = sid;
+			this.priority = -10000;
+			this.absolute = true;
+			this.shouldCloseByState = 18446744069414584320UL;
+			ju j = ju.Instance;
+			ScenarioHandlers h = ScenarioHandlers.Instance;
+			ScenarioActions a = ScenarioActions.Instance;
+			// Day 1: the cast, the loop screen, then the morning talk in state 5, phase 0.
+			this.AddAction(this.ARR_ACTION[0], 0, 1UL, ~1UL, 2UL, 1UL, true, 0, -1, 0);
+			this.AddAction(this.ARR_ACTION[1], 4, 2UL, ~2UL, 4UL, 1UL, true, 1, -1, 0);
+			this.AddAction(this.ARR_ACTION[2], 5, 1UL, ~1UL, 2UL, 1UL, true, 2, -1, 0);
+			this.AddAction(this.ARR_ACTION[3], 5, 2UL, ~2UL, 4UL, 0UL, false, 6, 0, 0);
+			this.AddAction(this.ARR_ACTION[4], 5, 2UL, ~2UL, 4UL, 0UL, false, 14, -1, 0);
+			this.AddAction(this.ARR_ACTION[5], 5, 4UL, ~6UL, 8UL, 0UL, false, 17, -1, 0);
+			this.AddAction(this.ARR_ACTION[6], 5, 8UL, ~14UL, 16UL, 0UL, false, 22, 0, 0);
+			this.AddAction(this.ARR_ACTION[7], 5, 8UL, ~14UL, 16UL, 0UL, false, 24, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check27, j.Talk27, j.Effect27, j.Finish27), 5, 16UL, ~30UL, 32UL, 0UL, false, 26, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check32, j.Talk32, j.Effect32, j.Finish32), 5, 32UL, ~62UL, 64UL, 0UL, false, 31, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check34, j.Talk34, j.Effect34, j.Finish34), 5, 32UL, ~62UL, 64UL, 0UL, false, 33, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check36, j.Talk36, j.Effect36, j.Finish36), 5, 64UL, ~126UL, 128UL, 0UL, false, 35, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check40, j.Talk40, j.Effect40, j.Finish40), 5, 128UL, ~254UL, 256UL, 0UL, false, 39, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check42, j.Talk42, j.Effect42, j.Finish42), 5, 128UL, ~254UL, 256UL, 0UL, false, 41, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check44, j.Talk44, j.Effect44, j.Finish44), 5, 256UL, ~510UL, 512UL, 0UL, false, 43, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check50, j.Talk50, j.Effect50, j.Finish50), 5, 512UL, ~1022UL, 1024UL, 0UL, false, 49, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check53, j.Talk53, j.Effect53, j.Finish53), 5, 512UL, ~1022UL, 1024UL, 0UL, false, 52, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check56, j.Talk56, j.Effect56, j.Finish56), 5, 1024UL, ~2046UL, 2048UL, 0UL, false, 55, -1, 0);
+			// The discussion (state 8), then the free time (state 28) that leads into state 31.
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check63, j.Talk63, j.Effect63, j.Finish63), 8, 1UL, ~1UL, 2UL, 1UL, false, 62, 0, 50000, 69);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.CheckAdvance, j.TalkAdvance, j.EffectAdvance, j.FinishAdvance), 28, 1UL, ~1UL, 2UL, 1UL, true, 70, -1, 10000);
+			// State 31: phase 0, then phase 1, which ends the day by SetState.
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check72, j.Talk72, j.Effect72, j.Finish72), 31, 1UL, ~1UL, 2UL, 1UL, true, 71, -1, 10000);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check77, j.Talk77, j.Effect77, j.Finish77), 31, 2UL, ~2UL, 4UL, 1UL, false, 76, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check85, j.Talk85, j.Effect85, j.Finish85), 31, 2UL, ~2UL, 4UL, 1UL, false, 84, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.CheckAfter88, h.Script090, h.Result090, h.Finish090), 31, 2UL, ~2UL, 4UL, 1UL, false, 89, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition096, h.Script096, h.Result096, h.Finish096), 31, 4UL, ~6UL, 8UL, 0UL, false, 95, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition100, h.Script100, h.Result100, h.Finish100), 31, 8UL, ~14UL, 16UL, 0UL, false, 99, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition103, h.Script103, h.Result103, h.Finish103), 31, 8UL, ~14UL, 16UL, 0UL, false, 102, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition106, h.Script106, h.Result106, h.Finish106), 31, 8UL, ~14UL, 16UL, 0UL, false, 105, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition109, h.Script109, h.Result109, h.Finish109), 31, 16UL, ~30UL, 32UL, 0UL, false, 108, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition111, h.Script111, h.Result111, h.Finish111), 31, 1UL, ~1UL, 2UL, 1UL, true, 110, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition116, h.Script116, h.Result116, h.Finish116), 31, 2UL, ~2UL, 4UL, 1UL, false, 115, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition120, h.Script120, h.Result120, h.Finish120), 31, 2UL, ~2UL, 4UL, 1UL, false, 119, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition124, h.Script124, h.Result124, h.Finish124), 31, 2UL, ~2UL, 4UL, 1UL, false, 123, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.ConditionExecutedTalk, j.wun, j.wuw, j.wux), 31, 4UL, ~6UL, 8UL, 0UL, false, 127, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wuy, j.wuz, j.wva, j.wvb), 31, 8UL, ~14UL, 16UL, 0UL, false, 134, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvc, j.wvd, j.wve, j.wvf), 31, 8UL, ~14UL, 16UL, 0UL, false, 137, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvg, j.wvh, j.wvo, j.wvp), 31, 16UL, ~30UL, 32UL, 0UL, false, 140, -1, 0);
+			// Day 2: the morning (state 4), the discussion (state 7), the two cold sleeps (state 16)
+			// and the night after each (state 15).
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvq, j.wvr, j.wvs, j.wvt), 4, 1UL, ~1UL, 2UL, 1UL, true, 146, -1, 10000, 147, 148);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvu, j.wvv, j.wwa, j.wwb), 7, 1UL, ~1UL, 2UL, 1UL, false, 149, -1, 0, 155);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwc, j.wwd, j.wwi, j.wwj), 7, 2UL, ~2UL, 4UL, 1UL, false, 156, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwk, j.wwl, j.wwm, j.wwn), 16, 1UL, ~1UL, 8UL, 1UL, false, 168, -1, 10000, 169);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwo, j.wwp, j.wws, j.wwt), 15, 1UL, ~1UL, 2UL, 1UL, true, 170, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwu, j.wwv, j.www, j.wwx), 15, 2UL, ~2UL, 4UL, 0UL, false, 174, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwy, j.wwz, j.wxa, j.wxb), 15, 2UL, ~2UL, 4UL, 0UL, false, 177, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wxc, j.wxd, j.wxg, j.wxh), 15, 4UL, ~6UL, 8UL, 0UL, false, 180, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wxi, j.wxj, j.wxo, j.wxp), 15, 4UL, ~6UL, 8UL, 0UL, false, 183, -1, 0, 187);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wxq, j.wxr, j.wxu, j.wxv), 16, 1UL, ~1UL, 8UL, 1UL, false, 188, -1, 10000, 190);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wxw, a.PlayLoop2Talk, a.DoNothing, a.ClearCandidatesAndAdvance), 15, 1UL, ~1UL, 2UL, 1UL, true, 191, -1, 0);
+		}
+
+		private void AddAction(gnosia.ScenarioContents.ActionContents ac, int state, ulong playFlg, ulong notPlayFlg, ulong changedFlg, ulong reduceFlg, bool forceForward, int nameId, int needSelect, int actionPriority, params int[] nissiIds)
+		{
+			ac.canPlayByState = 1UL << state;
+			ac.canPlayByActionFlg = playFlg;
+			ac.canNotPlayByActionFlg = notPlayFlg;
+			ac.changedActionFlg = changedFlg;
+			ac.reduceActionFlg = reduceFlg;
+			ac.forceForward = forceForward;
+			ac.name = Data.sp.m_rs.GetScenarioTutorialText(2, nameId, -1);
+			ac.needSelect = needSelect;
+			ac.priority = actionPriority;
+			foreach (int nissiId in nissiIds)
+			{
+				ac.nissi.Add(Data.sp.m_rs.GetScenarioTutorialText(2, nissiId, -1));
+			}
+			this.actions.Add(ac);
 		}
 	}
 }

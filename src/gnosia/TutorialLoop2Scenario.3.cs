@@ -9,6 +9,8 @@ namespace gnosia
 	{
 		private sealed partial class ju
 		{
+			public static readonly TutorialLoop2Scenario.ju Instance = new TutorialLoop2Scenario.ju();
+
 			internal void Talk25(ref GameData.scenarioData scenario, ref GameData.actionData action)
 			{
 				List<string> lines = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(2, 25, 1), new char[] { '|' });

@@ -15,6 +15,8 @@ namespace gnosia
 	{
 		private sealed partial class ScenarioHandlers
 		{
+			public static readonly TutorialLoop2Scenario.ScenarioHandlers Instance = new TutorialLoop2Scenario.ScenarioHandlers();
+
 			/// <summary>
 			/// Screen 45 is created inside a queued step, so it exists only once the queue reaches
 			/// that point. The later NotifyFinish and RemoveScreenInScript(45u) calls depend on

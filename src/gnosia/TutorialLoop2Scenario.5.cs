@@ -440,7 +440,7 @@ namespace gnosia
 			{
 				Data.gd.forwardNext = true;
 				// The state is set to s_People right after requesting a forward step.
-				Data.gd.SetState(setting.Setting.WorldState.s_People);
+				Data.gd.SetState((byte)setting.Setting.WorldState.s_People);
 			}
 
 			internal void wvq(ref GameData.scenarioData sd, ref GameData.actionData ad)
@@ -492,8 +492,8 @@ namespace gnosia
 			{
 				// Two states are set back to back, s_Going and then s_JinroMes. Their order
 				// follows the phase flow.
-				Data.gd.SetState(setting.Setting.WorldState.s_Going);
-				Data.gd.SetState(setting.Setting.WorldState.s_JinroMes);
+				Data.gd.SetState((byte)setting.Setting.WorldState.s_Going);
+				Data.gd.SetState((byte)setting.Setting.WorldState.s_JinroMes);
 			}
 
 			internal void wvu(ref GameData.scenarioData sd, ref GameData.actionData ad)

@@ -10,6 +10,8 @@ namespace gnosia
 	{
 				private sealed partial class ScenarioActions
 			{
+				public static readonly TutorialLoop2Scenario.ScenarioActions Instance = new TutorialLoop2Scenario.ScenarioActions();
+
 							/// <summary>
 							/// Builds the loop-2 talk as a queued script: the player's character
 							/// (ad.mainP) and the companion (ad.targetP) trade lines, with three

@@ -1,7 +1,7 @@
 using UnityEngine;
 namespace gnosia
 {
-	public class TutorialLoop2Scenario : ScenarioContents
+	public partial class TutorialLoop2Scenario : ScenarioContents
 	{
 		public override bool CanOpen(ref GameData gd)
 		{

@@ -181,7 +181,7 @@ namespace gnosia
         {
             // The byte packs role in the high nibble and character index in the low nibble, so
             // both must fit in 4 bits. For example, role 2 and index 5 give 0x25.
-            Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (int)GameData.actionData.Xtype.NissiJinroSk, (byte)(((byte)Data.gd.chara[ad.mainP].p_yaku << 4) | ad.mainP), 255, (byte)Data.gd.actionsDid[Data.gd.doFinishNum].mainP);
+            Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (byte)GameData.actionData.Xtype.NissiJinroSk, (byte)(((byte)Data.gd.chara[ad.mainP].p_yaku << 4) | ad.mainP), 255, (byte)Data.gd.actionsDid[Data.gd.doFinishNum].mainP);
         }
         /// <summary>
         /// 同意結果処理中の処理
@@ -539,7 +539,7 @@ namespace gnosia
         /// </summary>
         private void Ability5(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
-            Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (int)GameData.actionData.Xtype.NissiJinroSk, (byte)(((byte)Data.gd.chara[ad.mainP].p_yaku << 4) | ad.mainP), 255, (byte)Data.gd.actionsDid[Data.gd.doFinishNum].mainP);
+            Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (byte)GameData.actionData.Xtype.NissiJinroSk, (byte)(((byte)Data.gd.chara[ad.mainP].p_yaku << 4) | ad.mainP), 255, (byte)Data.gd.actionsDid[Data.gd.doFinishNum].mainP);
         }
         /// <summary>
         /// 反論阻止結果処理中の処理

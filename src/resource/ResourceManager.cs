@@ -1170,6 +1170,11 @@ namespace resource
             return RemoveMetaString(scenarioTutorialText.sheets[fileId].list[listId].text[Setting.language]);
         }
 
+        public string GetScenarioTutorialText(uint fileId, uint listId, uint faceId)
+        {
+            return GetScenarioTutorialText((int)fileId, (int)listId, (int)faceId);
+        }
+
         public string GetScenarioCipiText(int fileId, int listId, int faceId = -1)
         {
             if (faceId > -1)

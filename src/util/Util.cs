@@ -77,6 +77,16 @@ namespace util
 			return result;
 		}
 
+		public static List<string> Split(String str, Char delim)
+		{
+			return Split(str, new Char[] { delim });
+		}
+
+		public static List<string> Split(String str, String delim)
+		{
+			return Split(str, delim.ToCharArray());
+		}
+
 		public static void Replace(ref String str, String tgtstr, String aftstr)
 		{
 			str = str.Replace(tgtstr, aftstr);
@@ -116,7 +126,7 @@ namespace util
 			return UnityEngine.Random.Range(0.0f, 1.0f);
 		}
 
-		public static int Count16(ushort v)
+		public static int Count16(int v)
 		{
 			// Pairwise bit sum. For 0xFFFF each stage gives 2, 4 and 8 per field, and the last
 			// stage gives 16.

@@ -22,6 +22,22 @@ namespace sce.SampleUtil.Input {
 		// button の数
 		public const int kButtonMAX = 12;
 
+		// 方向ボタン (IsButtonPressed等に渡すID)
+		public static class EButton {
+			public const int Up = kButtonUp;
+			public const int Down = kButtonDown;
+			public const int Left = kButtonLeft;
+			public const int Right = kButtonRight;
+		}
+
+		// 押しっぱなしの方向 (IsDirPressingに渡すpressingDirの添字)
+		public static class Direction {
+			public const int Down = 0;
+			public const int Right = 1;
+			public const int Up = 2;
+			public const int Left = 3;
+		}
+
 		// 各ボタンごとのaction番号
 		private Dictionary<int, string> actionIdDic = new Dictionary<int, string>();
 		private Dictionary<string, bool> buttonDownDic = new Dictionary<string, bool>();

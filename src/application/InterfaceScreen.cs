@@ -1,0 +1,130 @@
+using baseEffect.graphics;
+using coreSystem;
+using gnosia;
+using resource;
+using sce.SampleUtil.Input;
+using setting;
+using systemService.trophy;
+using UnityEngine;
+
+namespace application
+{
+    /// <summary>
+    /// 会話ウィンドウ（レイヤー50）
+    /// 本文のテキストエリア "test" と話者の名前 "name"、話者の名札、話しかける相手の札を持ちます。
+    /// 本文と名前はテキストエリアのlogTypeでメッセージログに残ります。
+    /// </summary>
+    public class InterfaceScreen : Screen
+    {
+        // スプライトキー
+        private const uint WINDOW = 0;
+        private const uint NAME_HUMAN = 10;
+        private const uint NAME_GNOSIA = 11;
+        private const uint NAME_LEVI = 12;
+        private const uint TELLING = 20;
+        private const uint ARROW = 30;
+
+        // 本文1行の文字数（Setting.languageで引く）
+        private readonly int[] length = new int[3] { 30, 70, 30 };
+
+        private GameData mydata;
+
+        // 読み終わったら次へ進む矢印を出す
+        private bool isQuest;
+
+        public override int InitializeGlm(ResourceManager resourceManager, ScriptParser scriptParser, GameLogManager gameLogManager)
+        {
+            Initialize(resourceManager, scriptParser);
+            gameObject.SetActive(true);
+            mydata = gameLogManager.m_saveDataManager.m_gameData;
+
+            SetPackedTexture(0, transform, "interface", "window_messege", WINDOW, 100, new Vector2(14f, 394f));
+            SetPackedTexture(0, transform, "interface", "name_human", NAME_HUMAN, 100, new Vector2(14f, 322f));
+            SetPackedTexture(0, transform, "interface", "name_gnosia", NAME_GNOSIA, 100, new Vector2(14f, 322f));
+            SetPackedTexture(0, transform, "interface", "name_levi", NAME_LEVI, 100, new Vector2(14f, 322f));
+            SetPackedTexture(0, transform, "interface", "yajirushi", ARROW, 100, new Vector2(924f, 500f));
+
+            // 本文は名前より先に登録する（破棄のとき本文が名前と一緒にログへ送られる）
+            // 表示速度は設定のメッセージ速度（100で最速）
+            TextArea textArea = Object.Instantiate(m_resourceManager.textAreaPrefab, transform);
+            textArea.name = "testTextArea";
+            SetTextArea(textArea, "test", length[Setting.language], 3, 36, new Vector2(60f, 418f), (mydata.pf_msgSpeed < 100) ? 100 - (int)mydata.pf_msgSpeed : 1, 10000, m_resourceManager.m_defaultFont, TextAlign.k_text_Left);
+            textArea.logType = (int)messageLogType.messageLogType_Text;
+            textArea = Object.Instantiate(m_resourceManager.textAreaPrefab, transform);
+            textArea.name = "nameTextArea";
+            SetTextArea(textArea, "name", 20, 1, 40, new Vector2(40f, 352f), 0, 10000, m_resourceManager.m_defaultFont, TextAlign.k_text_Left);
+            textArea.logType = (int)messageLogType.messageLogType_Name;
+
+            HideInterface();
+            return 1;
+        }
+
+        public override int MyUpdate(float ellapseSec, ControllerContext controllerContext, bool covered = false)
+        {
+            base.MyUpdate(ellapseSec, controllerContext, covered);
+            TextArea textArea = m_textAreaMap["test"];
+            m_spriteMap[ARROW].SetVisible(isQuest && textArea.visible && textArea.strList.Count > 0 && textArea.Finished());
+            return 1;
+        }
+
+        /// <summary>
+        /// ウィンドウを開き、話者（-2はLeVi、-1は話者なし）の名札と相手（-1はなし）の札を出します
+        /// </summary>
+        public void SetInterface(int main, int tgt, bool isPopup, bool isQuest)
+        {
+            // 前の台詞を前の話者の名前と一緒にメッセージログへ送る
+            m_textAreaMap["test"].ClearText();
+            m_textAreaMap["test"].SetVisible(true);
+            m_spriteMap[WINDOW].SetVisible(true);
+
+            // 名札：LeVi、主人公がグノーシアと知っている相手、それ以外
+            bool gnosia = main > 0 && mydata.chara[0].knowledge != null && main < mydata.chara[0].knowledge.Count && mydata.chara[0].knowledge[main] == Setting.Yakuwari.y_Jinro;
+            m_spriteMap[NAME_LEVI].SetVisible(main == -2);
+            m_spriteMap[NAME_GNOSIA].SetVisible(gnosia);
+            m_spriteMap[NAME_HUMAN].SetVisible(main >= 0 && !gnosia);
+            m_textAreaMap["name"].SetVisible(true);
+            if (main >= 0)
+            {
+                SetText("name", Data.Chara[mydata.chara[main].id].name);
+            }
+            else
+            {
+                m_textAreaMap["name"].ClearText();
+            }
+
+            // 相手の札（主人公は色ごとの札）
+            if (m_spriteMap.ContainsKey(TELLING))
+            {
+                RemoveTexture(TELLING);
+            }
+            if (tgt >= 0)
+            {
+                int id = mydata.chara[tgt].id;
+                SetPackedTexture(0, transform, "interface", (id == 0) ? "charaTelling_0_" + mydata.baseData.takashiColor : "charaTelling_" + id, TELLING, 100, new Vector2(300f, 336f));
+                m_spriteMap[TELLING].SetVisible(true);
+            }
+
+            this.isQuest = isQuest;
+            if (isPopup)
+            {
+                SetFadeIn(0.1f);
+            }
+        }
+
+        /// <summary>
+        /// ウィンドウを閉じます。残っていた台詞は名前と一緒にメッセージログへ送られます
+        /// </summary>
+        public void HideInterface()
+        {
+            m_textAreaMap["test"].ClearText();
+            m_textAreaMap["name"].ClearText();
+            m_textAreaMap["test"].SetVisible(false);
+            m_textAreaMap["name"].SetVisible(false);
+            foreach (Sprite2dEffectArg sprite in m_spriteMap.Values)
+            {
+                sprite.SetVisible(false);
+            }
+            isQuest = false;
+        }
+    }
+}

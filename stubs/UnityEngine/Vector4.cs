@@ -1,0 +1,63 @@
+// Stand-in for the Unity engine's Vector4 (UnityEngine): 4D float vector with the engine's operators and conversions.
+using System;
+
+namespace UnityEngine
+{
+    public struct Vector4 : IEquatable<Vector4>
+    {
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public Vector4(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
+
+        public static Vector4 zero
+        {
+            get { return new Vector4(0f, 0f, 0f, 0f); }
+        }
+
+        public static Vector4 operator -(Vector4 a, Vector4 b)
+        {
+            return new Vector4(a.x - b.x, a.y - b.y, a.z - b.z, a.w - b.w);
+        }
+
+        // Equal when closer than 1e-5, as in the engine.
+        public static bool operator ==(Vector4 a, Vector4 b)
+        {
+            Vector4 d = a - b;
+            return d.x * d.x + d.y * d.y + d.z * d.z + d.w * d.w < 9.99999944E-11f;
+        }
+
+        public static bool operator !=(Vector4 a, Vector4 b)
+        {
+            return !(a == b);
+        }
+
+        public bool Equals(Vector4 other)
+        {
+            return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
+        }
+
+        public override bool Equals(object other)
+        {
+            return other is Vector4 v && Equals(v);
+        }
+
+        public override int GetHashCode()
+        {
+            return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
+        }
+
+        public override string ToString()
+        {
+            return "(" + x.ToString("F2") + ", " + y.ToString("F2") + ", " + z.ToString("F2") + ", " + w.ToString("F2") + ")";
+        }
+    }
+}

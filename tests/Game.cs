@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using coreSystem;
+using UnityEngine;
+
+namespace Tests
+{
+    /// <summary>
+    /// Starts the program through the example's scene builder, with the store stand-in set to owned.
+    /// </summary>
+    public static class Game
+    {
+        public static ScriptParser Start(int frames = 600)
+        {
+            EngineLoop.Reset();
+            SteamManager.SetOwnedForTest(true);
+            string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            UnityEngine.Application.SetPersistentDataPath(dir);
+            GameObject app = example.Scene.Build();
+            EngineLoop.Run(frames);
+            return (ScriptParser)typeof(application.Application).GetField("m_scriptParser", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(app.GetComponent<application.Application>());
+        }
+
+        public static void Press(string action, int frames = 30)
+        {
+            Rewired.ReInput.Press(action);
+            EngineLoop.Step();
+            Rewired.ReInput.Release(action);
+            EngineLoop.Run(frames);
+        }
+    }
+}
