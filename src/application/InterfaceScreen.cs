@@ -85,7 +85,7 @@ namespace application
             m_textAreaMap["name"].SetVisible(true);
             if (main >= 0)
             {
-                SetText("name", Data.Chara[mydata.chara[main].id].name);
+                SetText("name", Data.Chara[CharaId(main)].name ?? "");
             }
             else
             {
@@ -99,7 +99,7 @@ namespace application
             }
             if (tgt >= 0)
             {
-                int id = mydata.chara[tgt].id;
+                int id = CharaId(tgt);
                 SetPackedTexture(0, transform, "interface", (id == 0) ? "charaTelling_0_" + mydata.baseData.takashiColor : "charaTelling_" + id, TELLING, 100, new Vector2(300f, 336f));
                 m_spriteMap[TELLING].SetVisible(true);
             }
@@ -109,6 +109,12 @@ namespace application
             {
                 SetFadeIn(0.1f);
             }
+        }
+
+        // 乗員の番号からキャラID（乗員が決まる前は番号のまま。0は主人公）
+        private int CharaId(int person)
+        {
+            return (person < mydata.chara.Count) ? mydata.chara[person].id : person;
         }
 
         /// <summary>

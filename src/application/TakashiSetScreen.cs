@@ -300,7 +300,7 @@ namespace application
 		{
 			this.inputField.textComponent.rectTransform.anchoredPosition3D = Vector2.zero;
 			this.inputFieldState = TakashiSetScreen.InputFieldState.editEnd;
-			base.SetText("namae", _text, true, true);
+			base.SetText("namae", this.ValidateString(_text), true, true);
 			this.m_scriptParser.select[0] = 0;
 		}
 
@@ -686,9 +686,6 @@ namespace application
 							else if (this.inputFieldState == TakashiSetScreen.InputFieldState.editEnd)
 							{
 								this.inputFieldState = TakashiSetScreen.InputFieldState.finished;
-								// The validated string is discarded. The name saved later is the
-								// one taken from the namae text area set in InputFieldEndEdit.
-								this.ValidateString(this.inputField.textComponent.text);
 								this.inputField.gameObject.SetActive(false);
 								this.selectState = 0;
 								this.isScreenEnd = false;

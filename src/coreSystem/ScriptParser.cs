@@ -196,6 +196,8 @@ namespace coreSystem
                 case Setting.Screen.s_PlaceName: screen = NewScreen<PlaceNameScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
                 case Setting.Screen.s_SexSelect: screen = NewScreen<SexSelWindow>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
                 case Setting.Screen.s_ColorSelect: screen = NewScreen<ColorSelWindow>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_Regist: screen = NewScreen<RegistWindow>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_FirstLoad: screen = NewScreen<FirstLoadScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
                 case Setting.Screen.s_Gallery: screen = NewScreen<GalleryScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
                 case Setting.Screen.s_ParamChange: screen = NewScreen<ParamChangeScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
                 default:

@@ -312,7 +312,7 @@ namespace coreSystem
         // 乗員の立ち絵（キー100×キャラID）
         private Sprite2dEffectArg GetCharaSprite(int person, uint layer)
         {
-            if (person <= 0 || !m_sb.ContainsKey(layer))
+            if (person <= 0 || person >= gnosia.Data.gd.chara.Count || !m_sb.ContainsKey(layer))
             {
                 return null;
             }

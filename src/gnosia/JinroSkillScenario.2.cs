@@ -76,7 +76,7 @@ namespace gnosia
             item.SelectUser = new ActionContents._SelectUser(this.SkillSelect);
             item.DoIt = new ActionContents._DoIt(this.SkillDoitFirst);
             item.DoAfter = new ActionContents._DoAfter(this.SkillDoitLast);
-            item.FinAtHere = new ActionContents._FinAtHere(this.SkillDoitHere);
+            item.FinAtHere = new ActionContents._FinAtHere(aeActions.blr);
             item.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 1)};
             this.actions.Add(item);
             ActionContents item2 = default(ActionContents);
@@ -97,7 +97,7 @@ namespace gnosia
             item2.SelectUser = new ActionContents._SelectUser(this.FindWerewolfSelect);
             item2.DoIt = new ActionContents._DoIt(this.FindWerewolfDoitFirst);
             item2.DoAfter = new ActionContents._DoAfter(this.FindWerewolfDoitLast);
-            item2.FinAtHere = new ActionContents._FinAtHere(this.FindWerewolfDoitHere);
+            item2.FinAtHere = new ActionContents._FinAtHere(aeActions.bmd);
             item2.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 5)};
             this.actions.Add(item2);
             ActionContents item3 = default(ActionContents);
@@ -113,7 +113,7 @@ namespace gnosia
             item3.needSelect = 0;
             item3.SelectUser = new ActionContents._SelectUser(this.ShieldUseSelect);
             item3.DoIt = new ActionContents._DoIt(this.ShieldUseDoitFirst);
-            item3.DoAfter = new ActionContents._DoAfter(this.ShieldUseDoitLast);
+            item3.DoAfter = new ActionContents._DoAfter(aeActions.blu);
             item3.FinAtHere = new ActionContents._FinAtHere(aeActions.blf);
             this.actions.Add(item3);
             ActionContents item4 = default(ActionContents);

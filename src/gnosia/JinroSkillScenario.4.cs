@@ -241,7 +241,7 @@ namespace gnosia
 							{
 								if ((int)Data.gd.chara[j].p_yaku == ad.type)
 								{
-									ushort[] buf = Data.gd.chara[i].buf;
+									List<ushort> buf = Data.gd.chara[i].buf;
 									buf[6] |= (ushort)(1 << j);
 								}
 							}
@@ -255,20 +255,20 @@ namespace gnosia
 							{
 								if (i == ad.mainP)
 								{
-									ushort[] buf2 = Data.gd.chara[i].buf;
+									List<ushort> buf2 = Data.gd.chara[i].buf;
 									buf2[5] |= (ushort)(1 << k);
 								}
 								else if (weakFollow)
 								{
 									if (Util.GetRandF() < spreadRate)
 									{
-										ushort[] buf3 = Data.gd.chara[i].buf;
+										List<ushort> buf3 = Data.gd.chara[i].buf;
 										buf3[5] |= (ushort)(1 << k);
 									}
 								}
 								else
 								{
-									ushort[] buf4 = Data.gd.chara[i].buf;
+									List<ushort> buf4 = Data.gd.chara[i].buf;
 									buf4[5] |= (ushort)(1 << k);
 								}
 								if (i == ad.mainP)
@@ -285,7 +285,7 @@ namespace gnosia
 								// raised by 3. This is ushort arithmetic, so it wraps on overflow.
 								if ((Data.gd.chara[k].buf[7] & 1 << i) > 0)
 								{
-									ushort[] buf5 = Data.gd.chara[k].buf;
+									List<ushort> buf5 = Data.gd.chara[k].buf;
 									buf5[8] += 3;
 								}
 							}

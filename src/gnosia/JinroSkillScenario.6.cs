@@ -530,7 +530,7 @@ namespace gnosia
                     {
                         ad.canPlayUser = (ushort)(ad.canPlayUser & ~Data.gd.peopleFlg[1]);
                     }
-                    // Character 0 stays a candidate only if it is the c00 character, autoMode is
+                    // Character 0 stays a candidate only if it is the player (id 0), autoMode is
                     // on, it has the skill, and sd.flg bit 1024 is clear. In every other case, bit
                     // 0 is removed from the mask.
                     if (((ad.canPlayUser & 1) > 0) && (Data.gd.chara[0].id == 0) && ((Data.gd.baseData.autoMode > 0) && (Jinro.HaveSkill(0, SkillList.sk_Logic_DontTohyo) && ((sd.flg & 1024) == 0))))

@@ -89,6 +89,7 @@ namespace gnosia
 		/// </summary>
 		public void CharaLoveInitialize()
 		{
+			Data.SetTakashi();
 			Data.SetGina();
 			Data.SetGinaLove();
 			Data.SetSQ();
