@@ -10,11 +10,15 @@ namespace Tests
     /// </summary>
     public static class Game
     {
-        public static ScriptParser Start(int frames = 600)
+        /// <summary>
+        /// dataPath: the persistentDataPath to start with (a fresh temp folder when null), so a
+        /// second start can read what the first one saved.
+        /// </summary>
+        public static ScriptParser Start(int frames = 600, string dataPath = null)
         {
             EngineLoop.Reset();
             SteamManager.SetOwnedForTest(true);
-            string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+            string dir = dataPath ?? Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             UnityEngine.Application.SetPersistentDataPath(dir);
             GameObject app = example.Scene.Build();

@@ -379,7 +379,7 @@ namespace application
             m_controllerContext.MyUpdate();
             if (m_controllerContext.GetUseContorollerChange())
             {
-                // UI mode 0 means controller, 1 otherwise; it is stored in game data and the UI
+                // UI mode 0 means keyboard/mouse, 1 gamepad; it is stored in game data and the UI
                 // textures are swapped.
                 m_gameLogManager.m_saveDataManager.m_gameData.pf_uiMode = (m_controllerContext.GetUsedController() == true) ? 0 : 1;
                 m_resourceManager.ChangeUITexture();

@@ -180,6 +180,12 @@ namespace application
 				// loadFlg lets the scenarios skip the autosave at the point the run was saved.
 				SaveDataManager.SaveDataFileImage image = gd.baseData;
 				gd.GetFromBaseData(ref image);
+				// A run saved at state 0 (a new game, or the end of a loop) has not built its loop
+				// yet; its lists start cleared, as when that loop first started.
+				if (gd.baseData.state == 0)
+				{
+					gd.ClearLoop();
+				}
 				gd.loadFlg = true;
 				ScenarioEngine.MyStart();
 				return true;

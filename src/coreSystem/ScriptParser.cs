@@ -200,6 +200,21 @@ namespace coreSystem
                 case Setting.Screen.s_FirstLoad: screen = NewScreen<FirstLoadScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
                 case Setting.Screen.s_Gallery: screen = NewScreen<GalleryScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
                 case Setting.Screen.s_ParamChange: screen = NewScreen<ParamChangeScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_LeviMes: screen = NewScreen<LeviMesScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_LeviCaution: screen = NewScreen<LeviCautionScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_Loop: screen = NewScreen<LoopScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_Vote: screen = NewScreen<VoteScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_Yakukekka: screen = NewScreen<YakukekkaScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_MakeLoop: screen = NewScreen<MakeLoopScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_Move2: screen = NewScreen<MoveScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_Data: screen = NewScreen<DataScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_DataJoin: screen = NewScreen<DataJoinScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_DataDoctor: screen = NewScreen<DataDoctorScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_DataJoinSel: screen = NewScreen<DataJoinSelScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_DataEngineer: screen = NewScreen<DataEngineerScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_Info: screen = NewScreen<InfoScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_InfoR: screen = NewScreen<InfoRScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
+                case Setting.Screen.s_Unvisible: screen = NewScreen<UnvisibleScreen>(m_rs.baseScreenPrefab, layer, sortingOrder); break;
                 default:
                     throw new System.NotImplementedException("Setting.Screen." + screenType + " has no screen class");
             }

@@ -386,5 +386,40 @@ namespace gnosia
 
 
         }
+
+        /// <summary>
+        /// Sets the starting love list of the character at index 3: 24 entries, one per list
+        /// position, all at the neutral 0.5.
+        /// </summary>
+        public static void SetRakioLove()
+        {
+            ref Data.CharaData charaData = ref Data.Chara[3];
+            List<float> list = new List<float>();
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            list.Add(0.5f);
+            charaData.love = list;
+        }
     }
 }

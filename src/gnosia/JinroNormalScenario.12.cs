@@ -13,9 +13,7 @@ namespace gnosia
         /// <summary>
         /// Action 1, suspecting someone: picks who suspects whom, and in which tone (ad.type).
         /// The tones are scored as SuspectStart scores the player's own tones 0 to 3 and 5, less
-        /// the speaker's restraint; tones 4, 6 and 7 are the player's alone. A target must still
-        /// be possibly an enemy to the speaker: by its inner view on the crew side, by the public
-        /// view otherwise.
+        /// the speaker's restraint; tones 4, 6 and 7 are the player's alone.
         /// </summary>
         public void SelectUserAction1(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
@@ -36,21 +34,19 @@ namespace gnosia
                     {
                         continue;
                     }
-                    if ((int)Data.gd.chara[i].i_yaku <= 5 ? (Data.gd.chara[i].i_rate[j] >= 1f || Data.gd.chara[i].i_enemyRate[j] <= 0f) : Data.gd.chara[i].p_enemyRate[j] <= 0f)
-                    {
-                        continue;
-                    }
+                    // A target the speaker is sure of gets only tones 0 and 1.
+                    bool sure = Data.gd.chara[i].p_rate[j] >= 1f || ((int)Data.gd.chara[i].i_yaku <= 5 ? (Data.gd.chara[i].i_rate[j] >= 1f || Data.gd.chara[i].i_enemyRate[j] <= 0f) : Data.gd.chara[i].p_enemyRate[j] <= 0f);
                     float hate = Data.gd.chara[j].hate;
                     float inside = Data.gd.GetInsideTrust(i, j, false);
                     float friend = Data.gd.GetFriend(i, j);
                     float[] scores = new float[]
                     {
                         hate * (-friend * 2f - 1f - 0.5f) * 0.5f,
-                        (hate * hate - 0.6f) * 2.5f - inside * 0.5f - (friend + 1f) * 0.4f,
-                        hate * (Jinro.GetAverageTrust(i, j, false, false) - inside) - (friend + 1f) * 0.25f,
-                        (((1f - hate) * (1f - hate) - 0.8f) * 5f - inside * 0.5f - (friend + 1f) * 0.4f) * (1f - Mathf.Min(1f, Jinro.GetStealthRate(i, j))),
+                        (hate * hate - 0.6f) * 2.5f - inside * 0.5f - (friend + 1f) * (sure ? 0.25f : 0.4f),
+                        sure ? -1f : hate * (Jinro.GetAverageTrust(i, j, false, false) - inside) - (friend + 1f) * 0.25f,
+                        sure ? -1f : (((1f - hate) * (1f - hate) - 0.8f) * 5f - inside * 0.5f - (friend + 1f) * 0.4f) * (1f - Mathf.Min(1f, Jinro.GetStealthRate(i, j))),
                         -1f,
-                        hate * ((Data.gd.chara[i].p_trust[j] - inside) * 2f + friend * -0.5f),
+                        sure ? -1f : hate * ((Data.gd.chara[i].p_trust[j] - inside) * 2f + friend * -0.5f),
                     };
                     for (int type = 0; type < scores.Length; type++)
                     {

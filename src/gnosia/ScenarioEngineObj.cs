@@ -95,11 +95,20 @@ namespace gnosia
 			Data.SetSQ();
 			Data.SetSQLove();
 			Data.SetRakio();
+			Data.SetRakioLove();
+			Data.SetStella();
+			Data.SetStellaLove();
 			Data.SetSigemichi();
 			Data.SetSigemichiLove();
+			Data.SetCipi();
 			Data.SetCipiLove();
+			Data.SetRemnant();
 			Data.SetRemnantLove();
+			Data.SetComet();
 			Data.SetCometLove();
+			Data.SetYuriko();
+			Data.SetYurikoLove();
+			Data.SetJonas();
 			Data.SetJonasLove();
 			Data.SetSetsu();
 			Data.SetSetsuLove();
@@ -108,6 +117,7 @@ namespace gnosia
 			Data.SetShaMin();
 			Data.SetShaMinLove();
 			Data.SetKukulsika();
+			Data.SetKukulsikaLove();
 		}
 
 		/// <summary>
@@ -434,6 +444,9 @@ namespace gnosia
 			gd.actionDoIt = ad;
 			if (gd.seState == GameData.ScenarioState.ss_dofinish)
 				gd.seState = GameData.ScenarioState.ss_wait;
+			//ステートが変わったら新しいフェーズ（シナリオを選び直すステートではフラグを引き継ぐ）
+			if (gd.stateChanged && !gd.selScenario)
+				StartPhase(gd);
 		}
 
 		private int FindSd(GameData gd, int sid)

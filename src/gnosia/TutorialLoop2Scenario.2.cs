@@ -382,9 +382,9 @@ namespace gnosia
 		/// Registers the eight actions of ARR_ACTION and the forty in ju, ScenarioHandlers and
 		/// ScenarioActions in play order. Each line gives the state the action plays in, the action
 		/// flags it needs, refuses, adds and removes, forceForward, its name row, needSelect, its
-		/// priority and the rows of its diary lines, on the pattern of TutorialLoop1Scenario: a
-		/// state starts at flag 1, the player's choices and the automatic line that stands for
-		/// them share one flag, and the next step needs the flag they add.
+		/// priority and the rows of its diary lines. A state starts at flag 1, the player's choices
+		/// and the automatic line that stands for them share one flag, and the next step needs the
+		/// flag they add.
 		/// </summary>
 		public override void SetParam(int sid)
 		{
@@ -435,11 +435,11 @@ namespace gnosia
 			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wuy, j.wuz, j.wva, j.wvb), 31, 8UL, ~14UL, 16UL, 0UL, false, 134, 0, 0);
 			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvc, j.wvd, j.wve, j.wvf), 31, 8UL, ~14UL, 16UL, 0UL, false, 137, 0, 0);
 			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvg, j.wvh, j.wvo, j.wvp), 31, 16UL, ~30UL, 32UL, 0UL, false, 140, -1, 0);
-			// Day 2: the morning (state 4), the discussion (state 7), the two cold sleeps (state 16)
-			// and the night after each (state 15).
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvq, j.wvr, j.wvs, j.wvt), 4, 1UL, ~1UL, 2UL, 1UL, true, 146, -1, 10000, 147, 148);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvu, j.wvv, j.wwa, j.wwb), 7, 1UL, ~1UL, 2UL, 1UL, false, 149, -1, 0, 155);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwc, j.wwd, j.wwi, j.wwj), 7, 2UL, ~2UL, 4UL, 1UL, false, 156, -1, 0);
+			// Day 2: the states wvp and wvt set, the two cold sleeps (state 16) and the night after
+			// each (state 15).
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvq, j.wvr, j.wvs, j.wvt), (int)Setting.WorldState.s_People, 1UL, ~1UL, 2UL, 1UL, true, 146, -1, 10000, 147, 148);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvu, j.wvv, j.wwa, j.wwb), (int)Setting.WorldState.s_JinroMes, 1UL, ~1UL, 2UL, 1UL, false, 149, -1, 0, 155);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwc, j.wwd, j.wwi, j.wwj), (int)Setting.WorldState.s_JinroMes, 2UL, ~2UL, 4UL, 1UL, false, 156, -1, 0);
 			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwk, j.wwl, j.wwm, j.wwn), 16, 1UL, ~1UL, 8UL, 1UL, false, 168, -1, 10000, 169);
 			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwo, j.wwp, j.wws, j.wwt), 15, 1UL, ~1UL, 2UL, 1UL, true, 170, -1, 0);
 			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwu, j.wwv, j.www, j.wwx), 15, 2UL, ~2UL, 4UL, 0UL, false, 174, 0, 0);

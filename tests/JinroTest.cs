@@ -1,0 +1,62 @@
+using coreSystem;
+using gnosia;
+using setting;
+using Xunit;
+
+namespace Tests
+{
+    public class JinroTest
+    {
+        // Seat 0 is the player. -1 going on, 0 player out, 1/2 crew wins against/with the player,
+        // 3/4 gnosia win with/against the player, 5/6 the bug wins as/against the player.
+        [Theory]
+        [InlineData("MJMMMM", "", -1)]
+        [InlineData("MJMMMM", "1", 2)]
+        [InlineData("JJMMMM", "23", 3)]
+        [InlineData("KJMMMM", "2345", 3)]
+        [InlineData("MJMMMM", "234", -1)]
+        [InlineData("MJMMMM", "2345", 4)]
+        [InlineData("MJFMMM", "1", 6)]
+        [InlineData("FJMMMM", "2345", 5)]
+        [InlineData("MJFMMM", "12", 2)]
+        [InlineData("MJMMMM", "0", 0)]
+        public void CheckEndNamesTheWinnerFromThePlayersSide(string roles, string dead, int end)
+        {
+            Crew.Make(Game.Start(), roles, dead);
+            Assert.Equal(end, Jinro.CheckEnd());
+        }
+
+        // The player's abilities come from the saved points (/50, points 2 and 3 swapped into
+        // logic and charm); a skill is had from its ability's level on.
+        [Theory]
+        [InlineData(0, 20, Setting.SkillList.sk_Charisma_Nanoridero, true)]
+        [InlineData(2, 15, Setting.SkillList.sk_Logic_SayBlackWhite, true)]
+        [InlineData(3, 15, Setting.SkillList.sk_Logic_SayBlackWhite, false)]
+        public void PlayerHasASkillOnceItsAbilityReachesTheLevel(int point, int value, Setting.SkillList skill, bool has)
+        {
+            GameData gd = Crew.Make(Game.Start(), "MJMMMM");
+            gd.baseData.takashiAbil[point] = value;
+            gd.SetToBaseData();
+            Reload(gd);
+            Assert.Equal(has, Jinro.HaveSkill(0, skill));
+            Assert.False(Jinro.HaveSkill(6, Setting.SkillList.sk_Stealth_Zatsudan));
+        }
+
+        private static void Reload(GameData gd)
+        {
+            systemService.saveData.SaveDataManager.SaveDataFileImage image = gd.baseData;
+            gd.GetFromBaseData(ref image);
+        }
+
+        // Logistic of the weighted role counts (only counts above 0): the enemy side gets it, the
+        // crew side its complement.
+        [Theory]
+        [InlineData(Setting.Yakuwari.y_Uranai, new[] { 0, 0, 0, 0, 0, 0, 0, 2, 0 }, 0.119203f)]
+        [InlineData(Setting.Yakuwari.y_Fox, new[] { 0, -3, 0, 0, 0, 4, 0, 2, 1 }, 0.710950f)]
+        public void WinRateIsTheLogisticOfTheRoleWeights(Setting.Yakuwari role, int[] counts, float rate)
+        {
+            GameData gd = Game.Start().m_glm.m_saveDataManager.m_gameData;
+            Assert.Equal(rate, gd.GetWLrate(role, counts), 3);
+        }
+    }
+}
