@@ -179,9 +179,9 @@ internal class InfoScreen : Screen
 							m_spriteMap[4000 + slot].SetSize(0.7f);
 							m_spriteMap[4000 + slot].SetVisible(visible: true);
 						}
-						// An entry of y_Murabito in the player's knowledge means no known role, so
-						// no icon is drawn.
-						if (mydata.chara[0].knowledge[charaIndex] == Setting.Yakuwari.y_Murabito)
+						// An entry of y_Murabito or y_Unknown in the player's knowledge means no
+						// known role, so no icon is drawn.
+						if (mydata.chara[0].knowledge[charaIndex] == Setting.Yakuwari.y_Murabito || mydata.chara[0].knowledge[charaIndex] == Setting.Yakuwari.y_Unknown)
 						{
 							continue;
 						}

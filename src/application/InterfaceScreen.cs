@@ -32,6 +32,12 @@ namespace application
         // 読み終わったら次へ進む矢印を出す
         private bool isQuest;
 
+        // 取消を押している間ウィンドウを隠す（レイヤー45003のUnvisibleScreenがある間）
+        private bool isHidden;
+
+        // 情報・データの下敷き（レイヤー45000、黒の3/4）
+        private const uint COVER = 192;
+
         public override int InitializeGlm(ResourceManager resourceManager, ScriptParser scriptParser, GameLogManager gameLogManager)
         {
             Initialize(resourceManager, scriptParser);
@@ -64,6 +70,40 @@ namespace application
             base.MyUpdate(ellapseSec, controllerContext, covered);
             TextArea textArea = m_textAreaMap["test"];
             m_spriteMap[ARROW].SetVisible(isQuest && textArea.visible && textArea.strList.Count > 0 && textArea.Finished());
+            if (isHidden && !m_scriptParser.m_sb.ContainsKey(45003))
+            {
+                isHidden = false;
+                SetAlphaCoeff(1f);
+            }
+            if (!covered && mydata.madeData)
+            {
+                // 押している間だけ乗員の状態（StatusView）と役職の設定（SettingView）を出す。スクリプトは止まる
+                if (controllerContext.IsButtonPressed(ControllerContext.kButtonL))
+                {
+                    m_scriptParser.SetColorScreen(COVER, 45000);
+                    m_scriptParser.SetScreen(Setting.Screen.s_Info, 45001);
+                }
+                else if (controllerContext.IsButtonPressed(ControllerContext.kButtonR))
+                {
+                    m_scriptParser.SetColorScreen(COVER, 45000);
+                    m_scriptParser.SetScreen(Setting.Screen.s_InfoR, 45001);
+                }
+                // データはプレイヤーの選択待ち（スクリプトが空）のときに開く
+                else if (controllerContext.IsButtonPressed(ControllerContext.kButtonSquare) && m_scriptParser.scriptQueue.Count == 0 && mydata.actionsCanSelect.Count > 0)
+                {
+                    m_scriptParser.m_sm.PlaySe("se_select", 1f);
+                    m_resourceManager.LoadTexture("data_all");
+                    m_resourceManager.LoadTexture("data");
+                    m_scriptParser.SetColorScreen(COVER, 45000);
+                    m_scriptParser.SetScreen(Setting.Screen.s_Data, 45001);
+                }
+                else if (controllerContext.IsButtonPressed(ControllerContext.kButtonCross) && textArea.visible)
+                {
+                    m_scriptParser.SetScreen(Setting.Screen.s_Unvisible, 45003);
+                    isHidden = true;
+                    SetAlphaCoeff(0f);
+                }
+            }
             return 1;
         }
 
