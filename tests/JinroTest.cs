@@ -30,8 +30,9 @@ namespace Tests
         // logic and charm); a skill is had from its ability's level on.
         [Theory]
         [InlineData(0, 20, Setting.SkillList.sk_Charisma_Nanoridero, true)]
+        [InlineData(0, 19, Setting.SkillList.sk_Charisma_Nanoridero, false)]
         [InlineData(2, 15, Setting.SkillList.sk_Logic_SayBlackWhite, true)]
-        [InlineData(3, 15, Setting.SkillList.sk_Logic_SayBlackWhite, false)]
+        [InlineData(3, 25, Setting.SkillList.sk_Charm_Dojo, true)]
         public void PlayerHasASkillOnceItsAbilityReachesTheLevel(int point, int value, Setting.SkillList skill, bool has)
         {
             GameData gd = Crew.Make(Game.Start(), "MJMMMM");

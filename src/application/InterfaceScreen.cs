@@ -70,6 +70,11 @@ namespace application
             base.MyUpdate(ellapseSec, controllerContext, covered);
             TextArea textArea = m_textAreaMap["test"];
             m_spriteMap[ARROW].SetVisible(isQuest && textArea.visible && textArea.strList.Count > 0 && textArea.Finished());
+            // 矢印が出ている間の決定で、待っているシナリオを次へ進める
+            if (!covered && m_spriteMap[ARROW].GetVisible() && m_scriptParser.scriptQueue.Count == 0 && (controllerContext.IsButtonPressed(ControllerContext.kButtonCircle) || controllerContext.IsMouseEnterPressed()))
+            {
+                mydata.forwardNext = true;
+            }
             if (isHidden && !m_scriptParser.m_sb.ContainsKey(45003))
             {
                 isHidden = false;

@@ -88,7 +88,7 @@ namespace coreSystem
         /// 会話ウィンドウに話者の名札と話しかける相手の札を出します（スクリプト）
         /// isPopup: ウィンドウをポップアップさせる isQuest: 読み終わったら次へ進む矢印を出す
         /// </summary>
-        public void SetInterface(uint layer, int main, int tgt = -1, bool isPopup = false, bool isQuest = false)
+        public void SetInterface(uint layer, int main, int tgt = -1, bool isPopup = true, bool isQuest = true)
         {
             scriptQueue.Enqueue(new Script(delegate (float e)
             {

@@ -1286,6 +1286,11 @@ namespace gnosia
 				baseData.sce_flg = baseData.sce_flg | 0x0020ul;
 			}
 
+			// 夜（ステート20以降）から朝へ移るとき、夜が明ける
+			if (num == 4 && baseData.state >= 20)
+			{
+				Jinro.Night(this);
+			}
 			baseData.state = num;
 			// One-hot flag for the state, so num must be below 64. FinishPhaseList must also have
 			// an entry for it.

@@ -350,6 +350,41 @@ namespace gnosia
 			return rate / total.Value;
 		}
 
+		/// <summary>
+		/// Rates from the knowledge tables (what makeRate asks for): row j of a rate table weighs
+		/// 1 for each seat whose true role seat j may still hold, so GetRate gives the share of
+		/// those roles. rate is the public chance of each seat being gnosia; each seat also gets
+		/// its own (i_) and its shown (p_) chances of every seat being gnosia (rate, jinroRate),
+		/// on the enemy side, or the bug.
+		/// </summary>
+		public static void MakeRate(GameData gd)
+		{
+			List<float> enemy = new List<float>(gd.rate);
+			List<float> fox = new List<float>(gd.rate);
+			Rates(gd.knowTable, gd.rateTbl, gd.rate, gd.rate, enemy, fox);
+			for (int i = 0; i < gd.baseData.totalNum && i < gd.chara.Count; i++)
+			{
+				GameData.character c = gd.chara[i];
+				Rates(c.i_knowTable, c.i_rateTbl, c.i_rate, c.i_jinroRate, c.i_enemyRate, c.i_foxRate);
+				Rates(c.p_knowTable, c.p_rateTbl, c.p_rate, c.p_jinroRate, c.p_enemyRate, c.p_foxRate);
+			}
+		}
+
+		private static void Rates(List<ushort> table, List<List<float>> rateTbl, List<float> rate, List<float> jinro, List<float> enemy, List<float> fox)
+		{
+			for (int j = 0; j < table.Count && j < rateTbl.Count && j < rate.Count; j++)
+			{
+				for (int k = 0; k < rateTbl[j].Count; k++)
+				{
+					rateTbl[j][k] = ((table[j] >> k) & 1) == 0 ? 1.0f : 0.0f;
+				}
+				float? total = null;
+				rate[j] = jinro[j] = GetRate(j, rateTbl, Setting.Yakuwari.y_Jinro, ref total);
+				fox[j] = GetRate(j, rateTbl, Setting.Yakuwari.y_Fox, ref total);
+				enemy[j] = rate[j] + fox[j] + GetRate(j, rateTbl, Setting.Yakuwari.y_Kyojin, ref total);
+			}
+		}
+
 		//==============================================================
 		// 役職・履歴
 		//==============================================================
@@ -500,6 +535,114 @@ namespace gnosia
 				}
 			}
 			return list.Count > 0 ? list[util.Util.GetRand(list.Count)] : -1;
+		}
+
+		//==============================================================
+		// 夜
+		//==============================================================
+
+		/// <summary>
+		/// The night, run as the morning comes. Each living engineer checks a seat drawn by its
+		/// yakuBias (a checked bug is erased), each living doctor the seats put to cold sleep that
+		/// day; a result goes to the checker's yaku_rireki[day - 1] (the seat, 0x10 for gnosia) and
+		/// its own table. The gnosia erase one of the other living seats at random, unless the
+		/// guardian angel guards it (drawn the same way), it is the bug, or the loop is a scripted
+		/// one (sce_flg 8, set by the tutorials, whose steps play their nights). The erased go to
+		/// deadList as day - 1, and the day moves on.
+		/// </summary>
+		public static void Night(GameData gd)
+		{
+			int night = gd.baseData.day - 1;
+			List<int> prey = new List<int>();
+			List<int> erased = new List<int>();
+			int guard = -1;
+			bool gnosia = false;
+			for (int i = 0; i < gd.baseData.totalNum; i++)
+			{
+				if (!IsAlive(gd, i) || gd.chara[i].i_yaku == Setting.Yakuwari.y_Jinro)
+				{
+					gnosia |= IsAlive(gd, i);
+					continue;
+				}
+				prey.Add(i);
+				if (gd.chara[i].i_yaku == Setting.Yakuwari.y_Kari)
+				{
+					guard = BiasTarget(gd, i);
+				}
+				int tgt = gd.chara[i].i_yaku == Setting.Yakuwari.y_Uranai ? BiasTarget(gd, i) : -1;
+				if (tgt >= 0)
+				{
+					Check(gd, i, tgt, night);
+					if (gd.chara[tgt].i_yaku == Setting.Yakuwari.y_Fox)
+					{
+						erased.Add(tgt);
+					}
+				}
+				for (int k = 0; k < gd.baseData.totalNum; k++)
+				{
+					if (gd.chara[i].i_yaku == Setting.Yakuwari.y_Reibai && gd.baseData.shokeiList[k] == night)
+					{
+						Check(gd, i, k, night);
+					}
+				}
+			}
+			int victim = prey.Count > 0 ? prey[util.Util.GetRand(prey.Count)] : -1;
+			if (gnosia && victim >= 0 && victim != guard && gd.chara[victim].i_yaku != Setting.Yakuwari.y_Fox && (gd.baseData.sce_flg & 8) == 0)
+			{
+				erased.Add(victim);
+			}
+			foreach (int e in erased)
+			{
+				GameData.character c = gd.chara[e];
+				c.doa = Setting.Doa.doa_Kamare;
+				gd.chara[e] = c;
+				gd.baseData.deadList[e] = (byte)night;
+			}
+			gd.baseData.day++;
+			gd.makeRate = true;
+			gd.recalHY = true;
+		}
+
+		/// <summary>
+		/// Seat cid's night target: a living seat other than cid, drawn by cid's yakuBias; -1 when
+		/// the bias leaves none.
+		/// </summary>
+		private static int BiasTarget(GameData gd, int cid)
+		{
+			float sum = 0.0f;
+			for (int k = 0; k < gd.baseData.totalNum; k++)
+			{
+				sum += (k != cid && IsAlive(gd, k)) ? gd.chara[cid].yakuBias[k] : 0.0f;
+			}
+			float r = util.Util.GetRandF() * sum;
+			int tgt = -1;
+			for (int k = 0; k < gd.baseData.totalNum && r >= 0.0f; k++)
+			{
+				if (k != cid && IsAlive(gd, k) && gd.chara[cid].yakuBias[k] > 0.0f)
+				{
+					tgt = k;
+					r -= gd.chara[cid].yakuBias[k];
+				}
+			}
+			return tgt;
+		}
+
+		/// <summary>
+		/// Seat cid learns at night whether seat tgt is gnosia.
+		/// </summary>
+		private static void Check(GameData gd, int cid, int tgt, int night)
+		{
+			GameData.character c = gd.chara[cid];
+			bool black = gd.chara[tgt].i_yaku == Setting.Yakuwari.y_Jinro;
+			c.yaku_rireki[night].Add((byte)(tgt | (black ? 0x10 : 0)));
+			if (black)
+			{
+				IsY(Setting.Yakuwari.y_Jinro, tgt, ref c.i_knowTable);
+			}
+			else
+			{
+				IsNotY(Setting.Yakuwari.y_Jinro, tgt, ref c.i_knowTable);
+			}
 		}
 
 		//==============================================================

@@ -251,7 +251,7 @@ namespace gnosia
 
             // Fade and clip animations must both be waited on before SetInterface/SetText, or the
             // text shows over a half-drawn cut-in.
-            Data.sp.SetFadeScreen( new List<uint> { 0, 20 }, 30, 0.25f );
+            Data.sp.SetFadeScreen( new List<uint> { 0, 20 }, 30, 0.25f, 0, false, false, true );
 
             Data.sp.UnvisibleAllChara( 20 );
             // When the player is the speaker, the target is shown instead, at the current
@@ -531,7 +531,7 @@ namespace gnosia
             // 元のアクションを更新
             Data.gd.actionsDid[ Data.gd.doFinishNum ] = aya;
 
-            Data.sp.SetFadeScreen( new List<uint> { 0, 20 }, 30, 0.25f );
+            Data.sp.SetFadeScreen( new List<uint> { 0, 20 }, 30, 0.25f, 0, false, false, true );
 
             Data.sp.UnvisibleAllChara( 20 );
             if (ad.mainP == 0)
@@ -805,7 +805,7 @@ namespace gnosia
 
             Data.gd.actionsDid[ Data.gd.doFinishNum ] = aya;
 
-            Data.sp.SetFadeScreen( new List<uint> { 0, 20 }, 30, 0.25f );
+            Data.sp.SetFadeScreen( new List<uint> { 0, 20 }, 30, 0.25f, 0, false, false, true );
 
             Data.sp.UnvisibleAllChara( 20 );
             if (ad.mainP == 0)

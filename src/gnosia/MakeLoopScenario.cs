@@ -212,8 +212,8 @@ namespace gnosia
 				};
 				ac.FinAtHere=(ref GameData.scenarioData sd,ref GameData.actionData ad)=>{
 
-					// Leaving the setup screen puts the game back in state 1, the state this
-					// scenario opens from.
+					// Leaving the setup screen sets state 1 (the crew is decided); the driver
+					// then moves on to the morning (state 4).
 					Data.gd.SetState(1);
 					Data.gd.forwardNext=true;
 				};

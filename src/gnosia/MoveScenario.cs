@@ -170,6 +170,20 @@ namespace gnosia
 
 					// The conversation resumes only here, undoing the hold set in DoIt.
 					Data.gd.forwardNext=true;
+					// 行き先の場所に着く：白（50001）と場所名（50002）を出し、そこで会うイベント（ステート30）がそれを消す
+					Data.sp.LoadPlace(Data.gd.baseData.place);
+					Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(
+							mf:(float time)=>{
+								Data.sp.SetColorScreen(0xffffffff,50001);
+								Data.sp.SetScreen(Setting.Screen.s_PlaceName,50002,true);
+								return true;
+							},
+							ef:(float time)=>{
+								return true;
+							},
+							b:false
+						));
+					Data.gd.SetState(30);
 				};
 			
 				actions.Add(ac);

@@ -8,11 +8,16 @@ namespace gnosia
 	/// closes them, and plays the actions of the open ones one at a time.
 	/// Each frame while it runs (seState is not ss_none and stopScenario is clear), opening is
 	/// re-evaluated when selScenario is set, scenarios that should close are closed, the others
-	/// get Myupdate, and requested bias recalculations run. Then the action step moves on:
+	/// get Myupdate, and requested bias recalculations run, as do the candidates (clearKouho), hate
+	/// and role bias (recalHY) and the rates (makeRate). Then the action step moves on:
 	/// ss_wait waits for the script queue, ss_select picks an action, ss_dowait waits after DoIt
-	/// for the queue and forwardNext, and DoAfter and FinAtHere then apply the action's flags.
+	/// for the queue and forwardNext, and DoAfter then applies the action's flags; FinAtHere runs
+	/// when no action follows.
 	/// When nothing can play, bit 63 of actionFlg is raised for the actions that close a phase;
-	/// if still nothing plays, the phase ends and the next one starts with actionFlg 1.
+	/// if still nothing plays, the phase ends and the next one starts with actionFlg 1. States
+	/// that nothing follows hand over instead: after the setup (1), a free-time event (21) or the
+	/// move (30) the morning (4) comes, which ends the night; the morning of a later day (7) goes
+	/// on to the discussion (8).
 	/// The player's choice: while seState is ss_select and actionsCanSelect is not empty, the
 	/// driver waits for Data.sp.select[0] to hold the position of the chosen entry. An entry of -1
 	/// is "do nothing", which lets the others act. Otherwise, when actionDoIt.id is below 0, an
@@ -33,6 +38,9 @@ namespace gnosia
 		private GameData.scenarioData doSd;
 		//実行中のアクションのactionsDid上の位置
 		private int doNum;
+		//続くアクションがなければFinAtHereを行うアクション
+		private bool finPending;
+		private GameData.actionData finAd;
 
 		/// <summary>
 		/// Registers each scenario under its id. The base scenarios take the ScenarioBaseText sheet
@@ -127,6 +135,7 @@ namespace gnosia
 		{
 			Data.gd.stopScenario = false;
 			Data.gd.actionsCanSelect.Clear();
+			finPending = false;
 			Data.gd.seState = GameData.ScenarioState.ss_init;
 		}
 
@@ -199,6 +208,24 @@ namespace gnosia
 					gd.sceOn[i] = sd;
 				}
 			}
+			//候補を生きている全員に戻す、嫌悪と役職バイアス、確率を計算し直す
+			if (gd.madeData && (gd.clearKouho || gd.recalHY))
+			{
+				gd.RemakePeopleFlg();
+				if (gd.clearKouho)
+					gd.peopleFlg[1] = gd.peopleFlg[0];
+				if (gd.recalHY)
+				{
+					gd.RecalHate();
+					gd.RecalAllYakuBias();
+				}
+				gd.clearKouho = gd.recalHY = false;
+			}
+			if (gd.madeData && gd.makeRate)
+			{
+				gd.makeRate = false;
+				Jinro.MakeRate(gd);
+			}
 
 			switch (gd.seState)
 			{
@@ -223,8 +250,9 @@ namespace gnosia
 		}
 
 		/// <summary>
-		/// A phase starts with actionFlg 1, bit 62 once the state's phaseMax is used up, an empty
-		/// history and no leave to move on. The alive and acted masks are rebuilt.
+		/// A phase starts with actionFlg 1, bit 62 once the state's phaseMax is used up and an empty
+		/// history. forwardNext carries over, so the leave a FinAtHere gives with its SetState lets a
+		/// forceForward step of the next phase go on. The alive and acted masks are rebuilt.
 		/// </summary>
 		private void StartPhase(GameData gd)
 		{
@@ -234,7 +262,6 @@ namespace gnosia
 				gd.actionFlg |= ActionFlgPhaseOver;
 			gd.actionsDid.Clear();
 			gd.doFinishNum = 0;
-			gd.forwardNext = false;
 			if (gd.madeData)
 				gd.RemakePeopleFlg();
 		}
@@ -306,9 +333,29 @@ namespace gnosia
 
 			if (gd.actions.Count == 0)
 			{
-				if ((gd.actionFlg & ActionFlgNoOther) == 0)
+				if (finPending)
+				{
+					FinishAtHere(gd);
+				}
+				else if ((gd.actionFlg & ActionFlgNoOther) == 0)
 				{
 					gd.actionFlg |= ActionFlgNoOther;
+				}
+				else if (gd.baseData.state == 1 || gd.baseData.state == 7 || gd.baseData.state == 21 || gd.baseData.state == 30 || gd.baseData.state == 31)
+				{
+					//乗員が決まった後と夜（イベントの後、行き先に着いた後、自室の後）は朝へ、二日目以降の朝は議論へ
+					gd.SetState((byte)(gd.baseData.state == 7 ? 8 : 4));
+					StartPhase(gd);
+				}
+				else if (!gd.stateChanged && (gd.baseData.state == 32 || gd.baseData.state == 33 || gd.baseData.state == 35))
+				{
+					//決着（朝32、夜33）やエンディング（35）のフェーズ0に何もなければ、次のループを状態0から始める（状態0のセーブはループの終わり）
+					gd.baseData.loop++;
+					gd.ClearLoop();
+					gd.SetState(0);
+					gd.loadFlg = false;
+					Data.sp.AutoSave(55000);
+					MyStart();
 				}
 				else if (gd.sceOn.Count > 0)
 				{
@@ -420,7 +467,8 @@ namespace gnosia
 		}
 
 		/// <summary>
-		/// After DoAfter and FinAtHere, actionFlg loses reduceActionFlg and gains changedActionFlg,
+		/// After DoAfter, actionFlg loses reduceActionFlg and gains changedActionFlg (FinAtHere waits
+		/// for FinishAtHere),
 		/// and the final action data is written back to its actionsDid entry. flushDoFinish makes
 		/// that entry the one the follow-up actions read through doFinishNum.
 		/// </summary>
@@ -430,7 +478,7 @@ namespace gnosia
 			ScenarioContents.ActionContents ac = Data.Scenario[ad.scenarioNum].actions[ad.id];
 			gd.seState = GameData.ScenarioState.ss_dofinish;
 			ac.DoAfter(ref doSd, ref ad);
-			ac.FinAtHere(ref doSd, ref ad);
+			finPending = true;
 			StoreSd(gd);
 			gd.actionFlg = (gd.actionFlg & ~ac.reduceActionFlg) | ac.changedActionFlg;
 			if (doNum < gd.actionsDid.Count)
@@ -441,10 +489,29 @@ namespace gnosia
 				if (gd.actionsDid.Count > 0)
 					gd.doFinishNum = doNum < gd.actionsDid.Count ? doNum : gd.actionsDid.Count - 1;
 			}
-			gd.actionDoIt = ad;
+			gd.actionDoIt = finAd = ad;
 			if (gd.seState == GameData.ScenarioState.ss_dofinish)
 				gd.seState = GameData.ScenarioState.ss_wait;
 			//ステートが変わったら新しいフェーズ（シナリオを選び直すステートではフラグを引き継ぐ）
+			if (gd.stateChanged && !gd.selScenario)
+				StartPhase(gd);
+		}
+
+		/// <summary>
+		/// The last action's FinAtHere runs once no action follows it: a follow-up or the player's
+		/// choice opened by its changedActionFlg goes first, and the flow finishes at that action.
+		/// </summary>
+		private void FinishAtHere(GameData gd)
+		{
+			finPending = false;
+			GameData.actionData ad = finAd;
+			int i = FindSd(gd, ad.scenarioNum);
+			if (i >= 0)
+				doSd = gd.sceOn[i];
+			Data.Scenario[ad.scenarioNum].actions[ad.id].FinAtHere(ref doSd, ref ad);
+			StoreSd(gd);
+			if (gd.seState == GameData.ScenarioState.ss_select)
+				gd.seState = GameData.ScenarioState.ss_wait;
 			if (gd.stateChanged && !gd.selScenario)
 				StartPhase(gd);
 		}
