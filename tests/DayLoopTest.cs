@@ -20,7 +20,7 @@ namespace Tests
         // The intro and tutorial-end flags, and the engineer (bit 1) and bug (bit 8) unlocked.
         private const ulong AfterTutorials = 0x100000UL | 0x800000UL | 2UL | 256UL;
 
-        private static GameData Gd(ScriptParser sp)
+        internal static GameData Gd(ScriptParser sp)
         {
             return sp.m_glm.m_saveDataManager.m_gameData;
         }
@@ -29,7 +29,7 @@ namespace Tests
         /// Saves a run at loop 4, state 0, starts again and continues it from the title: the loop
         /// setup opens. The random draws are seeded from here on.
         /// </summary>
-        private static ScriptParser Continue(int seed, ulong allFlg = AfterTutorials)
+        internal static ScriptParser Continue(int seed, ulong allFlg = AfterTutorials)
         {
             ScriptParser sp = Game.Start();
             string dir = UnityEngine.Application.persistentDataPath;
@@ -48,7 +48,7 @@ namespace Tests
         /// <summary>
         /// Loop setup with the presses given (crew 5 and one gnosia by default), then decide.
         /// </summary>
-        private static GameData Setup(ScriptParser sp, params string[] keys)
+        internal static GameData Setup(ScriptParser sp, params string[] keys)
         {
             foreach (string key in keys)
             {
@@ -63,7 +63,7 @@ namespace Tests
         /// names (an index into actionsCanSelect), or else a pass, or else the first entry. Each
         /// new state is added to states.
         /// </summary>
-        private static void Play(ScriptParser sp, Func<GameData, bool> done, Func<GameData, int> choose = null, List<int> states = null)
+        internal static void Play(ScriptParser sp, Func<GameData, bool> done, Func<GameData, int> choose = null, List<int> states = null)
         {
             GameData gd = Gd(sp);
             for (int f = 0; f < 30000 && !done(gd); f++)
@@ -94,7 +94,7 @@ namespace Tests
         }
 
         // Data.Chara[id].name (Data is internal).
-        private static string Name(int id)
+        internal static string Name(int id)
         {
             object chara = ((Array)typeof(GameData).Assembly.GetType("gnosia.Data").GetField("Chara").GetValue(null)).GetValue(id);
             return (string)chara.GetType().GetField("name").GetValue(chara);
@@ -146,7 +146,7 @@ namespace Tests
         [Fact]
         public void PlayersAccusationIsSpokenAndTheOthersTakeSides()
         {
-            ScriptParser sp = Continue(2);
+            ScriptParser sp = Continue(9);
             GameData gd = Setup(sp);
             Play(sp, g => Command(g, 4, 0) >= 0);
             float before = gd.GetInsideTrust(2, 0);

@@ -16,6 +16,19 @@ namespace Tests
         /// </summary>
         public static ScriptParser Start(int frames = 600, string dataPath = null)
         {
+            // The program an earlier test started is ended the way the engine ends it, so its
+            // finalizers clear the state that outlives a scene (the scenario engine's lists).
+            if (!EngineLoop.HasQuit)
+            {
+                UnityEngine.Application.Quit();
+                try
+                {
+                    EngineLoop.Step();
+                }
+                catch (Exception)
+                {
+                }
+            }
             EngineLoop.Reset();
             SteamManager.SetOwnedForTest(true);
             string dir = dataPath ?? Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
