@@ -72,6 +72,8 @@ namespace application
 			List<int> engineers = new List<int>();
 			List<int> targets = new List<int>();
 			Dictionary<int, int> engineerOrder = new Dictionary<int, int>();
+			// The marks read the reports rebuilt from the results made public so far.
+			mydata.MakeReportedList();
 			for (int charaIndex = 0; charaIndex < mydata.baseData.totalNum; charaIndex++)
 			{
 				if (mydata.chara[charaIndex].p_yaku == Setting.Yakuwari.y_Uranai)

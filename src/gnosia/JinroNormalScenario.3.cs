@@ -418,6 +418,12 @@ namespace gnosia
 			{
 				int mainP = (int)Data.gd.actionsDid[(int)Data.gd.doFinishNum].mainP;
 				ad.targetP = Data.gd.actionsDid[(int)Data.gd.doFinishNum].targetP;
+				// A statement aimed at no one (a tutorial's scripted line, targetP -1) leaves no one to agree with.
+				if (ad.targetP < 0)
+				{
+					ad.power = -1f;
+					return;
+				}
 				ad.tuizuiP = Data.gd.actionsDid[(int)Data.gd.doFinishNum].tuizuiP;
 				// Possible followers are the characters with peopleFlg[0] set, leaving out anyone
 				// who already acted (flag 6), anyone in peopleFlg[9], and the target.
@@ -629,6 +635,12 @@ namespace gnosia
 			{
 				int mainP = (int)Data.gd.actionsDid[(int)Data.gd.doFinishNum].mainP;
 				ad.targetP = Data.gd.actionsDid[(int)Data.gd.doFinishNum].targetP;
+				// A statement aimed at no one (a tutorial's scripted line, targetP -1) leaves no one to defend.
+				if (ad.targetP < 0)
+				{
+					ad.power = -1f;
+					return;
+				}
 				ad.tuizuiP = Data.gd.actionsDid[(int)Data.gd.doFinishNum].tuizuiP;
 				ad.canPlayUser = (ushort)((int)Data.gd.peopleFlg[0] & (int)(~Data.gd.peopleFlg[6]) & (int)(~Data.gd.peopleFlg[9]) & ~(1 << (int)Data.gd.actionsDid[(int)Data.gd.doFinishNum].targetP));
 				// When a counter character is set, only that character may defend.
