@@ -123,7 +123,7 @@ namespace Tests
             Assert.Equal(12, gd.baseData.place);
             PlayUntil(() => gd.actionsCanSelect.Count > 0);
             Assert.Equal(30, gd.baseData.state);
-            sp.select[0] = gd.actionsCanSelect.FindIndex(k => gd.actions[k].id == offer);
+            DayLoopTest.Choose(sp, gd.actionsCanSelect.FindIndex(k => gd.actions[k].id == offer));
         }
 
         // The offer to share out the abilities again opens the parameter change; a point moved

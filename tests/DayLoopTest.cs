@@ -12,8 +12,8 @@ namespace Tests
 {
     /// <summary>
     /// A normal loop, continued from a run saved past the tutorials, played through the scenario
-    /// driver: the player's commands go through its select protocol (select[0] holds the chosen
-    /// entry of actionsCanSelect), everything else through Submit.
+    /// driver: the player's commands are chosen from the list the interface shows (Down to the
+    /// entry of actionsCanSelect, then Submit), everything else goes through Submit.
     /// </summary>
     public class DayLoopTest
     {
@@ -59,8 +59,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// Plays on until done: Submit every tenth frame, and on the player's turn the entry choose
-        /// names (an index into actionsCanSelect), or else a pass, or else the first entry. Each
+        /// Plays on until done: Submit every tenth frame but on the player's turn, where, once the
+        /// interface lists the choices, the entry choose names (an index into actionsCanSelect), or
+        /// else a pass, or else the first entry is picked with Down and Submit. Each
         /// new state is added to states.
         /// </summary>
         internal static void Play(ScriptParser sp, Func<GameData, bool> done, Func<GameData, int> choose = null, List<int> states = null)
@@ -68,12 +69,14 @@ namespace Tests
             GameData gd = Gd(sp);
             for (int f = 0; f < 30000 && !done(gd); f++)
             {
-                if (gd.seState == GameData.ScenarioState.ss_select && gd.actionsCanSelect.Count > 0 && sp.select[0] < 0)
+                bool turn = gd.seState == GameData.ScenarioState.ss_select && gd.actionsCanSelect.Count > 0 && sp.select[0] < 0;
+                if (turn && Listed(sp))
                 {
                     int k = choose == null ? -1 : choose(gd);
-                    sp.select[0] = k >= 0 ? k : Math.Max(0, gd.actionsCanSelect.IndexOf(-1));
+                    Choose(sp, k >= 0 ? k : Math.Max(0, gd.actionsCanSelect.IndexOf(-1)));
+                    continue;
                 }
-                if (f % 10 == 0)
+                if (f % 10 == 0 && !turn)
                 {
                     Rewired.ReInput.Press("Submit");
                 }
@@ -85,6 +88,28 @@ namespace Tests
                 }
             }
             Assert.True(done(gd), "stuck in state " + gd.baseData.state);
+        }
+
+        // The interface lists the player's choices.
+        private static bool Listed(ScriptParser sp)
+        {
+            return sp.m_sb.ContainsKey(50) && sp.m_sb[50] is InterfaceScreen && sp.m_sb[50].m_textAreaMap["acList"].visible;
+        }
+
+        // Waits for the interface's list of choices, presses Down to the entry and decides; the
+        // frame of the decision is the last one stepped.
+        internal static void Choose(ScriptParser sp, int entry)
+        {
+            for (int f = 0; f < 600 && !Listed(sp); f++)
+            {
+                EngineLoop.Step();
+            }
+            Assert.True(Listed(sp));
+            for (int i = 0; i < entry; i++)
+            {
+                Game.Press("Down", 1);
+            }
+            Game.Press("Submit", 1);
         }
 
         // The entry of the player's command scenario:action among the choices, -1 if not offered.
@@ -151,7 +176,7 @@ namespace Tests
             Play(sp, g => Command(g, 4, 0) >= 0);
             float before = gd.GetInsideTrust(2, 0);
             // Doubt, then the target: seat 2.
-            sp.select[0] = Command(gd, 4, 0);
+            Choose(sp, Command(gd, 4, 0));
             Play(sp, g => g.actionDoIt.id >= 0 && g.actionsCanSelect.Count > 0);
             Play(sp, g => g.actionsDid.Count > 0, g => g.actionsCanSelect.IndexOf(2));
             Assert.Equal((4, 0, 0, 2), (gd.actionsDid[0].scenarioNum, gd.actionsDid[0].id, gd.actionsDid[0].mainP, gd.actionsDid[0].targetP));
@@ -171,7 +196,7 @@ namespace Tests
             ScriptParser sp = Continue(7);
             GameData gd = Setup(sp);
             Play(sp, g => Command(g, 16, 0) >= 0);
-            sp.select[0] = Command(gd, 16, 0);
+            Choose(sp, Command(gd, 16, 0));
             Play(sp, g => Text(sp) == "CharaText 0-113 JP");
             Assert.Equal((16, 0, 0), (gd.actionsDid[0].scenarioNum, gd.actionsDid[0].id, gd.actionsDid[0].mainP));
 

@@ -76,6 +76,8 @@ namespace Tests
             setup(sp, gd);
             Assert.True(sp.m_glm.m_saveDataManager.SaveData(0));
             sp = Game.Start(600, UnityEngine.Application.persistentDataPath);
+            // The program seeds its draws from the clock; a fixed seed makes the run repeat.
+            UnityEngine.Random.InitState(1);
             Game.Press("Submit", 60);
             Game.Press("Submit", 300);
             return sp;
@@ -92,6 +94,7 @@ namespace Tests
         public void FirstLoopPlaysItsCastThroughTheColdSleepsToItsEndAndTheSecondLoopBegins()
         {
             ScriptParser sp = Game.Start();
+            UnityEngine.Random.InitState(1);
             NewGame.Play(sp, "Yuki");
             GameData gd = Gd(sp);
             Assert.Equal(new[] { 0, 11, 1, 2, 3 }, gd.chara.Select(c => (int)c.id));

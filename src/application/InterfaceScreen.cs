@@ -13,6 +13,7 @@ namespace application
     /// 会話ウィンドウ（レイヤー50）
     /// 本文のテキストエリア "test" と話者の名前 "name"、話者の名札、話しかける相手の札を持ちます。
     /// 本文と名前はテキストエリアのlogTypeでメッセージログに残ります。
+    /// プレイヤーの選択待ちの間は、選べるコマンドか相手の一覧 "acList" とカーソルを出します。
     /// </summary>
     public class InterfaceScreen : Screen
     {
@@ -23,6 +24,7 @@ namespace application
         private const uint NAME_LEVI = 12;
         private const uint TELLING = 20;
         private const uint ARROW = 30;
+        private const uint AC_CURSOR = 40;
 
         // 本文1行の文字数（Setting.languageで引く）
         private readonly int[] length = new int[3] { 30, 70, 30 };
@@ -34,6 +36,9 @@ namespace application
 
         // 取消を押している間ウィンドウを隠す（レイヤー45003のUnvisibleScreenがある間）
         private bool isHidden;
+
+        // 選んでいるコマンドか相手（actionsCanSelectの位置）
+        private int selectAc;
 
         // 情報・データの下敷き（レイヤー45000、黒の3/4）
         private const uint COVER = 192;
@@ -49,6 +54,7 @@ namespace application
             SetPackedTexture(0, transform, "interface", "name_gnosia", NAME_GNOSIA, 100, new Vector2(14f, 322f));
             SetPackedTexture(0, transform, "interface", "name_levi", NAME_LEVI, 100, new Vector2(14f, 322f));
             SetPackedTexture(0, transform, "interface", "yajirushi", ARROW, 100, new Vector2(924f, 500f));
+            SetPackedTexture(0, transform, "menu_acList", "menu_acList_cursor", AC_CURSOR, 100, new Vector2(80f, 33f));
 
             // 本文は名前より先に登録する（破棄のとき本文が名前と一緒にログへ送られる）
             // 表示速度は設定のメッセージ速度（100で最速）
@@ -60,6 +66,11 @@ namespace application
             textArea.name = "nameTextArea";
             SetTextArea(textArea, "name", 20, 1, 40, new Vector2(40f, 352f), 0, 10000, m_resourceManager.m_defaultFont, TextAlign.k_text_Left);
             textArea.logType = (int)messageLogType.messageLogType_Name;
+            // プレイヤーが選ぶコマンドか相手の一覧（1行に1つ）
+            textArea = Object.Instantiate(m_resourceManager.textAreaPrefab, transform);
+            textArea.name = "acListTextArea";
+            SetTextArea(textArea, "acList", 40, 16, 40, new Vector2(100f, 40f), 0, 10000, m_resourceManager.m_defaultFont, TextAlign.k_text_Left);
+            textArea.SetVisible(false);
 
             HideInterface();
             return 1;
@@ -80,6 +91,42 @@ namespace application
                 isHidden = false;
                 SetAlphaCoeff(1f);
             }
+            // プレイヤーの選択待ち（スクリプトが空）の間、コマンド（-1の何もしないは空行）か相手の一覧を出し、決定で選んだ位置をselect[0]に入れる
+            TextArea acList = m_textAreaMap["acList"];
+            bool choosing = mydata.actionsCanSelect.Count > 0 && m_scriptParser.select[0] < 0 && m_scriptParser.scriptQueue.Count == 0;
+            if (choosing && !acList.visible)
+            {
+                string list = "";
+                for (int n = 0; n < mydata.actionsCanSelect.Count; n++)
+                {
+                    int k = mydata.actionsCanSelect[n];
+                    list += ((n > 0) ? "\n" : "") + ((mydata.actionDoIt.id >= 0) ? Data.Chara[CharaId(k)].name : (k >= 0) ? Data.Scenario[mydata.actions[k].scenarioNum].actions[mydata.actions[k].id].name : "");
+                }
+                SetText("acList", list, false, false);
+                selectAc = 0;
+                m_spriteMap[AC_CURSOR].SetDisplayOffset(new Vector2(80f, 33f));
+            }
+            else if (choosing && !covered)
+            {
+                int num = selectAc;
+                selectAc = ((selectAc + util.Util.IsMenuUpDown(controllerContext, 30, 8)) % mydata.actionsCanSelect.Count + mydata.actionsCanSelect.Count) % mydata.actionsCanSelect.Count;
+                if (num != selectAc)
+                {
+                    m_scriptParser.m_sm.PlaySe("se_cursormove", 1f);
+                    m_spriteMap[AC_CURSOR].SetDisplayOffset(new Vector2(80f, 33f + 40f * selectAc));
+                }
+                else if (controllerContext.IsButtonPressed(ControllerContext.kButtonCircle) || controllerContext.IsMouseEnterPressed())
+                {
+                    m_scriptParser.m_sm.PlaySe("se_select", 1f);
+                    m_scriptParser.select[0] = selectAc;
+                    choosing = false;
+                }
+            }
+            if (acList.visible != choosing)
+            {
+                acList.SetVisible(choosing);
+            }
+            m_spriteMap[AC_CURSOR].SetVisible(choosing);
             if (!covered && mydata.madeData)
             {
                 // 押している間だけ乗員の状態（StatusView）と役職の設定（SettingView）を出す。スクリプトは止まる
