@@ -52,7 +52,7 @@ namespace Tests
                 {
                     int pick = gd.actionDoIt.id < 0 ? gd.actionsCanSelect.FindIndex(k => k >= 0 && gd.actions[k].scenarioNum >= 20 && gd.actions[k].scenarioNum <= 24) : -1;
                     pick = pick >= 0 ? pick : Math.Max(gd.actionsCanSelect.IndexOf(-1), 0);
-                    sp.select[0] = pick;
+                    DayLoopTest.Choose(sp, pick);
                     EngineLoop.Run(30);
                 }
                 else
