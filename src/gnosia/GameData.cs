@@ -2746,22 +2746,6 @@ namespace gnosia
 			public float power;
 			public bool nullFlag;
 
-			public delegate void _EndFunc(ref scenarioData scenario, ref actionData action);
-			public _EndFunc mainFunc;
-			public string name;
-			public List<actionData> actionList;
-			public _EndFunc endFunc;
-
-			public scenarioData(float _power, int _flg, _EndFunc _mainFunc, string _name, List<actionData> _actionList, _EndFunc _endFunc) : this(0)
-			{
-				power = _power;
-				flg = (ushort)_flg;
-				mainFunc = _mainFunc;
-				name = _name;
-				actionList = _actionList;
-				endFunc = _endFunc;
-			}
-
 			public scenarioData(int _arg = 0)
 			{
 				id = -1;
@@ -2867,22 +2851,6 @@ namespace gnosia
 			public enum Xtype
 			{
 				NissiJinroSk = 11,
-			}
-
-			public string name;
-			public scenarioData._EndFunc doFunc;
-			public uint flg;
-			public string nissi;
-
-			public actionData(int _type, string _name, int _mainP, scenarioData._EndFunc _doFunc, float _power, uint _flg, string _nissi) : this(0)
-			{
-				type = _type;
-				name = _name;
-				mainP = _mainP;
-				doFunc = _doFunc;
-				power = _power;
-				flg = _flg;
-				nissi = _nissi;
 			}
 
 			public actionData(int _arg = 0)
