@@ -79,7 +79,8 @@ namespace Tests
         }
 
         // Yuriko's third event opens on the first morning of a late loop where she is one of two
-        // gnosia, takes over the day's opening and, in its first talk, records memory 40.
+        // gnosia, takes over the day's opening and, after its first talk and the player's reply,
+        // records memory 40.
         [Fact]
         public void Yuriko3OpensOnTheFirstMorningPlaysItsTalkAndRecordsItsMemory()
         {
@@ -96,7 +97,9 @@ namespace Tests
             HashSet<string> lines = new HashSet<string>();
             PlayUntil(() => gd.baseData.memEventRedistedList[40] != 255, lines);
             Assert.True(gd.sceOn.Exists(s => s.id == id));
-            Assert.Equal(5, gd.baseData.state);
+            // The first-visit reply, offered while bit 8 is still clear, is played and moves on to 8.
+            Assert.Contains(sp.m_rs.GetScenarioYurikoText(2, 36), lines);
+            Assert.Equal(8, gd.baseData.state);
             Assert.Contains(sp.m_rs.GetScenarioYurikoText(2, 3), lines);
             Assert.Contains(sp.m_rs.GetScenarioYurikoText(2, 25), lines);
             Assert.Equal(0x100UL, gd.baseData.sce_ind_flg[id] & 0x100);

@@ -246,6 +246,21 @@ namespace Tests
         }
 
         [Fact]
+        public void MorningReportHoldsTheDayUntilItIsClosed()
+        {
+            ScriptParser sp = Continue(3);
+            GameData gd = Setup(sp);
+            Play(sp, g => sp.m_sb.ContainsKey(100) && sp.m_sb[100] is YakukekkaScreen);
+            for (int f = 0; f < 600; f++)
+            {
+                EngineLoop.Step();
+            }
+            Assert.IsType<YakukekkaScreen>(sp.m_sb[100]);
+            Assert.Equal(4, gd.baseData.state);
+            Play(sp, g => g.baseData.state == 8);
+        }
+
+        [Fact]
         public void FreeTimeTakesThePlayerToTheRoomChosen()
         {
             // The bug player with Yuriko aboard: her free-time event puts her in room 12.

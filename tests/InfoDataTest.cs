@@ -25,7 +25,7 @@ namespace Tests
         // choice on that day, where the driver waits with an empty script queue.
         private void Turn(int day)
         {
-            sp = DayLoopTest.Continue(7);
+            sp = DayLoopTest.Continue(128);
             DayLoopTest.Gd(sp).charaYakuList[0] = Setting.Yakuwari.y_Uranai;
             gd = DayLoopTest.Setup(sp, "Down", "Down", "Right");
             DayLoopTest.Play(sp, g => g.baseData.day == day && g.seState == GameData.ScenarioState.ss_select && g.actionsCanSelect.Count > 0 && sp.scriptQueue.Count == 0);

@@ -43,6 +43,21 @@ namespace Tests
             Assert.False(Jinro.HaveSkill(6, Setting.SkillList.sk_Stealth_Zatsudan));
         }
 
+        // A seat the engineer's own night check proved gnosia is the one it risks nothing to
+        // freeze, even when that seat claims a role.
+        [Fact]
+        public void EngineerVotesForTheSeatItsCheckFoundGnosia()
+        {
+            GameData gd = Crew.Make(Game.Start(), "MUJMMM");
+            GameData.character e = gd.chara[1];
+            Jinro.IsY(Setting.Yakuwari.y_Jinro, 2, ref e.i_knowTable);
+            GameData.character c = gd.chara[2];
+            c.p_yaku = Setting.Yakuwari.y_Uranai;
+            gd.chara[2] = c;
+            Jinro.MakeRate(gd);
+            Assert.Equal(0.0f, Jinro.GetTohyoRisk(1, 2));
+        }
+
         private static void Reload(GameData gd)
         {
             systemService.saveData.SaveDataManager.SaveDataFileImage image = gd.baseData;

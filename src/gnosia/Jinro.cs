@@ -755,7 +755,8 @@ namespace gnosia
 		}
 
 		/// <summary>
-		/// How much cid suspects tgt, 0 to 1: distrust, overridden by a role cid knows.
+		/// How much cid suspects tgt, 0 to 1: distrust, overridden by a role cid knows or by its own
+		/// table proving tgt gnosia.
 		/// </summary>
 		private static float Suspicion(GameData gd, int cid, int tgt)
 		{
@@ -769,6 +770,11 @@ namespace gnosia
 					return known == Setting.Yakuwari.y_Jinro ? 0.0f : 1.0f;
 				}
 				return (int)known > 5 ? 1.0f : 0.0f;
+			}
+			// 自分の知識テーブル（夜の調査結果）でグノーシアと確定した者
+			if (gd.chara[cid].i_rate[tgt] >= 1.0f)
+			{
+				return 1.0f;
 			}
 			return 1.0f - gd.GetInsideTrust(cid, tgt);
 		}
@@ -937,7 +943,7 @@ namespace gnosia
 				return 0.0f;
 			}
 			float risk = 1.0f - Suspicion(gd, cid, tgt);
-			if (gd.chara[tgt].p_yaku != Setting.Yakuwari.y_Murabito && gd.chara[tgt].p_yaku != Setting.Yakuwari.y_Unknown)
+			if (risk > 0.0f && gd.chara[tgt].p_yaku != Setting.Yakuwari.y_Murabito && gd.chara[tgt].p_yaku != Setting.Yakuwari.y_Unknown)
 			{
 				risk += 0.2f;
 			}

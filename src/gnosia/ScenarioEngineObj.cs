@@ -11,8 +11,8 @@ namespace gnosia
 	/// get Myupdate, and requested bias recalculations run, as do the candidates (clearKouho), hate
 	/// and role bias (recalHY) and the rates (makeRate). Then the action step moves on:
 	/// ss_wait waits for the script queue, ss_select picks an action, ss_dowait waits after DoIt
-	/// for the queue and forwardNext, and DoAfter then applies the action's flags; FinAtHere runs
-	/// when no action follows.
+	/// for the queue and forwardNext, and then the action's flags are applied; when no action
+	/// follows, the DoAfters of the chain run in order, and then FinAtHere.
 	/// When nothing can play, bit 63 of actionFlg is raised for the actions that close a phase;
 	/// if still nothing plays, the phase ends and the next one starts with actionFlg 1. States
 	/// that nothing follows hand over instead: after the setup (1), a free-time event (21) or the
@@ -41,6 +41,8 @@ namespace gnosia
 		//続くアクションがなければFinAtHereを行うアクション
 		private bool finPending;
 		private GameData.actionData finAd;
+		//DoAfterがまだのアクションのactionsDid上の最初の位置
+		private int chainStart;
 
 		/// <summary>
 		/// Registers each scenario under its id. The base scenarios take the ScenarioBaseText sheet
@@ -252,7 +254,8 @@ namespace gnosia
 		/// <summary>
 		/// A phase starts with actionFlg 1, bit 62 once the state's phaseMax is used up and an empty
 		/// history. forwardNext carries over, so the leave a FinAtHere gives with its SetState lets a
-		/// forceForward step of the next phase go on. The alive and acted masks are rebuilt.
+		/// forceForward step of the next phase go on; a leave no step took is dropped when the
+		/// driver hands over to the next state itself. The alive and acted masks are rebuilt.
 		/// </summary>
 		private void StartPhase(GameData gd)
 		{
@@ -262,6 +265,7 @@ namespace gnosia
 				gd.actionFlg |= ActionFlgPhaseOver;
 			gd.actionsDid.Clear();
 			gd.doFinishNum = 0;
+			chainStart = 0;
 			if (gd.madeData)
 				gd.RemakePeopleFlg();
 		}
@@ -343,7 +347,8 @@ namespace gnosia
 				}
 				else if (gd.baseData.state == 1 || gd.baseData.state == 7 || gd.baseData.state == 21 || gd.baseData.state == 30 || gd.baseData.state == 31)
 				{
-					//乗員が決まった後と夜（イベントの後、行き先に着いた後、自室の後）は朝へ、二日目以降の朝は議論へ
+					//乗員が決まった後と夜（イベントの後、行き先に着いた後、自室の後）は朝へ、二日目以降の朝は議論へ（前のステートで使われなかった進行の許可は消える）
+					gd.forwardNext = false;
 					gd.SetState((byte)(gd.baseData.state == 7 ? 8 : 4));
 					StartPhase(gd);
 				}
@@ -440,7 +445,8 @@ namespace gnosia
 		/// <summary>
 		/// The action is recorded in actionsDid before DoIt, so DoIt sees itself as the newest
 		/// entry. Unless forceForward is set, forwardNext is cleared, so the step waits for leave
-		/// to move on from the scenario, a screen or the player.
+		/// to move on from the scenario, a screen or the player; a forceForward step goes on with a
+		/// leave already given, unless its DoIt clears it to hold.
 		/// </summary>
 		private void DoAction(GameData gd, GameData.actionData ad)
 		{
@@ -467,7 +473,7 @@ namespace gnosia
 		}
 
 		/// <summary>
-		/// After DoAfter, actionFlg loses reduceActionFlg and gains changedActionFlg (FinAtHere waits
+		/// actionFlg loses reduceActionFlg and gains changedActionFlg (DoAfter and FinAtHere wait
 		/// for FinishAtHere),
 		/// and the final action data is written back to its actionsDid entry. flushDoFinish makes
 		/// that entry the one the follow-up actions read through doFinishNum.
@@ -477,9 +483,9 @@ namespace gnosia
 			GameData.actionData ad = gd.actionDoIt;
 			ScenarioContents.ActionContents ac = Data.Scenario[ad.scenarioNum].actions[ad.id];
 			gd.seState = GameData.ScenarioState.ss_dofinish;
-			ac.DoAfter(ref doSd, ref ad);
+			if (!finPending)
+				chainStart = doNum;
 			finPending = true;
-			StoreSd(gd);
 			gd.actionFlg = (gd.actionFlg & ~ac.reduceActionFlg) | ac.changedActionFlg;
 			if (doNum < gd.actionsDid.Count)
 				gd.actionsDid[doNum] = ad;
@@ -494,17 +500,22 @@ namespace gnosia
 				gd.seState = GameData.ScenarioState.ss_wait;
 			//ステートが変わったら新しいフェーズ（シナリオを選び直すステートではフラグを引き継ぐ）
 			if (gd.stateChanged && !gd.selScenario)
+			{
+				AfterChain(gd);
 				StartPhase(gd);
+			}
 		}
 
 		/// <summary>
 		/// The last action's FinAtHere runs once no action follows it: a follow-up or the player's
-		/// choice opened by its changedActionFlg goes first, and the flow finishes at that action.
+		/// choice opened by its changedActionFlg goes first, then the DoAfters of the chain run,
+		/// and the flow finishes at that action.
 		/// </summary>
 		private void FinishAtHere(GameData gd)
 		{
 			finPending = false;
-			GameData.actionData ad = finAd;
+			AfterChain(gd);
+			GameData.actionData ad = doNum < gd.actionsDid.Count ? gd.actionsDid[doNum] : finAd;
 			int i = FindSd(gd, ad.scenarioNum);
 			if (i >= 0)
 				doSd = gd.sceOn[i];
@@ -514,6 +525,26 @@ namespace gnosia
 				gd.seState = GameData.ScenarioState.ss_wait;
 			if (gd.stateChanged && !gd.selScenario)
 				StartPhase(gd);
+		}
+
+		/// <summary>
+		/// The DoAfters of the chain's actions, in order, on their actionsDid entries, so they see
+		/// what the follow-ups added (tuizuiP, counterP) and flags they set come after the choices.
+		/// </summary>
+		private void AfterChain(GameData gd)
+		{
+			for (int k = chainStart; k < gd.actionsDid.Count; k++)
+			{
+				GameData.actionData ad = gd.actionsDid[k];
+				int i = FindSd(gd, ad.scenarioNum);
+				if (i < 0)
+					continue;
+				doSd = gd.sceOn[i];
+				Data.Scenario[ad.scenarioNum].actions[ad.id].DoAfter(ref doSd, ref ad);
+				StoreSd(gd);
+				gd.actionsDid[k] = ad;
+			}
+			chainStart = gd.actionsDid.Count;
 		}
 
 		private int FindSd(GameData gd, int sid)
