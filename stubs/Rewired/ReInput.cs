@@ -59,12 +59,6 @@ namespace Rewired
             InputState.KeyboardMap.Add(new ActionElementMap(actionName, key));
         }
 
-        // Stand-in only: removes every key binding.
-        public static void ClearKeyBindings()
-        {
-            InputState.KeyboardMap.Clear();
-        }
-
         internal static void ResetState()
         {
             InputState.ResetState();

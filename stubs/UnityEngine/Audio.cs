@@ -22,11 +22,6 @@ namespace UnityEngine
         // True from Play (with a clip) or PlayOneShot until Stop; clips have no length here.
         public bool isPlaying { get; private set; }
 
-        // Stand-in only: the clip and volume of the last PlayOneShot call.
-        public AudioClip lastOneShotClip { get; private set; }
-
-        public float lastOneShotVolume { get; private set; }
-
         public void Play()
         {
             isPlaying = clip != null;
@@ -39,8 +34,6 @@ namespace UnityEngine
 
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
-            lastOneShotClip = clip;
-            lastOneShotVolume = volumeScale;
             if (clip != null)
             {
                 isPlaying = true;

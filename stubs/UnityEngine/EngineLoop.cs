@@ -145,7 +145,6 @@ namespace UnityEngine
             Debug.ResetState();
             Screen.ResetState();
             Cursor.ResetState();
-            Input.ResetState();
             Random.ResetState();
             UnityEngine.EventSystems.EventSystem.ResetState();
             UnityEngine.UI.Graphic.ResetState();

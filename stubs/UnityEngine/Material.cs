@@ -55,30 +55,5 @@ namespace UnityEngine
         {
             m_colors[name] = value;
         }
-
-        // Values not set read as 0, null and clear.
-        public float GetFloat(string name)
-        {
-            float value;
-            return m_floats.TryGetValue(name, out value) ? value : 0f;
-        }
-
-        public int GetInt(string name)
-        {
-            int value;
-            return m_ints.TryGetValue(name, out value) ? value : 0;
-        }
-
-        public Texture GetTexture(string name)
-        {
-            Texture value;
-            return m_textures.TryGetValue(name, out value) ? value : null;
-        }
-
-        public Color GetColor(string name)
-        {
-            Color value;
-            return m_colors.TryGetValue(name, out value) ? value : Color.clear;
-        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Texture, Texture2D and TextureFormat (UnityEngine): keep their size and format; no pixels exist.
+// Stand-in for the Unity engine's Texture, Texture2D and TextureFormat (UnityEngine): keep their size; no pixels exist.
 namespace UnityEngine
 {
     public enum TextureFormat
@@ -24,15 +24,10 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        internal TextureFormat m_format;
-        internal bool m_mipChain;
-
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
         {
             m_width = width;
             m_height = height;
-            m_format = textureFormat;
-            m_mipChain = mipChain;
         }
     }
 }
