@@ -345,7 +345,7 @@ namespace gnosia
 				{
 					gd.actionFlg |= ActionFlgNoOther;
 				}
-				else if (gd.baseData.state == 1 || gd.baseData.state == 7 || gd.baseData.state == 21 || gd.baseData.state == 30 || gd.baseData.state == 31)
+				else if (gd.baseData.state == 1 || gd.baseData.state == 7 || gd.baseData.state == 21 || gd.baseData.state == 30 || gd.baseData.state == 31 && (gd.actionFlg & ActionFlgPhaseOver) > 0)
 				{
 					//乗員が決まった後と夜（イベントの後、行き先に着いた後、自室の後）は朝へ、二日目以降の朝は議論へ（前のステートで使われなかった進行の許可は消える）
 					gd.forwardNext = false;

@@ -490,10 +490,11 @@ namespace gnosia
 
 			internal void wvt(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
-				// Two states are set back to back, s_Going and then s_JinroMes. Their order
-				// follows the phase flow.
+				// s_Going, then the morning's end of BeforeJinro (scenario 2): s_JinroMes, or 32 once
+				// the match is decided, and the background, character and interface screens the
+				// night scene took away.
 				Data.gd.SetState((byte)setting.Setting.WorldState.s_Going);
-				Data.gd.SetState((byte)setting.Setting.WorldState.s_JinroMes);
+				Data.Scenario[2].actions[0].FinAtHere(ref sd, ref ad);
 			}
 
 			internal void wvu(ref GameData.scenarioData sd, ref GameData.actionData ad)
