@@ -127,6 +127,25 @@ namespace Tests
             Assert.Contains("ScenarioTutorialText 2-5 JP", lines);
         }
 
+        // Loop 2's lesson keeps the player, the engineer and the gnosia from the first day's vote
+        // (peopleFlg[11]), so the others vote elsewhere; from the next day only the player is kept.
+        [Fact]
+        public void SecondLoopsFirstVoteSparesThoseTheLessonKeeps()
+        {
+            ScriptParser sp = Continue((p, g) => g.baseData.loop = 2);
+            GameData gd = Gd(sp);
+            PlayUntil(sp, g => sp.m_sb.TryGetValue(40, out application.Screen s) && s is VoteScreen && sp.scriptQueue.Count == 0, new HashSet<(int, int, int)>(), new List<string>());
+            int kept = 1 | 1 << gd.personFromId[1];
+            Assert.Equal(kept, gd.peopleFlg[11] & kept);
+            Game.Press("Submit", 10);
+            for (int i = 1; i < 5; i++)
+            {
+                Assert.Equal(0, gd.peopleFlg[11] >> gd.chara[i].tohyo_rireki[0].Single() & 1);
+            }
+            PlayUntil(sp, g => g.baseData.day == 2 && g.baseData.state == 8, new HashSet<(int, int, int)>(), new List<string>());
+            Assert.Equal(1, gd.peopleFlg[11]);
+        }
+
         // Loop 3 from its start (its lesson, then the discussion) to its end, when loop 4 begins.
         [Fact]
         public void ThirdLoopRunsFromItsStartToItsEnd()

@@ -14,8 +14,9 @@ namespace application
 	/// The vote (layer 40, "vote" sheet), opened after the call to vote. The candidates are the
 	/// living seats; in a second vote of the same day, the tied ones kept in peopleFlg[1]. The
 	/// player picks one of the others, and every other living seat votes for the candidate it is
-	/// least at risk to see frozen (Jinro.GetTohyoRisk). Each vote goes to the voter's
-	/// tohyo_rireki[day - 1] (the seat in the low 4 bits) and the counts are shown. Decide then
+	/// least at risk to see frozen (Jinro.GetTohyoRisk), those the scenarios keep from the vote
+	/// (peopleFlg[11]) last. Each vote goes to the voter's tohyo_rireki[day - 1] (the seat in the
+	/// low 4 bits) and the counts are shown. Decide then
 	/// puts the most voted into peopleFlg[1] and sets state 16 (cold sleep) for one of them, 17
 	/// for a tie, or 18 for a tie in a second vote; the discussion view (BG 0, Chara 20,
 	/// Interface 50) comes back, and forwardNext lets the scenario go on.
@@ -147,7 +148,8 @@ namespace application
 					{
 						continue;
 					}
-					float r = Jinro.GetTohyoRisk(i, kouho[n]) + Util.GetRandF() * 0.1f;
+					// Those the scenarios keep from the vote (peopleFlg[11]) come last.
+					float r = Jinro.GetTohyoRisk(i, kouho[n]) + Util.GetRandF() * 0.1f + (mydata.peopleFlg[11] >> kouho[n] & 1) * 2f;
 					if (r < risk)
 					{
 						risk = r;

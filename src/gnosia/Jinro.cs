@@ -545,10 +545,11 @@ namespace gnosia
 		/// The night, run as the morning comes. Each living engineer checks a seat drawn by its
 		/// yakuBias (a checked bug is erased), each living doctor the seats put to cold sleep that
 		/// day; a result goes to the checker's yaku_rireki[day - 1] (the seat, 0x10 for gnosia) and
-		/// its own table. The gnosia erase one of the other living seats at random, unless the
-		/// guardian angel guards it (drawn the same way), it is the bug, or the loop is a scripted
-		/// one (sce_flg 8, set by the tutorials, whose steps play their nights). The erased go to
-		/// deadList as day - 1, and the day moves on.
+		/// its own table. The gnosia erase one of the other living seats that no scenario spares
+		/// (peopleFlg[10]) at random, unless the guardian angel guards it (drawn the same way), it
+		/// is the bug, or the loop is a scripted one (sce_flg 8, set by the tutorials, whose steps
+		/// play their nights). The erased go to deadList as day - 1, and the day moves on; the
+		/// scenarios' biases, which hang on the day, are made again.
 		/// </summary>
 		public static void Night(GameData gd)
 		{
@@ -564,7 +565,10 @@ namespace gnosia
 					gnosia |= IsAlive(gd, i);
 					continue;
 				}
-				prey.Add(i);
+				if ((gd.peopleFlg[10] >> i & 1) == 0)
+				{
+					prey.Add(i);
+				}
 				if (gd.chara[i].i_yaku == Setting.Yakuwari.y_Kari)
 				{
 					guard = BiasTarget(gd, i);
@@ -599,6 +603,7 @@ namespace gnosia
 				gd.baseData.deadList[e] = (byte)night;
 			}
 			gd.baseData.day++;
+			gd.setBias = true;
 			gd.makeRate = true;
 			gd.recalHY = true;
 		}

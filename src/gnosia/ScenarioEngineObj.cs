@@ -197,12 +197,16 @@ namespace gnosia
 			if (gd.madeData && gd.setAllBias)
 			{
 				gd.setAllBias = false;
+				// The open scenarios' own biases are made again on top.
+				gd.setBias = true;
 				foreach (ScenarioContents sc in openOrder)
 					sc.CalcBiasAllGame(ref gd);
 			}
 			if (gd.madeData && gd.setBias)
 			{
 				gd.setBias = false;
+				// The scenarios name anew whom the night (peopleFlg[10]) and the vote ([11]) spare.
+				gd.peopleFlg[10] = gd.peopleFlg[11] = 0;
 				for (int i = 0; i < gd.sceOn.Count; i++)
 				{
 					GameData.scenarioData sd = gd.sceOn[i];
