@@ -159,6 +159,19 @@ namespace Tests
             Assert.Contains("ScenarioTutorialText 3-8 JP", lines);
         }
 
+        // Loop 9's lesson seats its fixed cast of nine, and on the first day the member with id 4
+        // accuses the one with id 6, which marks sce_all_flg bit 6.
+        [Fact]
+        public void NinthLoopSeatsItsCastAndPlaysItsAccusation()
+        {
+            ScriptParser sp = Continue((p, g) => { g.baseData.loop = 9; g.baseData.sce_all_flg = 0x100000UL | 0x800000UL | 2UL | 256UL; });
+            PlayUntil(sp, g => (g.baseData.sce_all_flg & 64UL) > 0, new HashSet<(int, int, int)>(), new List<string>(), 600);
+
+            GameData gd = Gd(sp);
+            Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 8, 11 }, gd.chara.Select(c => (int)c.id).OrderBy(i => i));
+            Assert.Equal(gd.personFromId[6], gd.actionsDid.Last().targetP);
+        }
+
         // A loop that opens after the bug has been seen (sce_all_flg 256) plays the after-bug lesson,
         // which records the tutorial-end achievement with the store.
         [Fact]

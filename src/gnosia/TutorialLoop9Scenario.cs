@@ -178,7 +178,7 @@ namespace gnosia
                 Data.gd.baseData.yakuNum[6] = 1;
                 // The nine character ids are listed in play order; personFromId lookups below (ids
                 // 1 to 6, 8 and 11) assume each of these ids is in the loop.
-                Data.gd.baseData.charaUseList = new List<int>(){0 , 11 , 1 , 2 , 3 , 4 , 5, 6, 8};
+                Data.gd.charaUseList = new List<int>(){0 , 11 , 1 , 2 , 3 , 4 , 5, 6, 8};
                 // Index 0 is set before MakeLoop so that it runs with this role already assigned.
                 Data.gd.charaYakuList[0] = setting.Setting.Yakuwari.y_Murabito;
                 // MakeLoop has to run after totalNum, yakuNum and charaUseList are set;

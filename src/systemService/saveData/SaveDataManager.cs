@@ -84,7 +84,6 @@ namespace systemService.saveData {
 			public byte place;
 			public int autoMode;
 			public uint gainExp;
-			public List<int> charaUseList;
 
 			//シナリオフラグ
 			public ulong sce_all_flg;
@@ -164,7 +163,6 @@ namespace systemService.saveData {
 				}
 				yakuNum = new byte[9];
 				yakuStart = new byte[9];
-				charaUseList = new List<int>();
 
 				sce_ind_flg = new ulong[200];
 				sce_ind_charaFlg = new ushort[200];
