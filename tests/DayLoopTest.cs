@@ -276,7 +276,8 @@ namespace Tests
             Assert.Equal(30, gd.baseData.state);
         }
 
-        // The end check after the vote (33) and in the morning (32), with CheckEnd's winner.
+        // The end check after the vote (33) and in the morning (32), with CheckEnd's winner; then
+        // the next loop's setup waits for the player.
         [Theory]
         [InlineData(4, new string[0], 33, 2)]
         [InlineData(3, new[] { "Right", "Down", "Right" }, 32, 4)]
@@ -287,6 +288,10 @@ namespace Tests
             Play(sp, g => g.baseData.state == 32 || g.baseData.state == 33);
             Assert.Equal(state, gd.baseData.state);
             Assert.Equal(winner, Jinro.CheckEnd());
+            Play(sp, g => g.baseData.loop == 5 && sp.m_sb.TryGetValue(100, out application.Screen s) && s is MakeLoopScreen);
+            EngineLoop.Run(300);
+            Assert.IsType<MakeLoopScreen>(sp.m_sb[100]);
+            Assert.Equal(0, gd.baseData.state);
         }
 
         // The day-1 intro (OPScenario) needs sce_all_flg 0x100000; without it it never opens and

@@ -21,7 +21,8 @@ namespace Tests
         /// <summary>
         /// Plays on as a player would until done holds: on the vote screen the player votes for the
         /// first loop's day-1 suspect (Raqio) or else for a living gnosia; a choice of command goes to
-        /// the tutorial's own command, else to doing nothing, else to the first; otherwise Submit
+        /// a scripted scenario's own command (tutorials, endings, the loop intro), else to doing
+        /// nothing, else to the first; otherwise Submit
         /// moves the lines and dialogs on. Each (loop, day, state) and each line shown is recorded.
         /// </summary>
         private static void PlayUntil(ScriptParser sp, Func<GameData, bool> done, HashSet<(int, int, int)> states, List<string> lines, int steps = 3000)
@@ -50,7 +51,7 @@ namespace Tests
                 }
                 else if (gd.seState == GameData.ScenarioState.ss_select && gd.actionsCanSelect.Count > 0)
                 {
-                    int pick = gd.actionDoIt.id < 0 ? gd.actionsCanSelect.FindIndex(k => k >= 0 && gd.actions[k].scenarioNum >= 20 && gd.actions[k].scenarioNum <= 24) : -1;
+                    int pick = gd.actionDoIt.id < 0 ? gd.actionsCanSelect.FindIndex(k => k >= 0 && gd.actions[k].scenarioNum >= 20 && gd.actions[k].scenarioNum <= 27) : -1;
                     pick = pick >= 0 ? pick : Math.Max(gd.actionsCanSelect.IndexOf(-1), 0);
                     DayLoopTest.Choose(sp, pick);
                     EngineLoop.Run(30);
@@ -170,6 +171,25 @@ namespace Tests
             GameData gd = Gd(sp);
             Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 8, 11 }, gd.chara.Select(c => (int)c.id).OrderBy(i => i));
             Assert.Equal(gd.personFromId[6], gd.actionsDid.Last().targetP);
+        }
+
+        // The forced loop intro (sce_all_flg 0x40000000) takes the first morning over: its talk
+        // plays at day 0 with the player's choices, it records its memories and closes, and the
+        // loop is set up again from its start.
+        [Fact]
+        public void ForcedLoopIntroPlaysItsTalkAndTheLoopIsSetUpAgain()
+        {
+            ScriptParser sp = Continue((p, g) => { g.baseData.loop = 20; g.baseData.sce_all_flg = 0x100000UL | 0x800000UL | 2UL | 256UL | 0x40000000UL; });
+            var states = new HashSet<(int, int, int)>();
+            var lines = new List<string>();
+            PlayUntil(sp, g => (g.baseData.memEventList[20].sceneList & (1u << 14)) > 0, states, lines);
+
+            Assert.Contains((20, 0, 5), states);
+            Assert.Contains("ScenarioWithoutText 1-12 JP", lines);
+            PlayUntil(sp, g => sp.m_sb.TryGetValue(100, out application.Screen s) && s is MakeLoopScreen, states, lines, 300);
+            GameData gd = Gd(sp);
+            Assert.Equal(1, gd.baseData.day);
+            Assert.DoesNotContain(gd.sceOn, s => s.id == 27);
         }
 
         // A loop that opens after the bug has been seen (sce_all_flg 256) plays the after-bug lesson,

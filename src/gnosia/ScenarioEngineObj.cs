@@ -131,11 +131,13 @@ namespace gnosia
 		}
 
 		/// <summary>
-		/// Starts the driver again from a new phase; a pending choice of the player is dropped.
+		/// Starts the driver again from a new phase; a pending choice of the player and a leave to
+		/// move on that no step took are dropped.
 		/// </summary>
 		public void MyStart()
 		{
 			Data.gd.stopScenario = false;
+			Data.gd.forwardNext = false;
 			Data.gd.actionsCanSelect.Clear();
 			finPending = false;
 			Data.gd.seState = GameData.ScenarioState.ss_init;
@@ -468,6 +470,8 @@ namespace gnosia
 				gd.forwardNext = false;
 			doNum = gd.actionsDid.Count;
 			gd.actionsDid.Add(ad);
+			//引き継いだステートの変化はここで受け取られ、以後はこのアクションが変えたかを表す
+			gd.stateChanged = false;
 			gd.seState = GameData.ScenarioState.ss_doing;
 			ac.DoIt(ref doSd, ref ad);
 			gd.actionDoIt = ad;
