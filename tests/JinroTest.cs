@@ -58,6 +58,30 @@ namespace Tests
             Assert.Equal(0.0f, Jinro.GetTohyoRisk(1, 2));
         }
 
+        // The figures the discussion weighs claimants by: per claimed role, the living claimants'
+        // average public rate and the most and least suspected of them; a dead claimant is left out.
+        [Fact]
+        public void RatesGiveEachClaimedRoleItsAverageAndItsMostAndLeastSuspected()
+        {
+            GameData gd = Crew.Make(Game.Start(), "MUJMMM", "4");
+            foreach (int seat in new[] { 1, 2, 4 })
+            {
+                GameData.character c = gd.chara[seat];
+                c.p_yaku = Setting.Yakuwari.y_Uranai;
+                gd.chara[seat] = c;
+            }
+            Jinro.IsY(Setting.Yakuwari.y_Uranai, 1, ref gd.knowTable);
+            Jinro.MakeRate(gd);
+
+            int engineer = (int)Setting.Yakuwari.y_Uranai;
+            Assert.Equal(0.0f, gd.rate[1]);
+            Assert.True(gd.rate[2] > 0.0f);
+            Assert.Equal(2, gd.yakuHighRatePerson[engineer]);
+            Assert.Equal(1, gd.yakuLowRatePerson[engineer]);
+            Assert.Equal(gd.rate[2] / 2, gd.yakuAverageRate[engineer], 5);
+            Assert.Equal(-1, gd.yakuHighRatePerson[(int)Setting.Yakuwari.y_Reibai]);
+        }
+
         private static void Reload(GameData gd)
         {
             systemService.saveData.SaveDataManager.SaveDataFileImage image = gd.baseData;

@@ -355,18 +355,44 @@ namespace gnosia
 		/// 1 for each seat whose true role seat j may still hold, so GetRate gives the share of
 		/// those roles. rate is the public chance of each seat being gnosia; each seat also gets
 		/// its own (i_) and its shown (p_) chances of every seat being gnosia (rate, jinroRate),
-		/// on the enemy side, or the bug.
+		/// on the enemy side, or the bug. For each claimed role, the living claimants' average rate
+		/// and the seats of the highest and the lowest (-1 when none) are kept.
 		/// </summary>
 		public static void MakeRate(GameData gd)
 		{
 			List<float> enemy = new List<float>(gd.rate);
 			List<float> fox = new List<float>(gd.rate);
 			Rates(gd.knowTable, gd.rateTbl, gd.rate, gd.rate, enemy, fox);
+			for (int y = 0; y < 9; y++)
+			{
+				gd.yakuHighRatePerson[y] = gd.yakuLowRatePerson[y] = -1;
+				gd.yakuAverageRate[y] = 0.0f;
+			}
+			int[] claims = new int[9];
 			for (int i = 0; i < gd.baseData.totalNum && i < gd.chara.Count; i++)
 			{
 				GameData.character c = gd.chara[i];
 				Rates(c.i_knowTable, c.i_rateTbl, c.i_rate, c.i_jinroRate, c.i_enemyRate, c.i_foxRate);
 				Rates(c.p_knowTable, c.p_rateTbl, c.p_rate, c.p_jinroRate, c.p_enemyRate, c.p_foxRate);
+				int y = (int)c.p_yaku;
+				if (!IsAlive(gd, i) || i >= gd.rate.Count)
+				{
+					continue;
+				}
+				gd.yakuAverageRate[y] += gd.rate[i];
+				claims[y]++;
+				if (gd.yakuHighRatePerson[y] < 0 || gd.rate[i] > gd.rate[gd.yakuHighRatePerson[y]])
+				{
+					gd.yakuHighRatePerson[y] = i;
+				}
+				if (gd.yakuLowRatePerson[y] < 0 || gd.rate[i] < gd.rate[gd.yakuLowRatePerson[y]])
+				{
+					gd.yakuLowRatePerson[y] = i;
+				}
+			}
+			for (int y = 0; y < 9; y++)
+			{
+				gd.yakuAverageRate[y] = claims[y] > 0 ? gd.yakuAverageRate[y] / claims[y] : 0.0f;
 			}
 		}
 
