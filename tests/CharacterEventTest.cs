@@ -109,6 +109,33 @@ namespace Tests
             Assert.Equal(7U, gd.baseData.memEventList[40].childImg[0]);
         }
 
+        // Otome's first event opens on a morning and stays through the day although it closes as
+        // the mornings come (state 4): its confrontation is played in that day's discussion.
+        [Fact]
+        public void Otome1OpensOnAMorningAndPlaysItsConfrontationThatDay()
+        {
+            Seat(1, 1, (9, Setting.Yakuwari.y_Fox), (12, Setting.Yakuwari.y_Murabito), (3, Setting.Yakuwari.y_Murabito));
+            UnityEngine.Random.InitState(1);
+            gd.charaUseList.AddRange(new[] { 12, 3 });
+            gd.baseData.loop = 20;
+            gd.baseData.s_chara_resource[12] = 200;
+            gd.baseData.s_chara_resource[3] = 200;
+            gd.MakeLoop();
+            gd.baseData.sce_all_flg |= 1UL << 23;
+            // As the previous day's discussion left them.
+            Jinro.MakeRate(gd);
+            Jinro.MakeYakuAliveNum(ref gd);
+            int id = Id<Otome1Scenario>();
+            // The title's screens would take the presses of the day's play.
+            sp.RemoveScreen(0);
+            sp.RemoveScreen(500);
+            Begin(4);
+
+            DayLoopTest.Play(sp, g => g.actionDoIt.scenarioNum == id);
+            Assert.Equal(1, gd.baseData.day);
+            Assert.Contains(gd.sceOn, s => s.id == id);
+        }
+
         // Yuriko's sixth event, with the player as the bug: she waits in her room at free time; the
         // player goes there, hears her out and picks one of her offers.
         private void Yuriko6ToTheOffer(int offer)

@@ -82,6 +82,23 @@ namespace Tests
             Assert.Equal(-1, gd.yakuHighRatePerson[(int)Setting.Yakuwari.y_Reibai]);
         }
 
+        // As the night ends, the day moves on and the scene each open scenario held that day
+        // (sd.flg 0x8000) is over, so its next meeting can come; its other bits stay.
+        [Fact]
+        public void NightEndsTheScenesTheScenariosHeldThatDay()
+        {
+            GameData gd = Crew.Make(Game.Start(), "MJMMMM");
+            GameData.scenarioData sd = new GameData.scenarioData(0);
+            sd.id = 31;
+            sd.flg = 0x8000 | 0x2000 | 3;
+            gd.sceOn.Add(sd);
+            gd.SetState(20);
+            gd.SetState(4);
+
+            Assert.Equal(2, gd.baseData.day);
+            Assert.Equal(0x2000 | 3, gd.sceOn[0].flg);
+        }
+
         private static void Reload(GameData gd)
         {
             systemService.saveData.SaveDataManager.SaveDataFileImage image = gd.baseData;

@@ -575,7 +575,7 @@ namespace gnosia
 		/// (peopleFlg[10]) at random, unless the guardian angel guards it (drawn the same way), it
 		/// is the bug, or the loop is a scripted one (sce_flg 8, set by the tutorials, whose steps
 		/// play their nights). The erased go to deadList as day - 1, and the day moves on; the
-		/// scenarios' biases, which hang on the day, are made again.
+		/// scenarios' scenes of the day end and their biases, which hang on the day, are made again.
 		/// </summary>
 		public static void Night(GameData gd)
 		{
@@ -629,6 +629,13 @@ namespace gnosia
 				gd.baseData.deadList[e] = (byte)night;
 			}
 			gd.baseData.day++;
+			// The scenes the open scenarios held that day (sd.flg 0x8000) are over.
+			for (int i = 0; i < gd.sceOn.Count; i++)
+			{
+				GameData.scenarioData sd = gd.sceOn[i];
+				sd.flg = (ushort)(sd.flg & ~0x8000);
+				gd.sceOn[i] = sd;
+			}
 			gd.setBias = true;
 			gd.makeRate = true;
 			gd.recalHY = true;

@@ -6,9 +6,11 @@ namespace gnosia
 	/// <summary>
 	/// The component behind the static ScenarioEngine. It registers the scenarios, opens and
 	/// closes them, and plays the actions of the open ones one at a time.
-	/// Each frame while it runs (seState is not ss_none and stopScenario is clear), opening is
-	/// re-evaluated when selScenario is set, scenarios that should close are closed, the others
-	/// get Myupdate, and requested bias recalculations run, as do the candidates (clearKouho), hate
+	/// Each frame while it runs (seState is not ss_none and stopScenario is clear), the open
+	/// scenarios that should close are closed, when a state that chooses scenarios anew is entered
+	/// (selScenario) or once a scenario has marked itself closable (sd.flg 8), the others get
+	/// Myupdate, then opening is re-evaluated when selScenario is set, and requested bias
+	/// recalculations run, as do the candidates (clearKouho), hate
 	/// and role bias (recalHY) and the rates (makeRate). Then the action step moves on:
 	/// ss_wait waits for the script queue, ss_select picks an action, ss_dowait waits after DoIt
 	/// for the queue and forwardNext, and then the action's flags are applied; when no action
@@ -167,23 +169,12 @@ namespace gnosia
 			if (gd == null || gd.seState == GameData.ScenarioState.ss_none || gd.stopScenario)
 				return;
 
-			//シナリオを開く
-			if (gd.selScenario)
-			{
-				gd.selScenario = false;
-				foreach (ScenarioContents sc in openOrder)
-				{
-					if (FindSd(gd, sc.id) < 0 && sc.CanOpen(ref gd))
-						sc.Open(ref gd);
-				}
-			}
-
-			//シナリオを閉じる、更新する
+			//シナリオを閉じる（シナリオを選び直すステートに入った時と、終了できるようになるフラグ8が立った時）、更新する
 			for (int i = 0; i < gd.sceOn.Count;)
 			{
 				GameData.scenarioData sd = gd.sceOn[i];
 				ScenarioContents sc = Data.Scenario[sd.id];
-				if (sc == null || sc.ShouldClose(ref gd, ref sd))
+				if (sc == null || ((gd.selScenario || (sd.flg & 8) > 0) && sc.ShouldClose(ref gd, ref sd)))
 				{
 					if (sc != null)
 						sc.Close(ref gd, ref sd);
@@ -193,6 +184,17 @@ namespace gnosia
 				sc.Myupdate(ref gd, ref sd);
 				gd.sceOn[i] = sd;
 				i++;
+			}
+
+			//シナリオを開く
+			if (gd.selScenario)
+			{
+				gd.selScenario = false;
+				foreach (ScenarioContents sc in openOrder)
+				{
+					if (FindSd(gd, sc.id) < 0 && sc.CanOpen(ref gd))
+						sc.Open(ref gd);
+				}
 			}
 
 			//バイアスの再計算
@@ -216,10 +218,11 @@ namespace gnosia
 					gd.sceOn[i] = sd;
 				}
 			}
-			//候補を生きている全員に戻す、嫌悪と役職バイアス、確率を計算し直す
+			//生存数を数え直し、候補を生きている全員に戻す、嫌悪と役職バイアス、確率を計算し直す
 			if (gd.madeData && (gd.clearKouho || gd.recalHY))
 			{
 				gd.RemakePeopleFlg();
+				gd.aliveNum = util.Util.Count16(gd.peopleFlg[0]);
 				if (gd.clearKouho)
 					gd.peopleFlg[1] = gd.peopleFlg[0];
 				if (gd.recalHY)
