@@ -43,6 +43,25 @@ namespace Tests
             Assert.False(Jinro.HaveSkill(6, Setting.SkillList.sk_Stealth_Zatsudan));
         }
 
+        // A skill is had only with the lines its scenes read: at full ability the member with id 5
+        // agrees, while the one with id 1, whose character has no agreeing lines and only three of
+        // the seven rolling ones, neither agrees nor rolls though its charisma and logic would do.
+        [Fact]
+        public void SkillIsHadOnlyWithTheLinesItsScenesRead()
+        {
+            GameData gd = Crew.Make(Game.Start(), "MJMMMM");
+            foreach (int seat in new[] { 2, 5 })
+            {
+                GameData.character c = gd.chara[seat];
+                c.tgnos = 1;
+                gd.chara[seat] = c;
+            }
+            Assert.True(Jinro.HaveSkill(5, Setting.SkillList.sk_Charisma_Doui));
+            Assert.False(Jinro.HaveSkill(2, Setting.SkillList.sk_Charisma_Doui));
+            Assert.False(Jinro.HaveSkill(2, Setting.SkillList.sk_Logic_Roller));
+            Assert.True(gd.GetAbil(2, Setting.E_abil.ab_Logic) >= 0.45f);
+        }
+
         // A seat the engineer's own night check proved gnosia is the one it risks nothing to
         // freeze, even when that seat claims a role.
         [Fact]

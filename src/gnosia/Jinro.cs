@@ -688,7 +688,8 @@ namespace gnosia
 		//==============================================================
 
 		/// <summary>
-		/// A skill is had once the ability it belongs to reaches the skill's level.
+		/// A skill is had once the ability it belongs to reaches the skill's level, by those whose
+		/// character holds the lines its scenes read (not every crew member has them all).
 		/// </summary>
 		public static bool HaveSkill(int cid, Setting.SkillList skill)
 		{
@@ -699,11 +700,14 @@ namespace gnosia
 			}
 			Setting.E_abil abil;
 			float need;
+			Data.CharaData c = Data.Chara[(int)gd.chara[cid].id];
+			List<string> lines = null;
+			int count = 0;
 			switch (skill)
 			{
 				case Setting.SkillList.sk_Charisma_Nanoridero: abil = Setting.E_abil.ab_Charisma; need = 0.4f; break;
-				case Setting.SkillList.sk_Charisma_Doui: abil = Setting.E_abil.ab_Charisma; need = 0.2f; break;
-				case Setting.SkillList.sk_Charisma_DontHanron: abil = Setting.E_abil.ab_Charisma; need = 0.5f; break;
+				case Setting.SkillList.sk_Charisma_Doui: abil = Setting.E_abil.ab_Charisma; need = 0.2f; lines = c.t_skill_t_doui; count = 1; break;
+				case Setting.SkillList.sk_Charisma_DontHanron: abil = Setting.E_abil.ab_Charisma; need = 0.5f; lines = c.t_skill_t_hanronKinshi; count = 1; break;
 				case Setting.SkillList.sk_Sence_Careful: abil = Setting.E_abil.ab_Sence; need = 0.4f; break;
 				case Setting.SkillList.sk_Charm_Dojo: abil = Setting.E_abil.ab_Charm; need = 0.5f; break;
 				case Setting.SkillList.sk_Logic_SayBlackWhite: abil = Setting.E_abil.ab_Logic; need = 0.3f; break;
@@ -711,17 +715,17 @@ namespace gnosia
 				case Setting.SkillList.sk_Logic_SayBug: abil = Setting.E_abil.ab_Logic; need = 0.65f; break;
 				case Setting.SkillList.sk_Logic_DoTohyo: abil = Setting.E_abil.ab_Logic; need = 0.2f; break;
 				case Setting.SkillList.sk_Logic_DontTohyo: abil = Setting.E_abil.ab_Logic; need = 0.25f; break;
-				case Setting.SkillList.sk_Logic_Roller: abil = Setting.E_abil.ab_Logic; need = 0.45f; break;
+				case Setting.SkillList.sk_Logic_Roller: abil = Setting.E_abil.ab_Logic; need = 0.45f; lines = c.t_skill_roller; count = 7; break;
 				case Setting.SkillList.sk_Perform_Kyoryoku: abil = Setting.E_abil.ab_Perform; need = 0.2f; break;
-				case Setting.SkillList.sk_Perform_Kyakushoku: abil = Setting.E_abil.ab_Perform; need = 0.3f; break;
+				case Setting.SkillList.sk_Perform_Kyakushoku: abil = Setting.E_abil.ab_Perform; need = 0.3f; lines = c.t_skill_t_kyakushoku; count = 4; break;
 				case Setting.SkillList.sk_Perform_Hangeki: abil = Setting.E_abil.ab_Perform; need = 0.5f; break;
 				case Setting.SkillList.sk_Perform_Help: abil = Setting.E_abil.ab_Perform; need = 0.6f; break;
 				case Setting.SkillList.sk_Stealth_Uyamuya: abil = Setting.E_abil.ab_Stealth; need = 0.4f; break;
-				case Setting.SkillList.sk_Stealth_Dogeza: abil = Setting.E_abil.ab_Stealth; need = 0.6f; break;
+				case Setting.SkillList.sk_Stealth_Dogeza: abil = Setting.E_abil.ab_Stealth; need = 0.6f; lines = c.t_skill_dogeza; count = 2; break;
 				case Setting.SkillList.sk_Stealth_Zatsudan: abil = Setting.E_abil.ab_Stealth; need = 0.15f; break;
 				default: return false;
 			}
-			return gd.GetAbil(cid, abil) >= need;
+			return gd.GetAbil(cid, abil) >= need && (lines == null ? count == 0 : lines.Count >= count);
 		}
 
 		/// <summary>
