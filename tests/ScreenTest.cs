@@ -31,6 +31,24 @@ namespace Tests
             }
         }
 
+        // An event picture from a packed sheet is the picture at key 0 and its parts at 10, 20, …,
+        // which an event's script shows one after the other.
+        [Fact]
+        public void PackedEventPictureLaysItsPartsOutForTheScriptToShow()
+        {
+            ScriptParser sp = Game.Start();
+            Screen screen = NewScreen(sp);
+            sp.LoadTexture("ivep04_03_01p");
+            sp.WaitLoad();
+            EngineLoop.Run(30);
+            screen.SetPackedTexture(0, screen.transform, "ivep04_03_01p", "ivep04_03_01");
+            Assert.Equal(new uint[] { 0, 10, 20, 30, 40, 50, 60 }, screen.m_spriteMap.Keys);
+            sp.SetVisible(700, 30);
+            EngineLoop.Step();
+            Assert.True(screen.m_spriteMap[30].GetVisible());
+            Assert.False(screen.m_spriteMap[20].GetVisible());
+        }
+
         [Fact]
         public void TitleMenuWithoutASlotHidesContinueAndMovesTheRowsBelowUp()
         {

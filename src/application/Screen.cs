@@ -230,6 +230,19 @@ namespace application {
 		}
 
 		/// <summary>
+		/// Adds a packed event picture, hidden: the picture as m_spriteMap[0] and its parts, which
+		/// are shown in turn, as m_spriteMap[10], [20], … in the sheet's order.
+		/// </summary>
+		public void SetPackedTexture(int textureType, Transform parent, string packName, string spriteName) {
+			SetPackedTexture(textureType, parent, packName, spriteName, 0U);
+			uint key = 0;
+			foreach (string part in m_resourceManager.m_config.m_packedMap[packName][spriteName].m_child.Keys) {
+				key += 10;
+				SetPackedTexture(textureType, parent, packName, part, key);
+			}
+		}
+
+		/// <summary>
 		/// Adds a whole texture as the hidden sprite m_spriteMap[key].
 		/// </summary>
 		public void SetTexture(int textureType, Transform parent, uint key, string textureName, Vector2? pos = null, Material material = null) {

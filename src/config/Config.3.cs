@@ -2444,6 +2444,15 @@ namespace config {
 				}
 				m_packedMap[sheet].Add ("body", new PackedTexture(new UnityEngine.Vector2 (0, 0), new UnityEngine.Vector2 (1280, 720), faces, 0f));
 			}
+
+			//ivep04_03_01p.png（イベント絵：全体と、順に見せる部分ivep04_03_01_1～6）
+			System.Collections.Generic.Dictionary<string, UnityEngine.Vector2> parts = new System.Collections.Generic.Dictionary<string, UnityEngine.Vector2> ();
+			m_packedMap.Add ("ivep04_03_01p", new System.Collections.Generic.Dictionary<string, PackedTexture> ());
+			for (int part = 1; part <= 6; part++) {
+				parts.Add ("ivep04_03_01_" + part, new UnityEngine.Vector2 (0, 0));
+				m_packedMap["ivep04_03_01p"].Add ("ivep04_03_01_" + part, new PackedTexture(new UnityEngine.Vector2 (0, 0), new UnityEngine.Vector2 (1280, 720), new System.Collections.Generic.Dictionary<string, UnityEngine.Vector2> (), 0f));
+			}
+			m_packedMap["ivep04_03_01p"].Add ("ivep04_03_01", new PackedTexture(new UnityEngine.Vector2 (0, 0), new UnityEngine.Vector2 (1280, 720), parts, 0f));
 		}
 	}
 }
