@@ -109,6 +109,30 @@ namespace Tests
             Assert.Equal(7U, gd.baseData.memEventList[40].childImg[0]);
         }
 
+        // On a third viewing (memory bits 0x100 and 0x200) the player may ask after her; that reply
+        // changes its pictures as its lines are typed out and leads on to the discussion.
+        [Fact]
+        public void Yuriko3ThirdViewingReplyPlaysItsPicturesOnToTheDiscussion()
+        {
+            Seat(2, 0, (9, Setting.Yakuwari.y_Jinro), (0, Setting.Yakuwari.y_Murabito), (11, Setting.Yakuwari.y_Murabito));
+            UnityEngine.Random.InitState(2);
+            gd.baseData.loop = 40;
+            gd.baseData.s_chara_all_flg[9] |= 2;
+            gd.baseData.s_chara_resource[9] = 200;
+            gd.baseData.s_chara_resource[11] = 200;
+            gd.MakeLoop();
+            gd.baseData.sce_all_flg |= 1UL << 23 | 1UL << 28;
+            int id = Id<Yuriko3Scenario>();
+            gd.baseData.sce_ind_flg[id] |= 0x300;
+            Begin(4);
+
+            Predicate<int> reply = k => k >= 0 && gd.actions[k].scenarioNum == id && gd.actions[k].id == 8;
+            PlayUntil(() => gd.actionsCanSelect.Exists(reply));
+            DayLoopTest.Choose(sp, gd.actionsCanSelect.FindIndex(reply));
+            PlayUntil(() => gd.baseData.state == 8);
+            Assert.Equal(8, gd.actionDoIt.id);
+        }
+
         // Otome's first event opens on a morning and stays through the day although it closes as
         // the mornings come (state 4): its confrontation is played in that day's discussion.
         [Fact]
