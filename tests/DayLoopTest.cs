@@ -147,6 +147,8 @@ namespace Tests
             Play(sp, g => g.baseData.state == 4 && g.sceOn.Any(s => s.id == 2));
             Assert.Equal(gd.peopleFlg[0], gd.peopleFlg[1]);
             Assert.Equal(255, gd.peopleFlg[1]);
+            Assert.Equal(2, gd.yakuAliveNum[(int)Setting.Yakuwari.y_Jinro]);
+            Assert.Equal(1, gd.yakuAliveNum[(int)Setting.Yakuwari.y_Uranai]);
         }
 
         [Fact]
@@ -226,6 +228,10 @@ namespace Tests
             Assert.Equal(Setting.Doa.doa_Shokei, gd.chara[top].doa);
             Assert.Equal(0, gd.baseData.shokeiList[top]);
             Assert.Equal(1, gd.chara.Count(c => c.doa != Setting.Doa.doa_Seizon));
+            // The living are recounted as the driver takes the cold sleep in.
+            EngineLoop.Run(2);
+            Assert.Equal(4, gd.aliveNum);
+            Assert.Equal(4, gd.yakuAliveNum.Sum(n => n));
         }
 
         [Fact]

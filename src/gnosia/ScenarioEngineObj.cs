@@ -218,11 +218,12 @@ namespace gnosia
 					gd.sceOn[i] = sd;
 				}
 			}
-			//生存数を数え直し、候補を生きている全員に戻す、嫌悪と役職バイアス、確率を計算し直す
+			//生存数と役職ごとの数を数え直し、候補を生きている全員に戻す、嫌悪と役職バイアス、確率を計算し直す
 			if (gd.madeData && (gd.clearKouho || gd.recalHY))
 			{
 				gd.RemakePeopleFlg();
 				gd.aliveNum = util.Util.Count16(gd.peopleFlg[0]);
+				Jinro.MakeYakuAliveNum(ref gd);
 				if (gd.clearKouho)
 					gd.peopleFlg[1] = gd.peopleFlg[0];
 				if (gd.recalHY)
