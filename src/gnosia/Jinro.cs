@@ -629,7 +629,7 @@ namespace gnosia
 				gd.baseData.deadList[e] = (byte)night;
 			}
 			gd.baseData.day++;
-			// The scenes the open scenarios held that day (sd.flg 0x8000) are over.
+			// その日のシナリオの場面（sd.flg 0x8000）は終わる
 			for (int i = 0; i < gd.sceOn.Count; i++)
 			{
 				GameData.scenarioData sd = gd.sceOn[i];

@@ -201,7 +201,7 @@ namespace gnosia
 			if (gd.madeData && gd.setAllBias)
 			{
 				gd.setAllBias = false;
-				// The open scenarios' own biases are made again on top.
+				//開いているシナリオ自身のバイアスも作り直す
 				gd.setBias = true;
 				foreach (ScenarioContents sc in openOrder)
 					sc.CalcBiasAllGame(ref gd);
@@ -209,7 +209,7 @@ namespace gnosia
 			if (gd.madeData && gd.setBias)
 			{
 				gd.setBias = false;
-				// The scenarios name anew whom the night (peopleFlg[10]) and the vote ([11]) spare.
+				//夜（peopleFlg[10]）と投票（[11]）で守る人はシナリオが改めて決める
 				gd.peopleFlg[10] = gd.peopleFlg[11] = 0;
 				for (int i = 0; i < gd.sceOn.Count; i++)
 				{
