@@ -118,10 +118,8 @@ namespace UnityEngine
             return Run(int.MaxValue);
         }
 
-        // Forgets every object, coroutine and pending call without calling any script, and sets
-        // time, quit state and the other stand-ins' state (input, store, screen, log switch,
-        // random seed, persistentDataPath) back to their start values.
-        public static void Reset()
+        // Marks every object destroyed and forgets it, with every coroutine and pending call.
+        private static void ForgetAll()
         {
             foreach (GameObject go in s_objects)
             {
@@ -135,6 +133,14 @@ namespace UnityEngine
             s_behaviours.Clear();
             s_coroutines.Clear();
             s_pendingDestroy.Clear();
+        }
+
+        // Forgets every object, coroutine and pending call without calling any script, and sets
+        // time, quit state and the other stand-ins' state (input, store, screen, log switch,
+        // random seed, persistentDataPath) back to their start values.
+        public static void Reset()
+        {
+            ForgetAll();
             s_quitRequested = false;
             s_hasQuit = false;
             s_frame = 0;
@@ -520,18 +526,7 @@ namespace UnityEngine
                     CallLifecycle(b, "OnDestroy");
                 }
             }
-            foreach (GameObject go in s_objects)
-            {
-                go.m_destroyed = true;
-                foreach (Component c in go.m_components)
-                {
-                    c.m_destroyed = true;
-                }
-            }
-            s_objects.Clear();
-            s_behaviours.Clear();
-            s_coroutines.Clear();
-            s_pendingDestroy.Clear();
+            ForgetAll();
             s_hasQuit = true;
         }
     }
