@@ -44,10 +44,9 @@ namespace application
             base.MyUpdate(ellapseSec, controllerContext, false);
             if (covered)
             {
-                // While another screen covers this one, pointer input stays on unless this screen
-                // has already finished, so a late hover or click cannot change or resubmit the
-                // choice.
-                this.isMouseEnable = !this.isScreenEnd;
+                // While another screen covers this one, pointer input is off, so a hidden hover
+                // or click cannot change or resubmit the choice.
+                this.isMouseEnable = false;
             }
             else
             {
