@@ -144,6 +144,25 @@ namespace Tests
             Assert.All(new[] { "data_all", "data", "data_join", "cIndex", "data_chara_" + listed[0], "data_talent_" + listed[0] }, t => Assert.Equal(0, TextureCount(t)));
         }
 
+        // An entry kept from a longer crew list points past this loop's list (crew 8: seven
+        // listed, in columns of five): the list puts the cursor on a listed member, the last.
+        [Fact]
+        public void CrewListKeptPastItsEndOpensOnAListedMember()
+        {
+            sp = DayLoopTest.Continue(128);
+            gd = DayLoopTest.Setup(sp, "Right", "Right", "Right");
+            DayLoopTest.Play(sp, g => g.seState == GameData.ScenarioState.ss_select && g.actionsCanSelect.Count > 0 && sp.scriptQueue.Count == 0);
+            sp.select[7] = 9;
+            Game.Press("Data", 5);
+            Assert.True(System.Threading.Tasks.Task.Run(() => Game.Press("Submit", 30)).Wait(20000), "the crew list never ends its update");
+            At(45001, "DataJoinSelScreen");
+
+            Game.Press("Submit", 30);
+            At(45001, "DataJoinScreen");
+            List<int> listed = Setting.charaIdList.Take(14).Where(id => gd.personFromId[id] > 0).ToList();
+            Assert.Equal(new[] { DayLoopTest.Name(listed[6]) }, Lines(45001, "name"));
+        }
+
         // On day 2 the player comes out as the engineer (night 1: seat 4 is gnosia) and seat 4 as
         // a doctor; the archive's engineer page marks the player's result red, and its next page
         // lists the doctor's result on seat 2, the one put to cold sleep.

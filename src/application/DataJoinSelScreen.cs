@@ -154,6 +154,10 @@ namespace application
 				// row 0 of that column.
 				while (this.selectTgt < 0 || this.selectTgt >= this.maxKouho)
 				{
+					if (num2 == 0 && num3 == 0)
+					{
+						num3 = -1;
+					}
 					this.selectX = (this.selectX + this.maxX + num2) % this.maxX;
 					this.selectY = (this.selectY + this.maxY + num3) % this.maxY;
 					this.selectTgt = this.selectX * this.maxY + this.selectY;
