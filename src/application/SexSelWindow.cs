@@ -119,9 +119,8 @@ namespace application {
                 }
                 isMouseEnable = true;
             } else {
-                // While covered, mouse events stay live until this screen has finished, and are
-                // ignored after that.
-                isMouseEnable = !isScreenEnd;
+                // While covered, mouse events are ignored.
+                isMouseEnable = false;
             }
             return 1;
         }
