@@ -161,11 +161,12 @@ namespace baseEffect.graphics
 			m_texture				= texture;
 			
 			// m_image must already be set by SetFromLeftUpper, or this throws.
+			float alpha = m_image.color.a;
 			m_image.color = new Color( m_image.color.r, m_image.color.g, m_image.color.b, 0 );		// 描画タイミング関係で、画像が一瞬だけ描画されないよう、しばしNonActiveに
 			
 			m_image.sprite = Sprite.Create(m_texture.texture, new Rect(m_textureOffset, m_sizeInTexture), new Vector2(0, 1.0f));
 			
-			m_image.color = new Color( m_image.color.r, m_image.color.g, m_image.color.b, 1 );		// 元に戻す
+			m_image.color = new Color( m_image.color.r, m_image.color.g, m_image.color.b, alpha );		// 元に戻す
 			
 		}
 
@@ -203,9 +204,9 @@ namespace baseEffect.graphics
 			}
 			else
 			{
-				// m_displayOffset is not multiplied by GetSize here, while GetPosition does
-				// multiply by it, so for a parent size other than 1 the two do not round-trip.
-				m_displayOffset = centerPosition - parent.GetPosition() - m_sizeInDisplay * GraphicsContext.m_textureRatio * GetSize() / 2;
+				// m_displayOffset is divided by GetSize here, since GetPosition multiplies
+				// by it, so the two round-trip for any parent size.
+				m_displayOffset = ( centerPosition - parent.GetPosition() - m_sizeInDisplay * GraphicsContext.m_textureRatio * GetSize() / 2 ) / GetSize();
 				SetDisplayOffsetObj();
 			}
 		}
@@ -366,8 +367,8 @@ namespace baseEffect.graphics
 		}
 		public void SetTextureOffsetX( float x )
 		{
-			// m_textureOffset.y is already bottom-based, so it gets flipped again here.
-			float y = m_texture.texture.height - (m_textureOffset.y + m_sizeInTexture.y);
+			// m_textureOffset.y is already bottom-based, so it is kept as it is.
+			float y = m_textureOffset.y;
 
 			m_textureOffset = new Vector2( x, y );
 		}
@@ -523,9 +524,9 @@ namespace baseEffect.graphics
 				m_image.rectTransform.anchoredPosition3D = new Vector2( m_displayOffsetObj.x + m_sizeInTexture.x / 2, m_displayOffsetObj.y - m_sizeInTexture.y / 2 );
 			}
 			m_rotation = _rot;
-			// Rotate adds to the current rotation, so repeated calls accumulate while m_rotation
-			// keeps only the last step.
-			m_image.rectTransform.Rotate( new Vector3( 0, 0, m_rotation ) );
+			// The rotation is set absolutely, so repeated calls do not accumulate and m_rotation
+			// matches the shown angle.
+			m_image.rectTransform.localEulerAngles = new Vector3( 0, 0, m_rotation );
 		} 
 
 		public float GetRotation()
