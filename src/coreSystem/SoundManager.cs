@@ -267,7 +267,7 @@ namespace coreSystem
                 // playback never begins at full loudness during a fade-in.
                 var dv = m_bgm[bgmTarget].startVolume * bgmDefVolume;
                 m_bgmVoice[bgmTarget].volume = dv;
-                m_bgmVoice[bgmTarget].loop = true;
+                m_bgmVoice[bgmTarget].loop = loop;
                 m_bgmVoice[bgmTarget].Play();
             }
 
