@@ -3081,7 +3081,7 @@ namespace gnosia
 		}
 
 		/// <summary>
-		/// Restores from the temp copy; the inner kaku lists are moved by reference, not copied.
+		/// Restores from the temp copy; the inner kaku lists are copied, not shared.
 		/// </summary>
 		public void CopyFromTempRate()
 		{
@@ -3095,7 +3095,7 @@ namespace gnosia
 
 			foreach (List<int> val in t_charaKakuList)
 			{
-				charaKakuList.Add(val);
+				charaKakuList.Add(new List<int>(val));
 			}
 			knowTable.Clear();
 
@@ -3131,7 +3131,7 @@ namespace gnosia
 
 			foreach (List<int> val in charaKakuList)
 			{
-				t_charaKakuList.Add(val);
+				t_charaKakuList.Add(new List<int>(val));
 			}
 			t_knowTable.Clear();
 
