@@ -678,6 +678,7 @@ namespace gnosia{
 					Data.sp.SetDialogScreen(50400, Data.sp.m_rs.GetScenarioBaseText(4, 42), 2, false);
 					
 					Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(delegate(float dt){
+						Data.gd.baseData.sce_all_flg |= (1<<13);
 						return true;
 					}, delegate(float dt){
 						if (Data.sp.GetSelect(0) >= 0){
