@@ -364,7 +364,7 @@ namespace gnosia
             item18.canPlayByState = 768UL;
             item18.canPlayByActionFlg = 32768UL;
             // 8142508126285823987 leaves clear bits 63, 56 to 59, 15, 3 and 2.
-            item18.canNotPlayByActionFlg = 8142508126285823999UL;
+            item18.canNotPlayByActionFlg = 8142508126285823987UL;
             // Sets bit 2 (4).
             item18.changedActionFlg = 4UL;
             item18.reduceActionFlg = 0UL;
