@@ -462,11 +462,11 @@ namespace gnosia
             }
             if (ad.type <= 2)
             {
-                // Because cpower2 minus itself is always zero, the numerator reduces to power
-                // minus cpower, and the denominator becomes power plus cpower plus cpower2 plus
-                // 200 minus Logic ability times 100. For example, with power 60, cpower 20,
-                // cpower2 10 and Logic ability 0.5, the rate is 40 / 190, about 0.21.
-                float rate = (ad.power - ad.cpower + (ad.cpower2-ad.cpower2)*0.5f) / (ad.power + ad.cpower + ((ad.cpower2+ad.cpower2)*0.5f)+200 - (Data.gd.GetAbil(ad.mainP,Setting.E_abil.ab_Logic) * 100));
+                // The numerator is power minus cpower plus half of power2 minus cpower2, and the
+                // denominator is power plus cpower plus half of power2 plus cpower2, plus 200
+                // minus Logic ability times 100. For example, with power 60, cpower 20, power2 30,
+                // cpower2 10 and Logic ability 0.5, the rate is 50 / 250, which is 0.2.
+                float rate = (ad.power - ad.cpower + (ad.power2-ad.cpower2)*0.5f) / (ad.power + ad.cpower + ((ad.power2+ad.cpower2)*0.5f)+200 - (Data.gd.GetAbil(ad.mainP,Setting.E_abil.ab_Logic) * 100));
                 // 前者の数に応じて、必要コイン数が変更になる。後者の数に応じて、知恵or精神論で相手に影響を与えなくさせられる
                 //精神論的な防御を使われてたら前者のリスクがそのままフルで乗っかってくる的な
                 ushort banTarget = (ushort)(~Data.gd.peopleFlg[6] & Data.gd.peopleFlg[0]);
