@@ -118,8 +118,12 @@ namespace gnosia
 					// Each listener who is not yet committed is swayed with probability (logic gap
 					// + half the performance gap) / (that sum + 150 - 100*Logic). With a gap of
 					// 150 and Logic 0.5 that is 150/250 = 0.6. A gap of zero gives 0 and a
-					// negative gap makes the ratio negative, so nobody is swayed.
+					// negative gap gives 0 as well, so nobody is swayed.
 					float num = (ad.power - ad.cpower + (ad.power2 - ad.cpower2) * 0.5f) / (ad.power - ad.cpower + (ad.power2 - ad.cpower2) * 0.5f + 150f - Data.gd.GetAbil(ad.mainP, Setting.E_abil.ab_Logic, false) * 100f);
+					if (ad.power - ad.cpower + (ad.power2 - ad.cpower2) * 0.5f < 0f)
+					{
+						num = 0f;
+					}
 					// These are the characters in peopleFlg[0] who have not acted this round (not
 					// in peopleFlg[6]). The speaker and any supporter are already in peopleFlg[6],
 					// so they skip the roll and take the else branch.
