@@ -408,8 +408,8 @@ namespace gnosia
             ac.canPlayByState = (1ul << StateLoopIntro);
             ac.canPlayByActionFlg = ActionStep1;
             ac.canNotPlayByActionFlg = ~ActionStep1;
-            ac.changedActionFlg = ActionStep2;
-            ac.reduceActionFlg = ActionStep0;
+            ac.changedActionFlg = ActionStep0;
+            ac.reduceActionFlg = ActionStep1;
             ac.forceForward = true;
             ac.name = Data.sp.m_rs.GetScenarioWithoutText(1, 1, -1);
             ac.needSelect = -1;
