@@ -166,7 +166,7 @@ namespace gnosia
         {
             // Clears the shared dialogue bit only when this scenario set it. An XOR without the
             // check would set the bit when it was already clear.
-            if ((sd.flg & 0x4000) > 0)
+            if (((sd.flg & 0x4000) > 0) || (((sd.flg & 0x8000) > 0) && ((gd.chara[gd.personFromId[2]].scenarioFlg & 1) > 0)))
                 gd.baseData.sce_flg ^= 0x4000ul; //セリフ発生フラグ削除
 
             //最初にこのシナリオを見ていた場合
