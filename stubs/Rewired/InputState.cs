@@ -12,6 +12,7 @@ namespace Rewired
         private static Dictionary<string, ControllerType> s_held = new Dictionary<string, ControllerType>();
         private static Dictionary<string, ControllerType> s_heldBefore = new Dictionary<string, ControllerType>();
         private static Dictionary<string, float> s_axes = new Dictionary<string, float>();
+        private static Dictionary<string, float> s_axesBefore = new Dictionary<string, float>();
         private static Vector2 s_requestedMouse;
         internal static Vector2 s_mouse;
         internal static Vector2 s_mousePrev;
@@ -80,6 +81,12 @@ namespace Rewired
             return IsHeld(action) ? 1f : 0f;
         }
 
+        internal static float AxisBefore(string action)
+        {
+            float value;
+            return s_axesBefore.TryGetValue(action, out value) ? value : 0f;
+        }
+
         internal static bool AnyHeldFrom(ControllerType source)
         {
             return s_held.ContainsValue(source);
@@ -88,6 +95,7 @@ namespace Rewired
         private static void Tick()
         {
             s_heldBefore = s_held;
+            s_axesBefore = s_axes;
             s_held = new Dictionary<string, ControllerType>(s_requested);
             s_axes = new Dictionary<string, float>(s_requestedAxes);
             s_mousePrev = s_mouse;
@@ -102,6 +110,7 @@ namespace Rewired
             s_held = new Dictionary<string, ControllerType>();
             s_heldBefore = new Dictionary<string, ControllerType>();
             s_axes = new Dictionary<string, float>();
+            s_axesBefore = new Dictionary<string, float>();
             s_requestedMouse = Vector2.zero;
             s_mouse = Vector2.zero;
             s_mousePrev = Vector2.zero;

@@ -85,6 +85,12 @@ namespace Rewired
             return !InputState.IsHeld(actionName) && InputState.WasHeld(actionName);
         }
 
+        // True during the first frame the action's axis is below zero.
+        public bool GetNegativeButtonDown(string actionName)
+        {
+            return InputState.Axis(actionName) < 0f && InputState.AxisBefore(actionName) >= 0f;
+        }
+
         // The axis value set for the action; 1 while it is held as a button; else 0.
         public float GetAxis(string actionName)
         {

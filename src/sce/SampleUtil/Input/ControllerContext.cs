@@ -89,6 +89,7 @@ namespace sce.SampleUtil.Input {
 			buttonDownDic.Clear();
 			buttonPressDic.Clear();
 			buttonUpDic.Clear();
+			actionIdDic.Clear();
 			
 			for(int i = 0; i < kButtonMAX; i++) {
 				actionIdDic.Add(i, InputKey[i]);	//	actionIdDic[kButtonCircle] = "Submit"
@@ -251,7 +252,7 @@ namespace sce.SampleUtil.Input {
 		}
 
 		public bool IsMouseWheelDownPressed() {
-			return player.GetButtonDown("BackLogWheel");
+			return player.GetNegativeButtonDown("BackLogWheel");
 		}
 		public bool IsMouseWheelDownDown() {
 			return UnityEngine.Input.mouseScrollDelta.y < -0.75f;
