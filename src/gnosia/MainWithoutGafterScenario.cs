@@ -165,14 +165,14 @@ namespace gnosia
         {
             // Only the first '|' segment gets the name, taken from chara[0]; any later segment
             // keeps {0} as written.
-            List<string> hoge = Util.Split(Data.sp.m_rs.GetScenarioWithoutText(1, index, 0), '|');
+            List<string> lines = Util.Split(Data.sp.m_rs.GetScenarioWithoutText(1, index, 0), '|');
             if (replaceName)
             {
-                string cnv = hoge[0];
+                string cnv = lines[0];
                 Util.Replace(ref cnv, "{0}", Data.Chara[(int)Data.gd.chara[0].id].name);
-                hoge[0] = cnv;
+                lines[0] = cnv;
             }
-            return hoge;
+            return lines;
         }
 
         /// <summary>
