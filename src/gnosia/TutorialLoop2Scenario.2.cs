@@ -368,18 +368,18 @@ namespace gnosia
 					{
 						return;
 					}
-					// This action's other three delegates are Talk25, Effect25 and Finish25 in ju.
+					// This action's other three delegates are Talk25, Effect25 and Finish25 in ScenarioSteps.
 					ad.mainP = Data.gd.personFromId[3];
 					ad.targetP = Data.gd.personFromId[11];
 					ad.power = 1f;
-				}, ju.Instance.Talk25, ju.Instance.Effect25, ju.Instance.Finish25)
+				}, ScenarioSteps.Instance.Talk25, ScenarioSteps.Instance.Effect25, ScenarioSteps.Instance.Finish25)
 			};
 		}
 
 		private gnosia.ScenarioContents.ActionContents[] ARR_ACTION;
 
 		/// <summary>
-		/// Registers the eight actions of ARR_ACTION and the forty in ju, ScenarioHandlers and
+		/// Registers the eight actions of ARR_ACTION and the forty in ScenarioSteps, ScenarioHandlers and
 		/// ScenarioActions in play order. Each line gives the state the action plays in, the action
 		/// flags it needs, refuses, adds and removes, forceForward, its name row, needSelect, its
 		/// priority and the rows of its diary lines. A state starts at flag 1, the player's choices
@@ -392,7 +392,7 @@ namespace gnosia
 			this.priority = -10000;
 			this.absolute = true;
 			this.shouldCloseByState = 18446744069414584320UL;
-			ju j = ju.Instance;
+			ScenarioSteps j = ScenarioSteps.Instance;
 			ScenarioHandlers h = ScenarioHandlers.Instance;
 			ScenarioActions a = ScenarioActions.Instance;
 			// Day 1: the cast, the loop screen, then the morning talk in state 5, phase 0.
@@ -431,23 +431,23 @@ namespace gnosia
 			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition116, h.Script116, h.Result116, h.Finish116), 31, 2UL, ~2UL, 4UL, 1UL, false, 115, 0, 0);
 			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition120, h.Script120, h.Result120, h.Finish120), 31, 2UL, ~2UL, 4UL, 1UL, false, 119, 0, 0);
 			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.Condition124, h.Script124, h.Result124, h.Finish124), 31, 2UL, ~2UL, 4UL, 1UL, false, 123, -1, 0);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.ConditionExecutedTalk, j.wun, j.wuw, j.wux), 31, 4UL, ~6UL, 8UL, 0UL, false, 127, -1, 0);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wuy, j.wuz, j.wva, j.wvb), 31, 8UL, ~14UL, 16UL, 0UL, false, 134, 0, 0);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvc, j.wvd, j.wve, j.wvf), 31, 8UL, ~14UL, 16UL, 0UL, false, 137, 0, 0);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvg, j.wvh, j.wvo, j.wvp), 31, 16UL, ~30UL, 32UL, 0UL, false, 140, -1, 0);
-			// Day 2: the states wvp and wvt set, the two cold sleeps (state 16) and the night after
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(h.ConditionExecutedTalk, j.Talk128, j.Effect128, j.Finish128), 31, 4UL, ~6UL, 8UL, 0UL, false, 127, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check135, j.Talk135, j.Effect135, j.Finish135), 31, 8UL, ~14UL, 16UL, 0UL, false, 134, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check138, j.Talk138, j.Effect138, j.Finish138), 31, 8UL, ~14UL, 16UL, 0UL, false, 137, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check141, j.Talk141, j.Effect141, j.Finish141), 31, 16UL, ~30UL, 32UL, 0UL, false, 140, -1, 0);
+			// Day 2: the states Finish141 and FinishMorning set, the two cold sleeps (state 16) and the night after
 			// each (state 15).
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvq, j.wvr, j.wvs, j.wvt), (int)Setting.WorldState.s_People, 1UL, ~1UL, 2UL, 1UL, true, 146, -1, 10000, 147, 148);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wvu, j.wvv, j.wwa, j.wwb), (int)Setting.WorldState.s_JinroMes, 1UL, ~1UL, 2UL, 1UL, false, 149, -1, 0, 155);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwc, j.wwd, j.wwi, j.wwj), (int)Setting.WorldState.s_JinroMes, 2UL, ~2UL, 4UL, 1UL, false, 156, -1, 0);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwk, j.wwl, j.wwm, j.wwn), 16, 1UL, ~1UL, 8UL, 1UL, false, 168, -1, 10000, 169);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwo, j.wwp, j.wws, j.wwt), 15, 1UL, ~1UL, 2UL, 1UL, true, 170, -1, 0);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwu, j.wwv, j.www, j.wwx), 15, 2UL, ~2UL, 4UL, 0UL, false, 174, 0, 0);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wwy, j.wwz, j.wxa, j.wxb), 15, 2UL, ~2UL, 4UL, 0UL, false, 177, 0, 0);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wxc, j.wxd, j.wxg, j.wxh), 15, 4UL, ~6UL, 8UL, 0UL, false, 180, -1, 0);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wxi, j.wxj, j.wxo, j.wxp), 15, 4UL, ~6UL, 8UL, 0UL, false, 183, -1, 0, 187);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wxq, j.wxr, j.wxu, j.wxv), 16, 1UL, ~1UL, 8UL, 1UL, false, 188, -1, 10000, 190);
-			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.wxw, a.PlayLoop2Talk, a.DoNothing, a.ClearCandidatesAndAdvance), 15, 1UL, ~1UL, 2UL, 1UL, true, 191, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.CheckMorning, j.TalkMorning, j.EffectMorning, j.FinishMorning), (int)Setting.WorldState.s_People, 1UL, ~1UL, 2UL, 1UL, true, 146, -1, 10000, 147, 148);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check150, j.Talk150, j.Effect150, j.Finish150), (int)Setting.WorldState.s_JinroMes, 1UL, ~1UL, 2UL, 1UL, false, 149, -1, 0, 155);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check157, j.Talk157, j.Effect157, j.Finish157), (int)Setting.WorldState.s_JinroMes, 2UL, ~2UL, 4UL, 1UL, false, 156, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.CheckColdSleep, j.TalkColdSleep, j.EffectColdSleep, j.FinishColdSleep), 16, 1UL, ~1UL, 8UL, 1UL, false, 168, -1, 10000, 169);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check171, j.Talk171, j.Effect171, j.Finish171), 15, 1UL, ~1UL, 2UL, 1UL, true, 170, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check175, j.Talk175, j.Effect175, j.Finish175), 15, 2UL, ~2UL, 4UL, 0UL, false, 174, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check178, j.Talk178, j.Effect178, j.Finish178), 15, 2UL, ~2UL, 4UL, 0UL, false, 177, 0, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check181, j.Talk181, j.Effect181, j.Finish181), 15, 4UL, ~6UL, 8UL, 0UL, false, 180, -1, 0);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check184, j.Talk184, j.Effect184, j.Finish184), 15, 4UL, ~6UL, 8UL, 0UL, false, 183, -1, 0, 187);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check189, j.Talk189, j.Effect189, j.Finish189), 16, 1UL, ~1UL, 8UL, 1UL, false, 188, -1, 10000, 190);
+			this.AddAction(new gnosia.ScenarioContents.ActionContents(j.Check192, a.PlayLoop2Talk, a.DoNothing, a.ClearCandidatesAndAdvance), 15, 1UL, ~1UL, 2UL, 1UL, true, 191, -1, 0);
 		}
 
 		private void AddAction(gnosia.ScenarioContents.ActionContents ac, int state, ulong playFlg, ulong notPlayFlg, ulong changedFlg, ulong reduceFlg, bool forceForward, int nameId, int needSelect, int actionPriority, params int[] nissiIds)

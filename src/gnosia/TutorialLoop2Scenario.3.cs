@@ -7,9 +7,9 @@ namespace gnosia
 {
 	public partial class TutorialLoop2Scenario : ScenarioContents
 	{
-		private sealed partial class ju
+		private sealed partial class ScenarioSteps
 		{
-			public static readonly TutorialLoop2Scenario.ju Instance = new TutorialLoop2Scenario.ju();
+			public static readonly TutorialLoop2Scenario.ScenarioSteps Instance = new TutorialLoop2Scenario.ScenarioSteps();
 
 			internal void Talk25(ref GameData.scenarioData scenario, ref GameData.actionData action)
 			{

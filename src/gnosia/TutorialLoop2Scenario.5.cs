@@ -8,9 +8,9 @@ namespace gnosia
 {
 	public partial class TutorialLoop2Scenario : ScenarioContents
 	{
-		private sealed partial class ju
+		private sealed partial class ScenarioSteps
 		{
-			internal void wun(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk128(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Screen 0 is faded while the old textures are swapped out. Each LoadTexture is
 				// followed by WaitLoad so that the queued SetTexture calls below find the texture
@@ -154,7 +154,7 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, 0, 1, arg6, false, true, true, true);
 			}
 
-			internal void wuw(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect128(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.RegMemEvent(1, 1, 1, false);
 				Data.gd.RegMemEvent(1, 1, 2, false);
@@ -162,14 +162,14 @@ namespace gnosia
 				Data.gd.RegMemEvent(1, 2, 2, false);
 			}
 
-			internal void wux(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish128(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void wuy(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check135(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// This event applies only on day 1 and only in phase 1, and leaves ad unchanged
-				// otherwise. wvc below runs the same check, and wvg does too.
+				// otherwise. Check138 below runs the same check, and Check141 does too.
 				if (Data.gd.baseData.day > 1)
 				{
 					return;
@@ -185,7 +185,7 @@ namespace gnosia
 				ad.power = 0f;
 			}
 
-			internal void wuz(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk135(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.WaitSec(0.1f, false);
 				List<string> arg = util.Util.Split(Data.sp.m_rs.GetScenarioTutorialText(2, 135, -1), new char[]
@@ -210,15 +210,15 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.targetP, ad.mainP, 1, arg2, false, true, true, true);
 			}
 
-			internal void wva(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect135(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void wvb(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish135(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void wvc(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check138(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if (Data.gd.baseData.day > 1)
 				{
@@ -233,7 +233,7 @@ namespace gnosia
 				ad.power = 0f;
 			}
 
-			internal void wvd(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk138(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.WaitSec(0.1f, false);
 				List<string> arg = util.Util.Split(Data.sp.m_rs.GetScenarioTutorialText(2, 138, -1), new char[]
@@ -258,16 +258,16 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.targetP, ad.mainP, 1, arg2, false, true, true, true);
 			}
 
-			internal void wve(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect138(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.ChangeLove(ad.targetP, 0, 0.025f);
 			}
 
-			internal void wvf(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish138(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void wvg(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check141(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if (Data.gd.baseData.day > 1)
 				{
@@ -284,7 +284,7 @@ namespace gnosia
 				ad.power = 1f;
 			}
 
-			internal void wvh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk141(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetFadeScreen(new List<uint>
 				{
@@ -414,7 +414,7 @@ namespace gnosia
 				Data.gd.forwardNext = true;
 			}
 
-			internal void wvo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect141(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.RegMemEvent(1, 2, 0, false);
 				Data.gd.RegMemEvent(1, 1, 3, false);
@@ -436,14 +436,14 @@ namespace gnosia
 				Data.gd.ChangeYakuBias(num, num2, 1f);
 			}
 
-			internal void wvp(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish141(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.forwardNext = true;
 				// The state is set to s_People right after requesting a forward step.
 				Data.gd.SetState((byte)setting.Setting.WorldState.s_People);
 			}
 
-			internal void wvq(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckMorning(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// The power is raised to 1 only on day 2.
 				if (Data.gd.baseData.day != 2)
@@ -453,7 +453,7 @@ namespace gnosia
 				ad.power = 1f;
 			}
 
-			internal void wvr(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void TalkMorning(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// When the game has just been loaded, the autosave is skipped once and the flag is
 				// cleared. Otherwise loading would at once overwrite the save that was just read.
@@ -468,7 +468,7 @@ namespace gnosia
 				Data.gd.forwardNext = true;
 			}
 
-			internal void wvs(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EffectMorning(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 0, 255, Data.gd.baseData.day, 15);
 				// Death entries are written only from day 2 on, and only when the previous day had
@@ -488,7 +488,7 @@ namespace gnosia
 				}
 			}
 
-			internal void wvt(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void FinishMorning(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// s_Going, then the morning's end of BeforeJinro (scenario 2): s_JinroMes, or 32 once
 				// the match is decided, and the background, character and interface screens the
@@ -497,7 +497,7 @@ namespace gnosia
 				Data.Scenario[2].actions[0].FinAtHere(ref sd, ref ad);
 			}
 
-			internal void wvu(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check150(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if (Data.gd.baseData.day != 2)
 				{
@@ -510,7 +510,7 @@ namespace gnosia
 					return;
 				}
 				// Only players whose flag is set in peopleFlg[0] and clear in both peopleFlg[6]
-				// and peopleFlg[9] may take part. wvv sets mainP's bit in peopleFlg[6], so a
+				// and peopleFlg[9] may take part. Talk150 sets mainP's bit in peopleFlg[6], so a
 				// character who has claimed once is excluded afterwards.
 				ad.canPlayUser = (ushort)(Data.gd.peopleFlg[0] & ~Data.gd.peopleFlg[6] & ~Data.gd.peopleFlg[9]);
 				ad.mainP = Data.gd.personFromId[1];
@@ -541,9 +541,9 @@ namespace gnosia
 				ad.type = 1;
 			}
 
-			internal void wvv(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk150(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
-				// A mainP of 0 falls back to the character whose id is 1, the same choice wvu
+				// A mainP of 0 falls back to the character whose id is 1, the same choice Check150
 				// makes.
 				if (ad.mainP == 0)
 				{
@@ -574,7 +574,7 @@ namespace gnosia
 				else
 				{
 					Jinro.IsY(Setting.Yakuwari.y_Jinro, ad.targetP, ref chara.p_knowTable);
-					// 144 is 0x90, so the index sits in the low four bits that wvu masks with 15.
+					// 144 is 0x90, so the index sits in the low four bits that Check150 masks with 15.
 					// This is only valid for indices up to 15.
 					chara.yaku_rireki[Data.gd.baseData.day - 2].Add((byte)(144L | (long)ad.targetP));
 				}

@@ -10,14 +10,14 @@ namespace gnosia
 	public partial class TutorialLoop2Scenario : ScenarioContents
 	{
 
-		private sealed partial class ju
+		private sealed partial class ScenarioSteps
 		{
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwa(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect150(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
-				// Sets bit 0x2000 on the scenario flags, which wwc checks, so this event fires at
+				// Sets bit 0x2000 on the scenario flags, which Check157 checks, so this event fires at
 				// most once per scenario record. It must run before anything else here so a
 				// re-entry sees the flag already set.
 				sd.flg |= 0x2000;
@@ -138,14 +138,14 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwb(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish150(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwc(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check157(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 発火条件
 				// 3日目
@@ -162,7 +162,7 @@ namespace gnosia
 				ad.canPlayUser = Data.gd.peopleFlg[0];
 				ad.mainP = Data.gd.personFromId[1];
 				// Takes the target and tuizui mask from the most recent finished action, indexed
-				// by doFinishNum. Those values decide which lines wwd plays.
+				// by doFinishNum. Those values decide which lines Talk157 plays.
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].targetP;      // ころした人
 				ad.tuizuiP = Data.gd.actionsDid[Data.gd.doFinishNum].tuizuiP;   // ついずいした人
 				// A very large power, compared with 1 or 0 in the other triggers, which presumably
@@ -173,7 +173,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwd(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk157(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> ls = new List<string>();
 				string t = "";
@@ -207,7 +207,7 @@ namespace gnosia
 				ls = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(2, 160, 5), '|');
 				Data.sp.SetNormalSerifu(ad.mainP, -1, Data.gd.pos, ls, true, false, false, true);
 				// The screen is set inside a queued script so it happens in order with the
-				// dialogue, not at once when wwd runs. The second delegate returning true ends the
+				// dialogue, not at once when Talk157 runs. The second delegate returning true ends the
 				// step at once.
 				Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(delegate (float delta)
 				{
@@ -303,14 +303,14 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwi(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect157(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish157(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
@@ -318,7 +318,7 @@ namespace gnosia
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
 			// 城１　　　　　　　　　()
-			internal void wwk(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckColdSleep(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 発火条件
 				// 3日目
@@ -348,7 +348,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwl(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void TalkColdSleep(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 通常会話
 				List<string> ls = Util.Split(Data.Chara[(int)(Data.gd.chara[ad.mainP].id)].t_shokei[((Data.gd.peopleFlg[9] >> ad.mainP & 1L) == 0L) ? 0 : 1], '|');
@@ -377,7 +377,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwm(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EffectColdSleep(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 日記登録
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 3, 1, 0xFF, (byte)ad.mainP);
@@ -393,7 +393,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwn(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void FinishColdSleep(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// KGS
 				Data.gd.clearKouho = true;
@@ -413,7 +413,7 @@ namespace gnosia
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
 			// 城１　　　　　　　　　()
-			internal void wwo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check171(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 発火条件
 				// 3日目
@@ -440,7 +440,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwp(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk171(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 留置所で話す
 				//コモンシナリオでやるのは初めてなので実装它
@@ -505,21 +505,21 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wws(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect171(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwt(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish171(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwu(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check175(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 発火条件
 				// 3日目
@@ -539,7 +539,7 @@ namespace gnosia
 				}
 				ad.canPlayUser = 1;
 				// A power of 0 together with canPlayUser = 1 marks this as a player-chosen option
-				// rather than an auto-fired one; wwy works the same way.
+				// rather than an auto-fired one; Check178 works the same way.
 				ad.power = 0f;
 				ad.targetP = sd.mainP;//対象 酒カイヒ
 				ad.type = 0;
@@ -548,7 +548,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwv(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk175(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.WaitSec(0.1f, false);
 
@@ -563,23 +563,23 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void www(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect175(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
-				// Raises love by 0.05; wxa lowers it by the same amount for the other choice.
+				// Raises love by 0.05; Effect178 lowers it by the same amount for the other choice.
 				Data.gd.ChangeLove(ad.targetP, 0, 0.05f);
 			}
 
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwx(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish175(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwy(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check178(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 発火条件
 				// 3日目
@@ -606,7 +606,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wwz(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk178(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.WaitSec(0.1f, false);
 
@@ -620,7 +620,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxa(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect178(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.ChangeLove(ad.targetP, 0, -0.05f);
 			}
@@ -628,13 +628,13 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxb(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish178(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxc(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check181(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 発火条件
 				// 3日目
@@ -661,7 +661,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxd(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk181(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 留置所で話す
 				//コモンシナリオでやるのは初めてなので実装它
@@ -724,7 +724,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxg(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect181(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 亡くなるタイミングだけ2日目昼にズラす
 				Data.gd.RegMemEvent(1, 3, 0, false);
@@ -734,7 +734,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish181(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.FadeBgmInScript(-1f, 0f, 2f, true, -1);
 				Data.sp.SetFadeScreen(
@@ -766,7 +766,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxi(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check184(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 発火条件
 				// 3日目
@@ -798,7 +798,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk184(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				//　SEを鳴らし、彼女が主人公に襲いかかる演出が入る
 				// コモンシナリオなので デーモン老人→主人公
@@ -855,7 +855,7 @@ namespace gnosia
 
 				Data.sp.scriptQueue.Enqueue(new ScriptParser.Script(delegate (float delta)
 				{
-					// The flag is set when the dialog step starts, before the choice is made. wxo
+					// The flag is set when the dialog step starts, before the choice is made. Effect184
 					// sets the same bit too.
 					Data.gd.baseData.sce_all_flg |= 0x800UL;
 					return true;
@@ -873,7 +873,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect184(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.baseData.sce_all_flg |= 0x800UL;
 				// The role is packed into the high nibble and the slot into the low nibble; slot 0
@@ -884,7 +884,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxp(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish184(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// KGS
 				Data.gd.clearKouho = true;
@@ -893,7 +893,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxq(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check189(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 発火条件
 				// 3日目
@@ -913,7 +913,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxr(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Talk189(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Marks the talk as done, which gates the triggers using 0x4000.
 				sd.flg |= 0x4000;
@@ -971,7 +971,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxu(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Effect189(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 日記登録
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 3, 1, 0xFF, (byte)ad.mainP);
@@ -979,7 +979,7 @@ namespace gnosia
 				// 死亡処理
 				c.doa = Setting.Doa.doa_Shokei;
 				Data.gd.chara[ad.mainP] = c;
-				// The same death record as wwm, but the write-back comes before the shokeiList
+				// The same death record as EffectColdSleep, but the write-back comes before the shokeiList
 				// update.
 				Data.gd.baseData.shokeiList[ad.mainP] = (byte)(Data.gd.baseData.day - 1);
 			}
@@ -987,7 +987,7 @@ namespace gnosia
 
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
-			internal void wxv(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Finish189(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// KGS
 				Data.gd.clearKouho = true;
@@ -1003,7 +1003,7 @@ namespace gnosia
 			// GameData.scenarioData sd 日記データ
 			// GameData.actionData ad 行動データ
 			// 城１　　　　　　　　　()
-			internal void wxw(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void Check192(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// 発火条件
 				// 3日目
