@@ -13,11 +13,11 @@ namespace gnosia
 { // begin namespace gnosia
   public partial class SQ3Scenario : ScenarioContents
   { // begin class SQ3Scenario
-    private sealed partial class ee
+    private sealed partial class MeetingSteps
     {
-      public static readonly SQ3Scenario.ee Instance = new SQ3Scenario.ee();
+      public static readonly SQ3Scenario.MeetingSteps Instance = new SQ3Scenario.MeetingSteps();
 
-      internal void lkn(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         Data.sp.WaitSec(0.45f, true);
         Data.sp.PlaySeInScript("se_jidoudoa", 1f);
@@ -169,7 +169,7 @@ namespace gnosia
         Data.sp.SetNormalSerifu(ad.mainP, 0, 1, array, false, true, true, false);
       }
 
-      internal void lky(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingRegisterMemories(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         Data.gd.RegMemEvent(26, 0, 0, false);
         Data.gd.RegMemEvent(26, 0, 1, true);
@@ -177,14 +177,14 @@ namespace gnosia
         Data.gd.RegMemEvent(26, 2, 0, false);
       }
 
-      internal void lkz(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingNone(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
       }
 
-      internal void lla(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingReplyCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
-        // The start checks need both bits 32768 and 4096 in sd.flg. The lli and llo checks need
-        // the same pair, so the three branches share one opening state.
+        // The start checks need both bits 32768 and 4096 in sd.flg. MeetingLeaveCheck and
+        // MeetingBondCheck need the same pair, so the three branches share one opening state.
         if ((sd.flg & 32768) == 0)
         {
           return;
@@ -204,7 +204,7 @@ namespace gnosia
         }
       }
 
-      internal void llb(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingReplyScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         Data.sp.FadeBgmInScript(-1f, 0f, 1.8f, true, -1);
         Data.sp.WaitSec(0.2f, true);
@@ -263,18 +263,18 @@ namespace gnosia
         Data.sp.WaitFade(new List<uint> { 11u }, true, true);
       }
 
-      internal void llg(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingReplyFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         Data.gd.RegMemEvent(26, 3, 0, false);
         Data.gd.RegMemEvent(26, 3, 1, true);
         Data.gd.ChangeFriend(ad.targetP, 0, 0.5f, false);
       }
 
-      internal void llh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingReplyNone(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
       }
 
-      internal void lli(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingLeaveCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         if ((sd.flg & 32768) == 0)
         {
@@ -284,8 +284,8 @@ namespace gnosia
         {
           return;
         }
-        // Bit 128 together with actionFlg 8192 marks the other route. lli declines it and llo
-        // accepts it, so at most one of the two can claim a given state.
+        // Bit 128 together with actionFlg 8192 marks the other route. MeetingLeaveCheck declines it
+        // and MeetingBondCheck accepts it, so at most one of the two can claim a given state.
         if ((sd.flg & 128) > 0 && (Data.gd.actionFlg & 8192UL) > 0uL)
         {
           return;
@@ -298,7 +298,7 @@ namespace gnosia
         }
       }
 
-      internal void llj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingLeaveScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         Data.sp.WaitSec(0.4f, true);
         Data.sp.StopBgmInScript(-1, false);
@@ -356,21 +356,21 @@ namespace gnosia
         Data.gd.forwardNext = true;
       }
 
-      internal void llm(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingLeaveSetFlag(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
-        // Sets bit 8192 on this scenario's flags, the same bit that llw sets after the main
-        // ending.
+        // Sets bit 8192 on this scenario's flags, the same bit that MeetingBondFinish sets after
+        // the main ending.
         sd.flg |= 8192;
       }
 
-      internal void lln(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingLeaveSetState(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         Data.gd.forwardNext = true;
         // This path ends the event by moving to state 21 rather than finishing the scene script.
         Data.gd.SetState(21);
       }
 
-      internal void llo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingBondCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         if ((sd.flg & 32768) == 0)
         {
@@ -380,7 +380,7 @@ namespace gnosia
         {
           return;
         }
-        // This is the exact opposite of the lli check on the same two bits.
+        // This is the exact opposite of MeetingLeaveCheck on the same two bits.
         if ((sd.flg & 128) == 0 || (Data.gd.actionFlg & 8192UL) == 0uL)
         {
           return;
@@ -393,7 +393,7 @@ namespace gnosia
         }
       }
 
-      internal void llp(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingBondScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         Data.sp.SetFadeScreen(new List<uint> { 9u }, 30u, 0.4f, 0, false, true, true);
         Data.sp.UnloadTexture("ivep02_02_3");
@@ -481,7 +481,7 @@ namespace gnosia
         Data.gd.forwardNext = true;
       }
 
-      internal void llw(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingBondFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         Data.gd.RegMemEvent(26, 4, 0, false);
         Data.gd.RegMemEvent(26, 4, 1, true);
@@ -496,18 +496,18 @@ namespace gnosia
           Data.gd.baseData.sce_ind_flg[sd.id] |= 512;
         }
         sd.flg |= 8192;
-        // Bit 256 makes the lly check return early. Once this ending has run, the follow-up that
-        // lly guards can no longer start.
+        // Bit 256 makes BondBrokenCheck return early. Once this ending has run, the follow-up that
+        // BondBrokenCheck guards can no longer start.
         sd.flg |= 256;
       }
 
-      internal void llx(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void MeetingBondSetState(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         Data.gd.forwardNext = true;
         Data.gd.SetState(21);
       }
 
-      internal void lly(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void BondBrokenCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         // mainP is taken from the action currently finishing, indexed by doFinishNum. It is set
         // before any early return, so ad is changed even when the event does not start.
@@ -547,7 +547,7 @@ namespace gnosia
         }
       }
 
-      internal void llz(ref GameData.scenarioData sd, ref GameData.actionData ad)
+      internal void BondBrokenSpeak(ref GameData.scenarioData sd, ref GameData.actionData ad)
       {
         // Marks ad.mainP in peopleFlg[6]. The result is cast back to ushort, so any bit for mainP
         // 16 or higher is dropped.

@@ -11,9 +11,9 @@ namespace gnosia
 {
 	public partial class SQ3Scenario : ScenarioContents
 	{
-		private sealed partial class ee
+		private sealed partial class MeetingSteps
 		{
-			internal void lok(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void BondAftermathScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.StopBgmInScript(-1, false);
 				Data.sp.PlaySeInScript("se_okiagari", 0.65f);
