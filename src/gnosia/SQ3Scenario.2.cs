@@ -554,9 +554,9 @@ namespace gnosia
 			item30.needSelect = 0;
 			item30.priority = 10000;
 			item30.SelectUser = ScenarioSteps.Instance.ConfessRetryCheck;
-			item30.DoIt = this.lnm;
-			item30.DoAfter = this.lnu;
-			item30.FinAtHere = this.lnv;
+			item30.DoIt = this.ConfessRetryScene;
+			item30.DoAfter = this.ConfessRetryRegisterMemory;
+			item30.FinAtHere = this.ConfessRetryNone;
 			this.actions.Add(item30);
 			ScenarioContents.ActionContents item31 = default(ScenarioContents.ActionContents);
 			item31.Initialize();
@@ -569,10 +569,10 @@ namespace gnosia
 			item31.name = Data.sp.m_rs.GetScenarioSQText(2, 143, -1);
 			item31.needSelect = 0;
 			item31.priority = 10000;
-			item31.SelectUser = this.lnw;
-			item31.DoIt = this.lnx;
-			item31.DoAfter = this.loh;
-			item31.FinAtHere = this.loi;
+			item31.SelectUser = this.AftermathCheck;
+			item31.DoIt = this.AftermathScene;
+			item31.DoAfter = this.AftermathFinish;
+			item31.FinAtHere = this.AftermathSetState;
 			this.actions.Add(item31);
 			ScenarioContents.ActionContents item32 = default(ScenarioContents.ActionContents);
 			item32.Initialize();
@@ -585,7 +585,7 @@ namespace gnosia
 			item32.name = Data.sp.m_rs.GetScenarioSQText(2, 150, -1);
 			item32.needSelect = 0;
 			item32.priority = 10000;
-			item32.SelectUser = this.loj;
+			item32.SelectUser = this.BondAftermathCheck;
 			item32.DoIt = MeetingSteps.Instance.BondAftermathScene;
 			item32.DoAfter = EventHandlers.Instance.RegisterSelectionMemories;
 			item32.FinAtHere = EventHandlers.Instance.EnterSelectedState;

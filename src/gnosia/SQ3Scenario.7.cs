@@ -22,7 +22,7 @@ namespace gnosia
         /// </summary>
         /// <param name="sd">シナリオデータ</param>
         /// <param name="ad">アクションデータ。どの選択肢を選んだか等の情報も格納されている</param>
-        private void lnm(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void ConfessRetryScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             List<string> target0Serifu = new List<string>(Util.Split(Data.sp.m_rs.GetScenarioSQText(2, 116, 0), "|"));
             Data.sp.SetNormalSerifu(0, ad.targetP, 1, target0Serifu, true, false);
@@ -256,13 +256,13 @@ namespace gnosia
         /// Registers memory event 56 with argument 0 when the scene is cast; the closing handler
         /// below registers the same event with 1.
         /// </summary>
-        private void lnu(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void ConfessRetryRegisterMemory(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             Data.gd.RegMemEvent(56, 0);
         }
         #endregion //[Cast]ゲーム開始から3日目1時限3区画(2F)・MC→誰か(1)
         #region [Chk]ゲーム開始から3日目1時限3区画(2F)・MC→誰か(1)
-        private void lnv(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void ConfessRetryNone(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
         }
         #endregion //[Chk]ゲーム開始から3日目1時限3区画(2F)・MC→誰か(1)
@@ -272,7 +272,7 @@ namespace gnosia
         /// </summary>
         /// <param name="sd"></param>
         /// <param name="ad"></param>
-        private void lnw(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void AftermathCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             // Runs only while bit 0x20 of the scenario flags is set and the game is in the
             // action-select phase; otherwise ad is left untouched and the event cannot start.
@@ -297,7 +297,7 @@ namespace gnosia
         /// </summary>
         /// <param name="sd"></param>
         /// <param name="ad"></param>
-        private void lnx(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void AftermathScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             List<string> target0Serifu;
             List<string> mainSerifu;
@@ -307,8 +307,8 @@ namespace gnosia
             // the shared ending below plays either way.
             if (ad.mainP == 0)//MC側だったとき.
             {
-                // Affection goes up by 0.15 here and again in loh, so the main-character path adds
-                // 0.3 in all.
+                // Affection goes up by 0.15 here and again in AftermathFinish, so the main-character
+                // path adds 0.3 in all.
                 Data.gd.ChangeLove(ad.targetP, 0, 0.15f);
 
                 target0Serifu = new List<string>(Util.Split(Data.sp.m_rs.GetScenarioSQText(2, 144, 1), "|"));
@@ -316,8 +316,8 @@ namespace gnosia
 
                 //黒バックに
                 Data.sp.SetFadeScreen(new List<uint>() { 0u, 20u }, 30u, 0.25f, 0, false, false);
-                // Hides sprite 10000 on screen 20, the single texture set in lnm, before the
-                // close-up is shown.
+                // Hides sprite 10000 on screen 20, the single texture set in ConfessRetryScene, before
+                // the close-up is shown.
                 Data.sp.SetVisible(20, 10000, false);   //10000を非表示にする
                 Data.sp.ShowChara(ad.targetP, 5, 1, 20, false);
                 Data.sp.SetNormalClipAnim(1);
@@ -362,8 +362,8 @@ namespace gnosia
             //落ちた時の画面
             Data.sp.FadeBgmInScript(-1f, 1f, 1.2f);
             Data.sp.SetFadeScreen(new List<uint>() { 0u, 20u }, 30u, 0.4f);
-            // ivep02_03_1 was loaded in lnm for the fall screen; it is released here once the fade
-            // over it has started.
+            // ivep02_03_1 was loaded in ConfessRetryScene for the fall screen; it is released here
+            // once the fade over it has started.
             Data.sp.UnloadTexture("ivep02_03_1");
             Data.sp.WaitSec(0.4f);
 
@@ -437,7 +437,7 @@ namespace gnosia
         }
         #endregion //[Pla]ゲーム開始から3日目1時限3区画(2F)・MC→誰か(1)
         #region [Out]ゲーム開始から3日目1時限3区画(2F)・MC→誰か(1)
-        private void loh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void AftermathFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             Data.gd.RegMemEvent(56, 1);
 
@@ -451,7 +451,7 @@ namespace gnosia
         }
         #endregion //[Out]ゲーム開始から3日目1時限3区画(2F)・MC→誰か(1)
         #region [Ret]ゲーム開始から3日目1時限3区画(2F)・MC→誰か(1)
-        private void loi(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void AftermathSetState(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             // Moves the game to state 35, which ends the day as described for this scene.
             Data.gd.SetState(35);
@@ -464,7 +464,7 @@ namespace gnosia
         /// </summary>
         /// <param name="sd"></param>
         /// <param name="ad"></param>
-        private void loj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void BondAftermathCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             if ((sd.flg & 0x20) == 0)
                 return;
