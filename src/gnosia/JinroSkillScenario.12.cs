@@ -6,14 +6,14 @@ namespace gnosia
 {
 	public partial class JinroSkillScenario : ScenarioContents
 	{
-		private sealed partial class ae
+		private sealed partial class SkillHandlers
 		{
-			internal void brj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterHangeki(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void brk(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckDojo(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((Data.gd.actionFlg & 32770UL) == 0UL)
 				{
@@ -71,7 +71,7 @@ namespace gnosia
 				ad.power = -1f;
 			}
 
-			internal void brl(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunDojo(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Marks the user in peopleFlg[6], which removes them from later eligibility masks.
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << (int)(ad.mainP & 31));
@@ -178,7 +178,7 @@ namespace gnosia
 				Data.sp.SetText(list[0], false, 50U, "test");
 			}
 
-			internal void brq(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndDojo(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 11, (byte)((int)Data.gd.chara[(int)ad.mainP].p_yaku << 4 | ad.mainP), byte.MaxValue, (byte)Data.gd.actionsDid[Data.gd.doFinishNum].mainP);
 				// Affected players: the living who have not been flagged in peopleFlg[6], plus the
@@ -196,12 +196,12 @@ namespace gnosia
 				}
 			}
 
-			internal void brr(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterDojo(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void brs(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckCareful(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((Data.gd.actionFlg & 32770UL) == 0UL)
 				{
@@ -283,7 +283,7 @@ namespace gnosia
 				ad.power = -1f;
 			}
 
-			internal void brt(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunCareful(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << (int)(ad.mainP & 31));
 				float num = Data.gd.actionsDid[Data.gd.doFinishNum].power3;
@@ -370,7 +370,7 @@ namespace gnosia
 				Data.sp.SetText(list[0], false, 50U, "test");
 			}
 
-			internal void brw(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndCareful(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 11, (byte)((int)Data.gd.chara[(int)ad.mainP].p_yaku << 4 | ad.mainP), byte.MaxValue, (byte)ad.targetP);
 				// Records this user's bit on the accuser so the check above blocks using it on
@@ -380,12 +380,12 @@ namespace gnosia
 				Data.gd.GainHate((int)ad.targetP, Data.gd.GetAbil((int)ad.mainP, setting.Setting.E_abil.ab_Sence, false) * 0.5f);
 			}
 
-			internal void brx(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterCareful(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bry(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckAskForHelp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((Data.gd.actionFlg & 32770UL) == 0UL)
 				{
@@ -466,7 +466,7 @@ namespace gnosia
 				ad.power = -1f;
 			}
 
-			internal void brz(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunAskForHelp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << (int)(ad.mainP & 31));
 				GameData.actionData value = Data.gd.actionsDid[Data.gd.doFinishNum];
@@ -538,17 +538,17 @@ namespace gnosia
 				Data.sp.SetText(list[0], false, 50U, "test");
 			}
 
-			internal void bsc(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndAskForHelp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 11, (byte)((int)Data.gd.chara[(int)ad.mainP].p_yaku << 4 | ad.mainP), byte.MaxValue, (byte)ad.targetP);
 			}
 
-			internal void bsd(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterAskForHelp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bse(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckHelpAnswer(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((Data.gd.actionFlg & 32770UL) == 0UL)
 				{
@@ -567,7 +567,7 @@ namespace gnosia
 				ad.power = 0.1f;
 			}
 
-			internal void bsf(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunHelpAnswer(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << (int)(ad.mainP & 31));
 				Data.gd.GainHate(ad.mainP, 0.05f);
@@ -623,7 +623,7 @@ namespace gnosia
 				Data.sp.FadeBgmInScript(0f, 1f, 4f, false, -1);
 			}
 
-			internal void bsg(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndHelpAnswer(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 11, (byte)((int)Data.gd.chara[(int)ad.mainP].p_yaku << 4 | ad.mainP), byte.MaxValue, (byte)ad.targetP);
 				// The defended player's friendship toward the defender drops by 0.3 times their
@@ -631,7 +631,7 @@ namespace gnosia
 				Data.gd.ChangeFriend((int)ad.targetP, (int)ad.mainP, -0.3f * Data.gd.GetAttr((int)ad.targetP, setting.Setting.E_att.at_Desire, false), false);
 			}
 
-			internal void bsh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterHelpAnswer(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}

@@ -6,14 +6,14 @@ namespace gnosia
 {
 	public partial class JinroSkillScenario : ScenarioContents
 	{
-		private sealed partial class ae
+		private sealed partial class SkillHandlers
 		{
-			internal void blf(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterShieldUse(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void blg(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckSayNingenCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
 				// Eligible reactors are those in peopleFlg[1] minus anyone in flags 6, 7, 8 or 9;
@@ -133,7 +133,7 @@ namespace gnosia
 				}
 			}
 
-			internal void blh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunSayNingenCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << (int)ad.mainP);
 				// The entry is copied out, changed and stored back, so the recorded skill action
@@ -152,14 +152,14 @@ namespace gnosia
 				Data.sp.SetNormalSerifu((int)ad.mainP, (int)ad.targetP, Data.gd.GetNextPos(), lines, false, false, false, true);
 			}
 
-			internal void bli(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndSayNingenCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// The fourth byte packs p_yaku in the high nibble and the actor index in the low
 				// one. Example: p_yaku 3 and mainP 5 give 0x35. Both must stay below 16 to fit.
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 11, (byte)((int)Data.gd.chara[(int)ad.mainP].p_yaku << 4 | (int)ad.mainP), byte.MaxValue, 0);
 			}
 
-			internal void blj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterSayNingenCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
@@ -168,7 +168,7 @@ namespace gnosia
 			/// The counter step always runs with a tiny fixed power, and takes the actors from the
 			/// recorded action. The counter person becomes the target.
 			/// </summary>
-			internal void blk(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckSayNingenRetort(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ad.power = 0.01f;
 				ad.mainP = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
@@ -179,7 +179,7 @@ namespace gnosia
 				ad.type = 0;
 			}
 
-			internal void bll(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunSayNingenRetort(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << (int)ad.mainP);
 				List<string> lines = util.Util.Split(Data.Chara[(int)Data.gd.chara[(int)ad.mainP].id].t_skill_sayNingen[6], new char[]
@@ -192,7 +192,7 @@ namespace gnosia
 				Data.sp.SetNormalSerifu((int)ad.mainP, (int)ad.counterP, Data.gd.GetNextPos(), lines, false, false, false, true);
 			}
 
-			internal void blm(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndSayNingenRetort(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ad.power = Jinro.GetAttackLogic(ad.mainP, ad.targetP, 1f, 0.5f) * 100f + Jinro.GetAttackSence(ad.mainP, -1, 1f, 0.5f) * 100f;
 				ad.power2 = 0f;
@@ -208,12 +208,12 @@ namespace gnosia
 				Data.gd.ChangeFriend(ad.mainP, ad.targetP, -0.5f, false);
 			}
 
-			internal void bln(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterSayNingenRetort(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void blo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckZatsudan(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// This runs only while this scenario-wide bit is set; otherwise no stealth chat is
 				// offered and ad stays as it came in.
@@ -221,7 +221,7 @@ namespace gnosia
 				{
 					return;
 				}
-				// Once this bit is set (blq sets it when the chatter's id is 13), no further
+				// Once this bit is set (EndZatsudan sets it when the chatter's id is 13), no further
 				// stealth chat is started in this game.
 				if ((Data.gd.baseData.sce_flg & 262144UL) > 0UL)
 				{
@@ -241,7 +241,7 @@ namespace gnosia
 					// 65534 clears only bit 0, so the player is dropped from the eligible mask.
 					ad.canPlayUser &= 65534;
 				}
-				// Bit 64 of sd.flg is set by blq once a chat has happened; after that only the
+				// Bit 64 of sd.flg is set by EndZatsudan once a chat has happened; after that only the
 				// player's own offer, made above, is left in ad.
 				if ((sd.flg & 64) > 0)
 				{
@@ -309,7 +309,7 @@ namespace gnosia
 				}
 			}
 
-			internal void blp(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunZatsudan(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << (int)ad.mainP);
 				Data.gd.GainHate(ad.mainP, 0.2f);
@@ -324,13 +324,13 @@ namespace gnosia
 				Data.sp.PlayBgmInScript("bgm05", 0f, 0.8f, -1, true);
 			}
 
-			internal void blq(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndZatsudan(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if (Data.gd.chara[(int)ad.mainP].id == 13)
 				{
 					Data.gd.baseData.sce_flg |= 262144UL;
 				}
-				// This marks the chat as done, so blo will not offer another in this scenario.
+				// This marks the chat as done, so CheckZatsudan will not offer another in this scenario.
 				sd.flg |= 64;
 				// Type goes in the high nibble of the last byte, matching the packing of the actor
 				// byte.
@@ -384,12 +384,12 @@ namespace gnosia
 				Data.sp.ChangeBgmWithTrust();
 			}
 
-			internal void blr(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterSayNingenOrZatsudan(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bls(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckZatsudanJoin(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
 				ad.tuizuiP = Data.gd.actionsDid[Data.gd.doFinishNum].tuizuiP;
@@ -473,11 +473,11 @@ namespace gnosia
 				}
 			}
 
-			internal void blt(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunZatsudanJoin(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << (int)ad.mainP);
 				GameData.actionData actionData = Data.gd.actionsDid[Data.gd.doFinishNum];
-				// The joiner is ORed into the stored action's tuizuiP. bma and bls read this count
+				// The joiner is ORed into the stored action's tuizuiP. CheckZatsudanResult and CheckZatsudanJoin read this count
 				// from there, so the write-back must happen before them.
 				actionData.tuizuiP = (ushort)((int)Data.gd.actionsDid[Data.gd.doFinishNum].tuizuiP | 1 << (int)ad.mainP);
 				Data.gd.actionsDid[Data.gd.doFinishNum] = actionData;
@@ -532,16 +532,16 @@ namespace gnosia
 				Data.sp.SetText(lines[0], false, 50U, "test");
 			}
 
-			internal void blu(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndShieldUseOrZatsudanJoin(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void blv(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterZatsudanJoin(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void blw(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckZatsudanBreakUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((Data.gd.baseData.sce_all_flg & 67108864UL) == 0UL)
 				{
@@ -615,7 +615,7 @@ namespace gnosia
 				}
 			}
 
-			internal void blx(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunZatsudanBreakUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << (int)ad.mainP);
 				GameData.actionData actionData = Data.gd.actionsDid[Data.gd.doFinishNum];
@@ -633,16 +633,16 @@ namespace gnosia
 				Data.sp.SetNormalSerifu((int)ad.mainP, (int)ad.targetP, Data.gd.GetNextPos(), lines, false, false, false, true);
 			}
 
-			internal void bly(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndZatsudanBreakUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void blz(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterZatsudanBreakUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bma(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckZatsudanResult(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((Data.gd.baseData.sce_all_flg & 67108864UL) == 0UL)
 				{
@@ -671,7 +671,7 @@ namespace gnosia
 				ad.power = 0.1f;
 			}
 
-			internal void bmb(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunZatsudanResult(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> lines;
 				// Type 0 and 1 pick their own base text; any other type falls back to the third.
@@ -702,11 +702,11 @@ namespace gnosia
 				Data.sp.FadeBgmInScript(-1f, 0.2f, 4f, false, -1);
 			}
 
-			internal void bmc(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndZatsudanResult(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void bmd(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterFindWerewolfOrZatsudanResult(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 		}

@@ -10,9 +10,9 @@ namespace gnosia
 {
 	public partial class JinroSkillScenario : ScenarioContents
 	{
-		private sealed partial class ae
+		private sealed partial class SkillHandlers
 		{
-			internal void bme(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckRoller(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Only characters who are in peopleFlg[0] and in neither peopleFlg[6] nor
 				// peopleFlg[9] may act. Bit 0 is the player.
@@ -117,7 +117,7 @@ namespace gnosia
 				ad.targetP = candidates[selected].tgt;
 				ad.type = candidates[selected].type;
 			}
-			internal void bmf(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunRoller(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Bit 9 + type marks which role was already put to the roller vote: type 1 sets
 				// 1024 and type 2 sets 2048. These are the same bits the scenario check tests, so
@@ -213,7 +213,7 @@ namespace gnosia
 				Data.sp.SetInterface(50u, ad.mainP, -1, true, true);
 				Data.sp.SetText(lines[0], false, 50u, "test");
 			}
-			internal void bmk(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndRoller(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 5, (byte)((int)Data.gd.chara[ad.mainP].p_yaku << 4 | ad.mainP), (byte)ad.type, 15);
 				// Spread rate compares proposer-side logic plus half performance against the
@@ -312,11 +312,11 @@ namespace gnosia
 					}
 				}
 			}
-			internal void bml(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterRoller(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
-			internal void bmm(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckRollerFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Follow-up steps read the proposal from actionsDid[doFinishNum], so they must run
 				// after the proposal has been stored there.
@@ -375,7 +375,7 @@ namespace gnosia
 					return;
 				}
 			}
-			internal void bmn(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunRollerFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)(Data.gd.peopleFlg[6] | 1 << ad.mainP);
 				// actionData is a struct copy. The changes stick only through the write-back that
@@ -460,14 +460,14 @@ namespace gnosia
 				Data.sp.SetInterface(50u, ad.mainP, ad.targetP, true, true);
 				Data.sp.SetText(lines[0], false, 50u, "test");
 			}
-			internal void bmo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndRollerFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
-			internal void bmp(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterRollerFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
-			internal void bmq(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckRollerCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
 				ad.tuizuiP = Data.gd.actionsDid[Data.gd.doFinishNum].tuizuiP;
@@ -532,7 +532,7 @@ namespace gnosia
 				ad.power = totalPower;
 				ad.mainP = candidates[selected].main;
 			}
-			internal void bmr(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunRollerCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)(Data.gd.peopleFlg[6] | 1 << ad.mainP);
 				GameData.actionData actionData = Data.gd.actionsDid[Data.gd.doFinishNum];
@@ -562,15 +562,15 @@ namespace gnosia
 				lines[0] = nameLine;
 				Data.sp.SetNormalSerifu(ad.mainP, ad.targetP, Data.gd.GetNextPos(), lines, false, false, false, true);
 			}
-			internal void bms(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndRollerCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 11, (byte)((int)Data.gd.chara[ad.mainP].p_yaku << 4 | ad.mainP), byte.MaxValue, 0);
 			}
-			internal void bmt(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterRollerCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
-			internal void bmu(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckRollerCompromise(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
 				ad.tuizuiP = Data.gd.actionsDid[Data.gd.doFinishNum].tuizuiP;

@@ -9,9 +9,9 @@ namespace gnosia
 {
 	public partial class JinroSkillScenario : ScenarioContents
 	{
-		private sealed partial class ae
+		private sealed partial class SkillHandlers
 		{
-			internal void bof(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunDontVote(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Character id 12 also sets a scenario flag bit when making this plea.
 				if (Data.gd.chara[ad.mainP].id == 12)
@@ -22,7 +22,7 @@ namespace gnosia
 				// anyone in peopleFlg[6].
 				Data.gd.peopleFlg[6] |= (ushort)(1 << ad.mainP);
 				Data.gd.GainHate(ad.mainP, 0.3f);
-				// The speaker's charisma is boosted by half of the target's charm. bom and boq
+				// The speaker's charisma is boosted by half of the target's charm. CheckDontVoteFollowUp and CheckDontVoteCounter
 				// read this as power3.
 				ad.power3 = Jinro.GetCharismaPower(ad.mainP, Data.gd.GetAbil(ad.mainP, Setting.E_abil.ab_Charisma, false) + Data.gd.GetAbil(ad.targetP, Setting.E_abil.ab_Charm, false) * 0.5f);
 				ad.power = Jinro.GetCoverLogic(ad.mainP, -1, 1f) * 100f;
@@ -103,7 +103,7 @@ namespace gnosia
 				Data.sp.SetText(list[0], false, 50u, "test");
 			}
 
-			internal void bok(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndDontVote(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// The high nibble holds the speaker's public role and the low nibble holds the
 				// speaker's index, so indexes must stay below 16.
@@ -140,7 +140,7 @@ namespace gnosia
 						else if (i == ad.mainP || (ad.tuizuiP & (ushort)(1 << i)) > 0)
 						{
 							// The speaker and the supporters in tuizuiP always get buf[3] set for
-							// the target. The supporter and rebuttal pickers in boq and bou skip
+							// the target. The supporter and rebuttal pickers in CheckDontVoteCounter and CheckDontVoteCounterFollowUp skip
 							// anyone who already has that bit.
 							Data.gd.chara[i].buf[3] |= (ushort)(1 << ad.targetP);
 						}
@@ -148,12 +148,12 @@ namespace gnosia
 				}
 			}
 
-			internal void bol(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterDontVote(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bom(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckDontVoteFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				int playerPos = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].targetP;
@@ -168,7 +168,7 @@ namespace gnosia
 				{
 					ad.canPlayUser = (ushort)(ad.canPlayUser & ~Data.gd.peopleFlg[1]);
 				}
-				// power3 holds the speaker's charisma. Each supporter in bon takes 0.3 off it, so
+				// power3 holds the speaker's charisma. Each supporter in RunDontVoteFollowUp takes 0.3 off it, so
 				// later supporters join less readily. It is clamped at 0 so the rate function
 				// never sees a negative value.
 				float pow = Data.gd.actionsDid[Data.gd.doFinishNum].power3;
@@ -235,7 +235,7 @@ namespace gnosia
 				}
 			}
 
-			internal void bon(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunDontVoteFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] |= (ushort)(1 << ad.mainP);
 				// actionData is copied by value, so every change below is made on the copy and
@@ -244,11 +244,11 @@ namespace gnosia
 				value.tuizuiP |= (ushort)(1 << ad.mainP);
 				Data.gd.GainHate(ad.mainP, 0.05f);
 				// Each supporter lowers the charisma pool that the next supporter pick reads in
-				// bom, and the pool can go below 0.
+				// CheckDontVoteFollowUp, and the pool can go below 0.
 				value.power3 -= 0.3f;
 				Data.gd.ChangeFriend(ad.targetP, ad.mainP, 0.025f + 0.075f * (Data.gd.GetAttr(ad.targetP, Setting.E_att.at_Social, false) * 0.4f + Data.gd.GetAttr(ad.targetP, Setting.E_att.at_Logic, false) * 0.6f), false);
 				// Supporters add half-weight cover strength (50 against the speaker's 100) to the
-				// totals that bok compares with the counter totals.
+				// totals that EndDontVote compares with the counter totals.
 				value.power += Jinro.GetCoverLogic(ad.mainP, -1, 1f) * 50f;
 				value.power2 += Jinro.GetCoverPerform(ad.mainP, -1, 1f) * 50f;
 				Data.gd.actionsDid[Data.gd.doFinishNum] = value;
@@ -303,22 +303,22 @@ namespace gnosia
 				Data.sp.SetText(list[0], false, 50u, "test");
 			}
 
-			internal void boo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndDontVoteFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void bop(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterDontVoteFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void boq(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckDontVoteCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				int playerPos = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].targetP;
 				ad.tuizuiP = Data.gd.actionsDid[Data.gd.doFinishNum].tuizuiP;
 				ad.type = Data.gd.actionsDid[Data.gd.doFinishNum].type;
-				// Unlike bom, the peopleFlg[1] restriction is not applied here.
+				// Unlike CheckDontVoteFollowUp, the peopleFlg[1] restriction is not applied here.
 				ad.canPlayUser = (ushort)(Data.gd.peopleFlg[0] & ~Data.gd.peopleFlg[6] & ~Data.gd.peopleFlg[9] & (long)((ulong)(65535U & ~(1U << (int)Data.gd.actionsDid[Data.gd.doFinishNum].targetP))));
 				// Type 2 ends the step with ad.power left unchanged, so no rebuttal is picked for
 				// that type.
@@ -435,12 +435,12 @@ namespace gnosia
 				}
 			}
 
-			internal void bor(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunDontVoteCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] |= (ushort)(1 << ad.mainP);
 				GameData.actionData value = Data.gd.actionsDid[Data.gd.doFinishNum];
 				// The rebuttal is stored in the shared action. counterP becomes this character and
-				// the list of rebuttal supporters is reset, so bou and bov start fresh.
+				// the list of rebuttal supporters is reset, so CheckDontVoteCounterFollowUp and RunDontVoteCounterFollowUp start fresh.
 				value.counterP = ad.mainP;
 				value.ctuizuiP = 0;
 				float num = value.power3;
@@ -462,7 +462,7 @@ namespace gnosia
 				{
 					Data.gd.GainHate(ad.mainP, 0.15f);
 				}
-				// The counter's charisma is reduced by the speaker's remaining charisma. bou stops
+				// The counter's charisma is reduced by the speaker's remaining charisma. CheckDontVoteCounterFollowUp stops
 				// adding rebuttal supporters once this value, after the reductions, reaches 0.
 				value.cpower3 = Jinro.GetCharismaPower(ad.mainP, Jinro.GetHanronCharismaRate(ad.mainP, value.mainP)) - num;
 				// The speaker loses trust in and friendship with the counter, and the target loses
@@ -490,17 +490,17 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, ad.targetP, Data.gd.GetNextPos(), list, false, false, false, true);
 			}
 
-			internal void bos(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndDontVoteCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, 11, (byte)((int)Data.gd.chara[ad.mainP].p_yaku << 4 | ad.mainP), byte.MaxValue, 0);
 			}
 
-			internal void bot(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterDontVoteCounter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bou(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void CheckDontVoteCounterFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				int playerPos = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].targetP;
@@ -512,7 +512,7 @@ namespace gnosia
 				float pow = Data.gd.actionsDid[Data.gd.doFinishNum].cpower3;
 				// The counter's pool is first reduced by GetCharismaRateReduce, using the counter,
 				// the speaker and the current rebuttal supporters. If nothing is left, the step
-				// ends without a pick, with the same 0 or -1 meaning as in bom.
+				// ends without a pick, with the same 0 or -1 meaning as in CheckDontVoteFollowUp.
 				pow -= Jinro.GetCharismaRateReduce(ad.counterP, playerPos, ad.ctuizuiP);
 				if (pow <= 0f)
 				{
@@ -573,21 +573,21 @@ namespace gnosia
 				}
 			}
 
-			internal void bov(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RunDontVoteCounterFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] |= (ushort)(1 << ad.mainP);
 				GameData.actionData value = Data.gd.actionsDid[Data.gd.doFinishNum];
 				value.ctuizuiP |= (ushort)(1 << ad.mainP);
 				Data.gd.GainHate(ad.mainP, 0.05f);
 				// Each rebuttal supporter takes 0.3 off the counter's charisma, which limits how
-				// many more can join through bou.
+				// many more can join through CheckDontVoteCounterFollowUp.
 				value.cpower3 -= 0.3f;
 				Data.gd.ChangeInsideTrust(value.mainP, ad.mainP, -(0.0075f + 0.03f * (Data.gd.GetAttr(value.mainP, Setting.E_att.at_Neat, true) * 0.4f + Data.gd.GetAttr(value.mainP, Setting.E_att.at_Playful, true) * 0.6f)));
 				Data.gd.ChangeFriend(value.mainP, ad.mainP, -(0.02f + 0.075f * (Data.gd.GetAttr(value.mainP, Setting.E_att.at_Neat, true) * 0.4f + Data.gd.GetAttr(value.mainP, Setting.E_att.at_Desire, false) * 0.6f)), false);
 				Data.gd.ChangeInsideTrust(ad.targetP, ad.mainP, -(0.01f + 0.05f * (Data.gd.GetAttr(ad.targetP, Setting.E_att.at_Neat, true) * 0.4f + Data.gd.GetAttr(ad.targetP, Setting.E_att.at_Playful, true) * 0.6f)));
 				Data.gd.ChangeFriend(ad.targetP, ad.mainP, -(0.03f + 0.075f * (Data.gd.GetAttr(ad.targetP, Setting.E_att.at_Neat, true) * 0.4f + Data.gd.GetAttr(ad.targetP, Setting.E_att.at_Desire, false) * 0.6f)), false);
 				// Rebuttal supporters add at half weight, 50 against the counter's 100, to the
-				// totals that bok's sway ratio subtracts.
+				// totals that EndDontVote's sway ratio subtracts.
 				value.cpower += Jinro.GetAttackLogic(ad.mainP, -1, 1f, 0.5f) * 50f;
 				value.cpower2 += Jinro.GetAttackPerform(ad.mainP, -1, 1f, 0.5f) * 50f;
 				Data.gd.actionsDid[Data.gd.doFinishNum] = value;
@@ -645,11 +645,11 @@ namespace gnosia
 				Data.sp.SetText(list[0], false, 50u, "test");
 			}
 
-			internal void bow(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndDontVoteCounterFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void box(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterDontVoteCounterFollowUp(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}

@@ -7,9 +7,9 @@ namespace gnosia
 {
 	public partial class JinroSkillScenario : ScenarioContents
 	{
-		private sealed partial class ae
+		private sealed partial class SkillHandlers
 		{
-			internal void boy(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void CheckKyoryoku(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				ad.canPlayUser = (ushort)(Data.gd.peopleFlg[0] & ~Data.gd.peopleFlg[6] & ~Data.gd.peopleFlg[9]);
 				if ((ad.canPlayUser & 1) > 0 && Data.gd.chara[0].id == 0 && Data.gd.baseData.autoMode > 0 && Jinro.HaveSkill(0, global::setting.Setting.SkillList.sk_Perform_Kyoryoku) && (sd.flg & 4096) == 0 && Data.gd.chara[0].buf[7] == 0)
@@ -22,7 +22,7 @@ namespace gnosia
 					// and the later user check no longer count them.
 					ad.canPlayUser = (ushort)(ad.canPlayUser & -2);
 				}
-				// Flag 2048 is set by bpc once the invitation has been logged. From then on only
+				// Flag 2048 is set by EndKyoryoku once the invitation has been logged. From then on only
 				// the user's eligibility is refreshed and no computer candidate is chosen.
 				if ((sd.flg & 2048) > 0)
 				{
@@ -169,7 +169,7 @@ namespace gnosia
 				}
 			}
 
-			internal void boz(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void RunKyoryoku(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				// Marking the actor in peopleFlg[6] makes both selectors leave them out of
 				// canPlayUser for the rest of the round.
@@ -254,7 +254,7 @@ namespace gnosia
 				Data.sp.SetText(lines[0], false, 50U, "test");
 			}
 
-			internal void bpc(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void EndKyoryoku(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				// The high nibble packs the public role and the low nibble the player index, so
 				// the index must stay under 16.
@@ -262,18 +262,18 @@ namespace gnosia
 				sd.flg |= 2048;
 				if (ad.mainP == 0)
 				{
-					// Flag 4096 records that player 0 used the invitation. boy reads it to cancel
+					// Flag 4096 records that player 0 used the invitation. CheckKyoryoku reads it to cancel
 					// instead of offering it again.
 					sd.flg |= 4096;
 				}
 			}
 
-			internal void bpd(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void AfterKyoryoku(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bpe(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void CheckKyoryokuAccept(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				// The reply is played by the invited player, so main and target are swapped from
 				// the finished action.
@@ -316,7 +316,7 @@ namespace gnosia
 					{
 						score += (Data.gd.chara[ad.mainP].p_rate[ad.targetP] - 0.65f) * (0.25f + Data.gd.GetAttr(ad.mainP, global::setting.Setting.E_att.at_Logic, false) * 0.75f);
 					}
-					// Same centred formula as the inviter's score in boy, plus bonuses for how
+					// Same centred formula as the inviter's score in CheckKyoryoku, plus bonuses for how
 					// appealing the inviter is. Only a positive total accepts, and the score
 					// itself becomes the power.
 					if (Data.gd.rate[ad.targetP] >= 1f)
@@ -351,11 +351,11 @@ namespace gnosia
 				}
 			}
 
-			internal void bpf(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void RunKyoryokuAccept(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << ad.mainP);
 				Data.gd.GainHate(ad.mainP, 0.1f);
-				// Each side's buf[7] holds the single bit of its partner. boy treats any nonzero
+				// Each side's buf[7] holds the single bit of its partner. CheckKyoryoku treats any nonzero
 				// buf[7] as already paired and skips them.
 				Data.gd.chara[ad.mainP].buf[7] = (ushort)(1 << ad.targetP);
 				Data.gd.chara[ad.mainP].buf[8] = 0;
@@ -373,7 +373,7 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, ad.targetP, Data.gd.GetNextPos(), lines, false, false, ad.mainP == 0, true);
 			}
 
-			internal void bpg(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void EndKyoryokuAccept(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				// The character is copied, changed and written back, so the flag sticks even if it
 				// is a struct.
@@ -393,12 +393,12 @@ namespace gnosia
 				Data.gd.ChangeFriend(ad.targetP, ad.mainP, 1.5f, true);
 			}
 
-			internal void bph(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void AfterKyoryokuAccept(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bpi(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void CheckKyoryokuRefuse(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				ad.mainP = Data.gd.actionsDid[Data.gd.doFinishNum].targetP;
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
@@ -412,7 +412,7 @@ namespace gnosia
 				ad.power = 1f;
 			}
 
-			internal void bpj(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void RunKyoryokuRefuse(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << ad.mainP);
 				Data.gd.GainHate(ad.mainP, 0.1f);
@@ -466,7 +466,7 @@ namespace gnosia
 				Data.sp.FadeBgmInScript(0f, 1f, 4f, false, -1);
 			}
 
-			internal void bpk(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void EndKyoryokuRefuse(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				if (Data.gd.chara[ad.targetP].id == 2 && ad.mainP == 0 && (Data.gd.chara[ad.targetP].buf[12] & 1) > 0)
 				{
@@ -479,12 +479,12 @@ namespace gnosia
 				Data.gd.ChangeFriend(ad.targetP, ad.mainP, -0.5f, false);
 			}
 
-			internal void bpl(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void AfterKyoryokuRefuse(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bpm(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void CheckKyoryokuNoReply(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				ad.mainP = Data.gd.actionsDid[Data.gd.doFinishNum].targetP;
 				ad.targetP = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
@@ -497,7 +497,7 @@ namespace gnosia
 				ad.power = -1f;
 			}
 
-			internal void bpn(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void RunKyoryokuNoReply(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << ad.mainP);
 				List<string> lines = util.Util.Split(Data.sp.m_rs.GetScenarioBaseText(16, 48, -1), new char[]
@@ -510,7 +510,7 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, -1, -1, lines, false, false, true, true);
 			}
 
-			internal void bpo(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void EndKyoryokuNoReply(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				if (Data.gd.chara[ad.mainP].id == 2 && ad.targetP == 0 && (Data.gd.chara[ad.mainP].buf[12] & 1) > 0)
 				{
@@ -519,12 +519,12 @@ namespace gnosia
 				Data.gd.ChangeFriend(ad.targetP, ad.mainP, -0.25f, false);
 			}
 
-			internal void bpp(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void AfterKyoryokuNoReply(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void bpq(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
+			internal void CheckDoui(ref global::gnosia.GameData.scenarioData sd, ref global::gnosia.GameData.actionData ad)
 			{
 				// This only runs when actionFlg carries one of the followable accusation or
 				// defence kinds. The branches below test individual bits of that set.
@@ -641,7 +641,7 @@ namespace gnosia
 					}
 					else
 					{
-						// The same weighted pick as in boy: power is the total weight and the
+						// The same weighted pick as in CheckKyoryoku: power is the total weight and the
 						// chosen candidate supplies main and target.
 						float roll = util.Util.GetRandF() * totalPower;
 						for (int j = 0; j < candidates.Count; j++)
