@@ -566,9 +566,9 @@ namespace gnosia
             item29.shoudShowCommandName = true;
             item29.needSelect = 0;
             item29.SelectUser = new ActionContents._SelectUser(skillHandlers.CheckDoui);
-            item29.DoIt = new ActionContents._DoIt(this.Ability);
-            item29.DoAfter = new ActionContents._DoAfter(this.Ability2);
-            item29.FinAtHere = new ActionContents._FinAtHere(this.AbilityProc2);
+            item29.DoIt = new ActionContents._DoIt(this.Doui_Play);
+            item29.DoAfter = new ActionContents._DoAfter(this.Doui_Record);
+            item29.FinAtHere = new ActionContents._FinAtHere(this.Doui_End);
             item29.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 50)};
             this.actions.Add(item29);
             ActionContents item30 = default(ActionContents);
@@ -585,10 +585,10 @@ namespace gnosia
             item30.name = Data.sp.m_rs.GetScenarioBaseText(16, 51);
             item30.shoudShowCommandName = true;
             item30.needSelect = 0;
-            item30.SelectUser = new ActionContents._SelectUser(this.Ability3);
-            item30.DoIt = new ActionContents._DoIt(this.Ability4);
-            item30.DoAfter = new ActionContents._DoAfter(this.Ability5);
-            item30.FinAtHere = new ActionContents._FinAtHere(this.AbilityProc5);
+            item30.SelectUser = new ActionContents._SelectUser(this.DontHanron_Check);
+            item30.DoIt = new ActionContents._DoIt(this.DontHanron_Play);
+            item30.DoAfter = new ActionContents._DoAfter(this.DontHanron_Record);
+            item30.FinAtHere = new ActionContents._FinAtHere(this.DontHanron_End);
             item30.nissi = new List<string>{Data.sp.m_rs.GetScenarioBaseText(16, 52)};
             this.actions.Add(item30);
             ActionContents item31 = default(ActionContents);

@@ -10,9 +10,9 @@ namespace gnosia
         /// <summary>
         /// 同意の実行
         /// </summary>
-        private void Ability(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void Doui_Play(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
-            // Marks the responder as involved, so Ability3's candidate mask leaves them out of
+            // Marks the responder as involved, so DontHanron_Check's candidate mask leaves them out of
             // later picks in the same debate.
             Data.gd.peopleFlg[6] |= (ushort)(1 << ad.mainP);
             // actionData is copied by value here and only takes effect when written back below.
@@ -21,7 +21,7 @@ namespace gnosia
             da.tuizuiP |= (ushort)(1 << ad.mainP);
             int actor = da.mainP;
 
-            // Each agreement adds to power3, the pool that Ability3 reads to decide whether a
+            // Each agreement adds to power3, the pool that DontHanron_Check reads to decide whether a
             // block can still be triggered.
             da.power3 += 0.75f * Jinro.GetCharismaPower(ad.mainP, Data.gd.GetAbil(ad.mainP, setting.Setting.E_abil.ab_Charisma));
 
@@ -177,7 +177,7 @@ namespace gnosia
         /// <summary>
         /// 同意結果の記録
         /// </summary>
-        private void Ability2(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void Doui_Record(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             // The byte packs role in the high nibble and character index in the low nibble, so
             // both must fit in 4 bits. For example, role 2 and index 5 give 0x25.
@@ -186,14 +186,14 @@ namespace gnosia
         /// <summary>
         /// 同意結果処理中の処理
         /// </summary>
-        private void AbilityProc2(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void Doui_End(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             Data.sp.SetNormalClipAnim();
         }
         /// <summary>
         /// 反論阻止決定
         /// </summary>
-        private void Ability3(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void DontHanron_Check(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             // Runs only for the five debate modes handled here. In any other mode ad is left
             // untouched, so the caller must not rely on power or mainP having been set.
@@ -378,7 +378,7 @@ namespace gnosia
         /// <summary>
         /// 反論阻止の実行
         /// </summary>
-        private void Ability4(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void DontHanron_Play(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             Data.gd.peopleFlg[6] |= (ushort)(1 << ad.mainP);
             var da = Data.gd.actionsDid[Data.gd.doFinishNum];
@@ -386,7 +386,7 @@ namespace gnosia
             int actor = da.mainP;
 
             // A block consumes 0.3 of the support pool, so repeated blocks eventually stop further
-            // responses in Ability3.
+            // responses in DontHanron_Check.
             da.power3 -= 0.3f;
 
             //怒りアップ
@@ -537,14 +537,14 @@ namespace gnosia
         /// <summary>
         /// 反論阻止結果の記録
         /// </summary>
-        private void Ability5(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void DontHanron_Record(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             Data.gd.RegNissiData((ushort)sd.id, (byte)ad.id, (byte)GameData.actionData.Xtype.NissiJinroSk, (byte)(((byte)Data.gd.chara[ad.mainP].p_yaku << 4) | ad.mainP), 255, (byte)Data.gd.actionsDid[Data.gd.doFinishNum].mainP);
         }
         /// <summary>
         /// 反論阻止結果処理中の処理
         /// </summary>
-        private void AbilityProc5(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        private void DontHanron_End(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             Data.sp.SetNormalClipAnim();
         }
