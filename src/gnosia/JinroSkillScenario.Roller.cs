@@ -386,8 +386,8 @@ namespace gnosia
 				Data.gd.ChangeFriend(ad.targetP, ad.mainP, 0.025f + 0.075f * (Data.gd.GetAttr(ad.targetP, E_att.at_Social, false) * 0.4f + Data.gd.GetAttr(ad.targetP, E_att.at_Logic, false) * 0.6f), false);
 				actionData.power += Jinro.GetAttackLogic(ad.mainP, -1, 1f, 0.5f) * 50f;
 				actionData.power2 += Jinro.GetAttackPerform(ad.mainP, -1, 1f, 0.5f) * 50f;
-				// Each supporter lowers power3, which the opposition step subtracts from its
-				// charisma. Support therefore makes opposing harder.
+				// Each supporter uses up 0.3 of power3, the proposal's charisma, which the next
+				// support pick reads and the opposition step subtracts from its own charisma.
 				actionData.power3 -= 0.3f;
 				Data.gd.actionsDid[Data.gd.doFinishNum] = actionData;
 				int face = 0;
