@@ -53,7 +53,7 @@ namespace application
                 // A mouse click confirms only when the pointer is off every cell, because a click
                 // on a cell already sets isEnter through EnterSelect. Without the isOnPoint check
                 // one click could be counted twice.
-                if (controllerContext.IsButtonPressed(0) || this.isEnter || (!this.isOnPoint && controllerContext.IsMouseEnterPressed()))
+                if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonCircle) || this.isEnter || (!this.isOnPoint && controllerContext.IsMouseEnterPressed()))
                 {
                     this.isEnter = false;
                     this.m_scriptParser.m_sm.PlaySe("se_select", 1f);
@@ -63,7 +63,7 @@ namespace application
                     base.NotifyFinish(0f, 0, false);
                     this.isScreenEnd = true;
                 }
-                else if (controllerContext.IsButtonPressed(1))
+                else if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonCross))
                 {
                     this.m_scriptParser.select[0] = 0;
                     this.m_scriptParser.m_sm.PlaySe("se_cancel", 1f);

@@ -137,12 +137,12 @@ namespace application
 				m_spriteMap[5000u].SetVisible(true);
 				m_spriteMap[5002u].SetVisible(true);
 				int leftRight = util.Util.IsMenuLeftRight(controllerContext, 30, 8);
-				if (controllerContext.IsButtonPressed(1))
+				if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonCross))
 				{
 					m_scriptParser.m_sm.PlaySe("se_cancel", 1f);
 					OpenPage(Setting.Screen.s_Data, "data", new Vector4(0f, -1f * m_resourceManager.m_displaySize.height, (float)m_resourceManager.m_displaySize.width, (float)m_resourceManager.m_displaySize.height), 0.125f);
 				}
-				else if (controllerContext.IsButtonPressed(2))
+				else if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonSquare))
 				{
 					m_scriptParser.m_sm.PlaySe("se_cancel", 1f);
 					m_scriptParser.SetFadeScreen(new List<uint>
@@ -157,7 +157,7 @@ namespace application
 						50002u
 					}, true, true);
 				}
-				else if (controllerContext.IsButtonPressed(4) || leftRight == -1)
+				else if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonL) || leftRight == -1)
 				{
 					m_scriptParser.m_sm.PlaySe("se_square", 1f);
 					// The archive's cursor goes to the engineer item, as the engineer page sets

@@ -298,7 +298,7 @@ namespace application
 				m_spriteMap[5002u].SetVisible(true);
 				m_spriteMap[500u].SetVisible(true);
 				int leftRight = util.Util.IsMenuLeftRight(controllerContext, 30, 8);
-				if (controllerContext.IsButtonPressed(1) || isBack)
+				if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonCross) || isBack)
 				{
 					isBack = false;
 					m_scriptParser.m_sm.PlaySe("se_cancel", 1f);
@@ -322,7 +322,7 @@ namespace application
 						45001u
 					}, new Vector4(0f, 0f, (float)m_resourceManager.m_displaySize.width, (float)m_resourceManager.m_displaySize.height), 0.125f, -2.5f, true, new Vector4?(new Vector4(0f, -1f * m_resourceManager.m_displaySize.height, (float)m_resourceManager.m_displaySize.width, (float)m_resourceManager.m_displaySize.height)), false);
 				}
-				else if (controllerContext.IsButtonPressed(2) || isClose)
+				else if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonSquare) || isClose)
 				{
 					isClose = false;
 					m_scriptParser.GetSelect(8);
@@ -343,7 +343,7 @@ namespace application
 				}
 				else if (canRight)
 				{
-					if (controllerContext.IsButtonPressed(5) || leftRight == 1 || isRight)
+					if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonR) || leftRight == 1 || isRight)
 					{
 						isRight = false;
 						m_scriptParser.m_sm.PlaySe("se_square", 1f);

@@ -99,7 +99,7 @@ namespace application
 				m_spriteMap[500u].SetVisible(true);
 				m_spriteMap[5000u].SetVisible(true);
 				m_spriteMap[5002u].SetVisible(true);
-				if (controllerContext.IsButtonPressed(1))
+				if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonCross))
 				{
 					m_scriptParser.m_sm.PlaySe("se_cancel", 1f);
 					// Back to the crew list, which slides in from above; the list's cursor is still
@@ -120,7 +120,7 @@ namespace application
 						45001u
 					}, new Vector4(0f, 0f, (float)m_resourceManager.m_displaySize.width, (float)m_resourceManager.m_displaySize.height), 0.125f, -2.5f, true, new Vector4?(new Vector4(0f, -1f * m_resourceManager.m_displaySize.height, (float)m_resourceManager.m_displaySize.width, (float)m_resourceManager.m_displaySize.height)), false);
 				}
-				else if (controllerContext.IsButtonPressed(2))
+				else if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonSquare))
 				{
 					m_scriptParser.m_sm.PlaySe("se_cancel", 1f);
 					m_scriptParser.SetFadeScreen(new List<uint>

@@ -169,7 +169,7 @@ namespace application
 					this.m_scriptParser.m_sm.PlaySe("se_cursormove", 1f);
 					this.m_spriteMap[6000U].SetDisplayOffset(this.m_spriteMap[(uint)(1000 + this.selectTgt)].GetDisplayOffset());
 				}
-				else if (controllerContext.IsButtonPressed(0) || this.isDicision || (!this.isOnPoint && controllerContext.IsMouseEnterPressed()))
+				else if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonCircle) || this.isDicision || (!this.isOnPoint && controllerContext.IsMouseEnterPressed()))
 				{
 					this.isDicision = false;
 					this.m_scriptParser.m_sm.PlaySe("se_select", 1f);
@@ -207,7 +207,7 @@ namespace application
 					}, new Vector4(0f, 0f, (float)this.m_resourceManager.m_displaySize.width, (float)this.m_resourceManager.m_displaySize.height), 0.25f, -2.5f, true, new Vector4?(new Vector4(0f, (float)this.m_resourceManager.m_displaySize.height, (float)this.m_resourceManager.m_displaySize.width, (float)this.m_resourceManager.m_displaySize.height)), false);
 					this.isScreenEnd = true;
 				}
-				else if (controllerContext.IsButtonPressed(1) || this.isBack)
+				else if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonCross) || this.isBack)
 				{
 					this.isBack = false;
 					this.m_scriptParser.m_sm.PlaySe("se_cancel", 1f);
@@ -228,7 +228,7 @@ namespace application
 					}, new Vector4(0f, 0f, (float)this.m_resourceManager.m_displaySize.width, (float)this.m_resourceManager.m_displaySize.height), 0.125f, -2.5f, true, new Vector4?(new Vector4(0f, -1f * (float)this.m_resourceManager.m_displaySize.height, (float)this.m_resourceManager.m_displaySize.width, (float)this.m_resourceManager.m_displaySize.height)), false);
 					this.isScreenEnd = true;
 				}
-				else if (controllerContext.IsButtonPressed(2) || this.isClose)
+				else if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonSquare) || this.isClose)
 				{
 					this.isClose = false;
 					// Reading select slot 8 is kept for its effect in the parser; the return value

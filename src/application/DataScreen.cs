@@ -100,7 +100,7 @@ namespace application
 					m_scriptParser.m_sm.PlaySe("se_cursormove", 1f);
 					m_spriteMap[6000u].SetDisplayOffset(m_spriteMap[1000u + (uint)selectTgt].GetDisplayOffset() + CURSOR_OFFSET);
 				}
-				else if (controllerContext.IsButtonPressed(0))
+				else if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonCircle))
 				{
 					m_scriptParser.m_sm.PlaySe("se_select", 1f);
 					m_scriptParser.select[8] = selectTgt;
@@ -117,7 +117,7 @@ namespace application
 						break;
 					}
 				}
-				else if (controllerContext.IsButtonPressed(1) || controllerContext.IsButtonPressed(2))
+				else if (controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonCross) || controllerContext.IsButtonPressed(sce.SampleUtil.Input.ControllerContext.kButtonSquare))
 				{
 					m_scriptParser.m_sm.PlaySe("se_cancel", 1f);
 					m_scriptParser.SetFadeScreen(new List<uint>

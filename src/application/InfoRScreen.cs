@@ -148,7 +148,7 @@ internal class InfoRScreen : Screen
 			}
 			else if (state == 1)
 			{
-				if (controllerContext.IsButtonUp(5))
+				if (controllerContext.IsButtonUp(ControllerContext.kButtonR))
 				{
 					state = 2;
 					// Removal runs as an interrupt script on the parser, not from inside this

@@ -212,7 +212,7 @@ internal class InfoScreen : Screen
 					SetText("name" + n, nameTexts[n]);
 				}
 			}
-			else if (state == 1 && controllerContext.IsButtonUp(4))
+			else if (state == 1 && controllerContext.IsButtonUp(ControllerContext.kButtonL))
 			{
 				state = 2;
 				m_scriptParser.scriptWarikomi = new ScriptParser.Script(delegate

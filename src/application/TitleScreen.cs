@@ -259,11 +259,11 @@ namespace application
 					{
 						scrollValue = 0;
 					}
-					if (controllerContext.IsButtonDown(9))
+					if (controllerContext.IsButtonDown(ControllerContext.kButtonLeft))
 					{
 						scrollValue = -1;
 					}
-					else if (controllerContext.IsButtonDown(10))
+					else if (controllerContext.IsButtonDown(ControllerContext.kButtonRight))
 					{
 						scrollValue = 1;
 					}
@@ -300,7 +300,7 @@ namespace application
 
 					// A mouse press is set aside in enterSelect by the pointer callback and used
 					// here, so mouse and controller share one confirm path.
-					if (controllerContext.IsButtonPressed(0) || enterSelect || controllerContext.IsMouseEnterPressed())
+					if (controllerContext.IsButtonPressed(ControllerContext.kButtonCircle) || enterSelect || controllerContext.IsMouseEnterPressed())
 					{
 						enterSelect = false;
 						m_scriptParser.m_sm.PlaySe("se_select", 1f);
@@ -522,7 +522,7 @@ namespace application
             base.MyUpdate(ellapseSec, controllerContext, covered);
             // Releasing button 1 while nothing covers this screen queues the removal of screen
             // 45003 as an interrupting script.
-            if (!covered && controllerContext.IsButtonUp(1))
+            if (!covered && controllerContext.IsButtonUp(ControllerContext.kButtonCross))
             {
                 m_scriptParser.scriptWarikomi = new ScriptParser.Script((float e) =>
                 {
