@@ -163,9 +163,9 @@ namespace gnosia
 			item6.shoudShowCommandName = true;
 			item6.needSelect = 1;
 			item6.SelectUser = actionHandlers.DefendSelect;
-			item6.DoIt = aya;
-			item6.DoAfter = ayb;
-			item6.FinAtHere = ayc;
+			item6.DoIt = DoItAction6;
+			item6.DoAfter = DoAfterAction6;
+			item6.FinAtHere = FinAtHereAction6;
 			item6.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 16),
@@ -183,10 +183,10 @@ namespace gnosia
 			item7.forceForward = false;
 			item7.name = Data.sp.m_rs.GetScenarioBaseText(4, 19);
 			item7.needSelect = 0;
-			item7.SelectUser = ayd;
-			item7.DoIt = aye;
-			item7.DoAfter = ayf;
-			item7.FinAtHere = ayg;
+			item7.SelectUser = SelectUserAction7;
+			item7.DoIt = DoItAction7;
+			item7.DoAfter = DoAfterAction7;
+			item7.FinAtHere = FinAtHereAction7;
 			actions.Add(item7);
 			ActionContents item8 = default(ActionContents);
 			item8.Initialize();
@@ -199,10 +199,10 @@ namespace gnosia
 			item8.name = Data.sp.m_rs.GetScenarioBaseText(4, 20);
 			item8.shoudShowCommandName = true;
 			item8.needSelect = 0;
-			item8.SelectUser = ayh;
-			item8.DoIt = ayi;
-			item8.DoAfter = ayj;
-			item8.FinAtHere = ayk;
+			item8.SelectUser = SelectUserAction8;
+			item8.DoIt = DoItAction8;
+			item8.DoAfter = DoAfterAction8;
+			item8.FinAtHere = FinAtHereAction8;
 			item8.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 21)
@@ -220,7 +220,7 @@ namespace gnosia
 			item9.forceForward = false;
 			item9.name = Data.sp.m_rs.GetScenarioBaseText(4, 22);
 			item9.needSelect = 0;
-			item9.SelectUser = ayl;
+			item9.SelectUser = SelectUserAction9;
 			item9.DoIt = acActions.aym;
 			item9.DoAfter = acActions.ayn;
 			item9.FinAtHere = acActions.ayo;

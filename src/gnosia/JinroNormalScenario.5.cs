@@ -12,7 +12,7 @@ namespace gnosia
         #region Aya
 
         // 告発 アヤ(宣言)で使用
-        public void aya(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void DoItAction6(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             // あやがタゲった人
             Data.gd.peopleFlg[ 6 ] |= (ushort)(1 << ad.mainP);
@@ -215,7 +215,7 @@ namespace gnosia
             }
 
             // power3 is the charisma strength of the accusation. Later steps read it as a budget:
-            // ayd aborts at 0 or below, and aye spends 0.3 of it per rebuttal.
+            // SelectUserAction7 aborts at 0 or below, and DoItAction7 spends 0.3 of it per rebuttal.
             ad.power3 = Jinro.GetCharismaPower( ad.mainP, Data.gd.GetAbil( ad.mainP, Setting.E_abil.ab_Charisma ) +
                                                           ( Data.gd.GetAbil( ad.targetP, Setting.E_abil.ab_Charm ) *
                                                             0.5f ) );
@@ -279,7 +279,7 @@ namespace gnosia
         #region Zentei
 
         // 告発 全肯定で使用。条件が被ってるので先に処理する
-        public void ayb(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void DoAfterAction6(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             // The last byte packs type in the high nibble and target in the low one, so both must
             // stay below 16. The fourth byte packs the role with the speaker the same way.
@@ -312,7 +312,7 @@ namespace gnosia
         #region Test1
 
         // Test1終了
-        public void ayc(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void FinAtHereAction6(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             Data.sp.SetNormalClipAnim();
         }
@@ -322,7 +322,7 @@ namespace gnosia
         #region TestZentei2
 
         // なし 告解テスト全肯定
-        public void ayd(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void SelectUserAction7(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             var tMain = Data.gd.actionsDid[ Data.gd.doFinishNum ].mainP;
             ad.targetP = Data.gd.actionsDid[ Data.gd.doFinishNum ].targetP;
@@ -434,7 +434,7 @@ namespace gnosia
         #region TestHantei
        
         // 告発 判定
-        public void aye(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void DoItAction7(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             // あやがタゲった人
             Data.gd.chara[ ad.mainP ].buf[18] |= (ushort)(1 << ad.targetP);
@@ -566,7 +566,7 @@ namespace gnosia
         #region TestThanronZentei
 
         // 反論ならず 処理無し
-        public void ayf(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void DoAfterAction7(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
         }
 
@@ -574,7 +574,7 @@ namespace gnosia
         #region TestThanronZentei2
 
         // 反論ならず テスト2終了
-        public void ayg(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void FinAtHereAction7(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             Data.sp.SetNormalClipAnim();
         }
@@ -584,7 +584,7 @@ namespace gnosia
         #region TestThanronZentei3
 
         // 反論ならず テスト3標的指定
-        public void ayh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void SelectUserAction8(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             var tMain = Data.gd.actionsDid[ Data.gd.doFinishNum ].mainP;
             ad.targetP = Data.gd.actionsDid[ Data.gd.doFinishNum ].targetP;
@@ -709,7 +709,7 @@ namespace gnosia
         #region TestThanron
 
         // 反論ならず 判定
-        public void ayi(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void DoItAction8(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             // あやがタゲった人
             Data.gd.peopleFlg[ 6 ] |= (ushort)(1 << ad.mainP);
@@ -769,7 +769,7 @@ namespace gnosia
                 tAyaPower = 0;
             }
 
-            // This is the same top-bit check as in ayh, written in decimal.
+            // This is the same top-bit check as in SelectUserAction8, written in decimal.
             if ((Data.gd.actionFlg & (ulong)9223372036854775808) > 0)
             {
                 tAyaPower = 0;
@@ -832,9 +832,9 @@ namespace gnosia
         #region TestThanronZentei4
 
         // 反論ならず テスト4終了
-        public void ayj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void DoAfterAction8(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
-            // Action code 11 is logged with the target byte unpacked, unlike ayb.
+            // Action code 11 is logged with the target byte unpacked, unlike DoAfterAction6.
             Data.gd.RegNissiData( (ushort)sd.id, (byte)ad.id, (byte)11, (byte)((int)Data.gd.chara[ ad.mainP ].p_yaku << 4 | ad.mainP ),
                 (byte)byte.MaxValue, (byte)ad.targetP );
         }
@@ -844,7 +844,7 @@ namespace gnosia
         #region TestThanronZentei5
 
         // 反論ならず テスト5終了
-        public void ayk(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void FinAtHereAction8(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             Data.sp.SetNormalClipAnim();
         }
@@ -854,7 +854,7 @@ namespace gnosia
         #region TestThanronZentei6
 
         // 反論ならず 標的推定
-        public void ayl(ref GameData.scenarioData sd, ref GameData.actionData ad)
+        public void SelectUserAction9(ref GameData.scenarioData sd, ref GameData.actionData ad)
         {
             int tMain = Data.gd.actionsDid[ Data.gd.doFinishNum ].mainP;
             ad.targetP = Data.gd.actionsDid[ Data.gd.doFinishNum ].targetP;
