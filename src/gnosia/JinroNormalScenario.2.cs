@@ -6,7 +6,7 @@ namespace gnosia
 	{
 		// One instance of each nested class that holds action bodies.
 		private static readonly ActionHandlers actionHandlers = new ActionHandlers();
-		private static readonly ac acActions = new ac();
+		private static readonly CoAndFollowUpActions coAndFollowUpActions = new CoAndFollowUpActions();
 		private static readonly NissiActions nissiActions = new NissiActions();
 
 		/// <summary>
@@ -221,9 +221,9 @@ namespace gnosia
 			item9.name = Data.sp.m_rs.GetScenarioBaseText(4, 22);
 			item9.needSelect = 0;
 			item9.SelectUser = SelectUserAction9;
-			item9.DoIt = acActions.aym;
-			item9.DoAfter = acActions.ayn;
-			item9.FinAtHere = acActions.ayo;
+			item9.DoIt = coAndFollowUpActions.DoKabaiHanronTuizui;
+			item9.DoAfter = coAndFollowUpActions.FinishKabaiHanronTuizui;
+			item9.FinAtHere = coAndFollowUpActions.EndKabaiHanronTuizui;
 			actions.Add(item9);
 			ActionContents item10 = default(ActionContents);
 			item10.Initialize();
@@ -236,10 +236,10 @@ namespace gnosia
 			item10.name = Data.sp.m_rs.GetScenarioBaseText(4, 23);
 			item10.shoudShowCommandName = true;
 			item10.needSelect = 0;
-			item10.SelectUser = acActions.ayp;
-			item10.DoIt = acActions.ayq;
-			item10.DoAfter = acActions.ayr;
-			item10.FinAtHere = acActions.ays;
+			item10.SelectUser = coAndFollowUpActions.SelectDefendedReply;
+			item10.DoIt = coAndFollowUpActions.DoDefendedReply;
+			item10.DoAfter = coAndFollowUpActions.FinishDefendedReply;
+			item10.FinAtHere = coAndFollowUpActions.EndDefendedReply;
 			actions.Add(item10);
 			ActionContents item11 = default(ActionContents);
 			item11.Initialize();
@@ -254,10 +254,10 @@ namespace gnosia
 			item11.name = Data.sp.m_rs.GetScenarioBaseText(4, 24);
 			item11.shoudShowCommandName = true;
 			item11.needSelect = 0;
-			item11.SelectUser = acActions.ayt;
-			item11.DoIt = acActions.ayu;
-			item11.DoAfter = acActions.ayv;
-			item11.FinAtHere = acActions.ayw;
+			item11.SelectUser = coAndFollowUpActions.SelectSuspectSpeaker;
+			item11.DoIt = coAndFollowUpActions.DoSuspectSpeaker;
+			item11.DoAfter = coAndFollowUpActions.FinishSuspectSpeaker;
+			item11.FinAtHere = coAndFollowUpActions.EndSuspectSpeaker;
 			item11.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 25)
@@ -276,10 +276,10 @@ namespace gnosia
 			item12.forceForward = false;
 			item12.name = Data.sp.m_rs.GetScenarioBaseText(4, 26);
 			item12.needSelect = 0;
-			item12.SelectUser = acActions.ayx;
-			item12.DoIt = acActions.ayy;
-			item12.DoAfter = acActions.azf;
-			item12.FinAtHere = acActions.azg;
+			item12.SelectUser = coAndFollowUpActions.SelectTohyo;
+			item12.DoIt = coAndFollowUpActions.DoTohyo;
+			item12.DoAfter = coAndFollowUpActions.FinishTohyo;
+			item12.FinAtHere = coAndFollowUpActions.EndTohyo;
 			actions.Add(item12);
 			ActionContents item13 = default(ActionContents);
 			item13.Initialize();
@@ -317,9 +317,9 @@ namespace gnosia
 			item14.needSelect = 0;
 			item14.priority = 10;
 			item14.SelectUser = SelectUserAction14;
-			item14.DoIt = acActions.DoCounterCo;
-			item14.DoAfter = acActions.FinishCounterCo;
-			item14.FinAtHere = acActions.EndCounterCo;
+			item14.DoIt = coAndFollowUpActions.DoCounterCo;
+			item14.DoAfter = coAndFollowUpActions.FinishCounterCo;
+			item14.FinAtHere = coAndFollowUpActions.EndCounterCo;
 			item14.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 30)
@@ -338,10 +338,10 @@ namespace gnosia
 			item15.name = Data.sp.m_rs.GetScenarioBaseText(4, 31);
 			item15.shoudShowCommandName = true;
 			item15.needSelect = 3;
-			item15.SelectUser = acActions.SelectCoRequest;
-			item15.DoIt = acActions.DoCoRequest;
-			item15.DoAfter = acActions.FinishCoRequest;
-			item15.FinAtHere = acActions.EndCoRequest;
+			item15.SelectUser = coAndFollowUpActions.SelectCoRequest;
+			item15.DoIt = coAndFollowUpActions.DoCoRequest;
+			item15.DoAfter = coAndFollowUpActions.FinishCoRequest;
+			item15.FinAtHere = coAndFollowUpActions.EndCoRequest;
 			item15.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 32)
@@ -359,8 +359,8 @@ namespace gnosia
 			item16.name = Data.sp.m_rs.GetScenarioBaseText(4, 33);
 			item16.shoudShowCommandName = true;
 			item16.needSelect = 0;
-			item16.SelectUser = acActions.SelectCo;
-			item16.DoIt = acActions.DoCo;
+			item16.SelectUser = coAndFollowUpActions.SelectCo;
+			item16.DoIt = coAndFollowUpActions.DoCo;
 			item16.DoAfter = _P_364;
 			item16.FinAtHere = _P_365;
 			item16.nissi = new List<string>
@@ -582,8 +582,8 @@ namespace gnosia
 			item27.needSelect = 0;
 			item27.SelectUser = SelectUserAction27;
 			item27.DoIt = DoItAction27;
-			item27.DoAfter = acActions.azf;
-			item27.FinAtHere = acActions.azg;
+			item27.DoAfter = coAndFollowUpActions.FinishTohyo;
+			item27.FinAtHere = coAndFollowUpActions.EndTohyo;
 			actions.Add(item27);
 			ActionContents item28 = default(ActionContents);
 			item28.Initialize();

@@ -6,9 +6,9 @@ namespace gnosia
 {
     public partial class JinroNormalScenario : ScenarioContents
     {
-		private sealed partial class ac
+		private sealed partial class CoAndFollowUpActions
 		{
-			internal void aym(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void DoKabaiHanronTuizui(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Marks the speaker as having acted this phase. canPlayUser is built with
 				// ~peopleFlg[6] elsewhere, so this excludes them from being picked again.
@@ -102,16 +102,16 @@ namespace gnosia
 				Data.sp.SetText(list[0], false, 50u, "test");
 			}
 
-			internal void ayn(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void FinishKabaiHanronTuizui(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void ayo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndKabaiHanronTuizui(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim();
 			}
 
-			internal void ayp(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void SelectDefendedReply(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				var mainP = Data.gd.actionsDid[Data.gd.doFinishNum].mainP;
 				ad.mainP = Data.gd.actionsDid[Data.gd.doFinishNum].targetP;
@@ -155,7 +155,7 @@ namespace gnosia
 				ad.power = -1f;
 			}
 
-			internal void ayq(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void DoDefendedReply(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Marks the speaker as having acted, so later candidate masks built with
 				// ~peopleFlg[6] skip them.
@@ -220,16 +220,16 @@ namespace gnosia
 				Data.sp.SetText(list[0], false, 50u, "test");
 			}
 
-			internal void ayr(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void FinishDefendedReply(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void ays(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndDefendedReply(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim();
 			}
 
-			internal void ayt(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void SelectSuspectSpeaker(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Returns without touching ad if someone has already joined the attack.
 				if (Data.gd.actionsDid[Data.gd.doFinishNum].tuizuiP > 0)
@@ -323,7 +323,7 @@ namespace gnosia
 				ad.type = list[num].type;
 			}
 
-			internal void ayu(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void DoSuspectSpeaker(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Records the attacker as having acted, so later candidate masks built with
 				// ~peopleFlg[6] drop them.
@@ -360,7 +360,7 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, ad.targetP, Data.gd.GetNextPos(), list);
 			}
 
-			internal void ayv(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void FinishSuspectSpeaker(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Packs p_yaku into the high nibble and mainP into the low nibble, so mainP must
 				// stay below 16 to survive.
@@ -369,12 +369,12 @@ namespace gnosia
 				Data.sp.ChangeBgmWithTrust();
 			}
 
-			internal void ayw(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndSuspectSpeaker(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim();
 			}
 
-			internal void ayx(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void SelectTohyo(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ad.canPlayUser = (ushort)(Data.gd.peopleFlg[0] & ~Data.gd.peopleFlg[6]);
 				var list = new System.Collections.Generic.List<SelPlayerData>();
@@ -420,7 +420,7 @@ namespace gnosia
 				ad.mainP = list[num].main;
 			}
 
-			internal void ayy(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void DoTohyo(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Records the speaker as having acted, so later candidate masks built with
 				// ~peopleFlg[6] drop them.
@@ -503,11 +503,11 @@ namespace gnosia
 				sd.flg = (ushort)(sd.flg & -1025);
 			}
 
-			internal void azf(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void FinishTohyo(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void azg(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void EndTohyo(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 		}

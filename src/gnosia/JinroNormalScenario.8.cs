@@ -7,7 +7,7 @@ namespace gnosia
 {
 	public partial class JinroNormalScenario : ScenarioContents
 	{
-		private sealed partial class ac {
+		private sealed partial class CoAndFollowUpActions {
             internal void DoCounterCo(ref GameData.scenarioData sd, ref GameData.actionData ad) {
                 // Type 0 means "same role as the claim being countered", so it is taken from the
                 // action that just finished.
