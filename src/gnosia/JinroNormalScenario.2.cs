@@ -295,7 +295,7 @@ namespace gnosia
 			item13.SelectUser = SelectUserAction13;
 			item13.DoIt = DoItAction13;
 			item13.DoAfter = DoAfterAction13;
-			item13.FinAtHere = _P_365;
+			item13.FinAtHere = ResetClipAnim;
 			item13.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 28)
@@ -361,8 +361,8 @@ namespace gnosia
 			item16.needSelect = 0;
 			item16.SelectUser = coAndFollowUpActions.SelectCo;
 			item16.DoIt = coAndFollowUpActions.DoCo;
-			item16.DoAfter = _P_364;
-			item16.FinAtHere = _P_365;
+			item16.DoAfter = DoAfterAction16;
+			item16.FinAtHere = ResetClipAnim;
 			item16.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 34)
@@ -379,10 +379,10 @@ namespace gnosia
 			item17.forceForward = false;
 			item17.name = Data.sp.m_rs.GetScenarioBaseText(4, 35);
 			item17.needSelect = -1;
-			item17.SelectUser = _P_367;
-			item17.DoIt = _P_368;
-			item17.DoAfter = _P_369;
-			item17.FinAtHere = _P_370;
+			item17.SelectUser = SelectUserAction17;
+			item17.DoIt = DoItAction17;
+			item17.DoAfter = DoAfterNone;
+			item17.FinAtHere = FinAtHereNone;
 			actions.Add(item17);
 			ActionContents item18 = default(ActionContents);
 			item18.Initialize();
@@ -396,10 +396,10 @@ namespace gnosia
 			item18.name = Data.sp.m_rs.GetScenarioBaseText(4, 37);
 			item18.shoudShowCommandName = true;
 			item18.needSelect = 1;
-			item18.SelectUser = _P_371;
-			item18.DoIt = _P_372;
-			item18.DoAfter = _P_373;
-			item18.FinAtHere = _P_374;
+			item18.SelectUser = SelectUserAction18;
+			item18.DoIt = DoItAction18;
+			item18.DoAfter = DoAfterAction18;
+			item18.FinAtHere = FinAtHereAction18;
 			item18.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 39),
@@ -417,8 +417,8 @@ namespace gnosia
 			item19.name = Data.sp.m_rs.GetScenarioBaseText(4, 41);
 			item19.shoudShowCommandName = true;
 			item19.needSelect = 1;
-			item19.SelectUser = _P_375;
-			item19.DoIt = _P_376;
+			item19.SelectUser = SelectUserAction19;
+			item19.DoIt = DoItAction19;
 			item19.DoAfter = nissiActions.NissiSecretDo;
 			item19.FinAtHere = nissiActions.NissiSecretSet;
 			item19.nissi = new List<string>
@@ -546,7 +546,7 @@ namespace gnosia
 			item25.needSelect = -1;
 			item25.SelectUser = SelectUserAction25;
 			item25.DoIt = DoItAction25;
-			item25.DoAfter = _P_369;
+			item25.DoAfter = DoAfterNone;
 			item25.FinAtHere = nissiActions.NissiSuspiciousReplySet;
 			actions.Add(item25);
 			ActionContents item26 = default(ActionContents);
@@ -565,7 +565,7 @@ namespace gnosia
 			item26.SelectUser = SelectUserAction26;
 			item26.DoIt = DoItAction26;
 			item26.DoAfter = DoAfterAction26;
-			item26.FinAtHere = _P_365;
+			item26.FinAtHere = ResetClipAnim;
 			actions.Add(item26);
 			ActionContents item27 = default(ActionContents);
 			item27.Initialize();
@@ -598,7 +598,7 @@ namespace gnosia
 			item28.SelectUser = SelectUserAction28;
 			item28.DoIt = DoItAction28;
 			item28.DoAfter = DoAfterAction28;
-			item28.FinAtHere = _P_370;
+			item28.FinAtHere = FinAtHereNone;
 			actions.Add(item28);
 			ActionContents item29 = default(ActionContents);
 			item29.Initialize();
@@ -619,7 +619,7 @@ namespace gnosia
 			item29.SelectUser = SelectUserAction29;
 			item29.DoIt = DoItAction29;
 			item29.DoAfter = DoAfterAction29;
-			item29.FinAtHere = _P_365;
+			item29.FinAtHere = ResetClipAnim;
 			item29.nissi = new List<string>
 			{
 				Data.sp.m_rs.GetScenarioBaseText(4, 67)

@@ -11,7 +11,7 @@ namespace gnosia{
 		
 		
 		
-			protected void _P_364(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void DoAfterAction16(ref GameData.scenarioData sd, ref GameData.actionData ad){
 				// The fifth byte packs the speaker's public role into the high nibble and the
 				// speaker index into the low nibble, so indexes must stay below 16. Role 2 with
 				// speaker 5 gives 0x25.
@@ -131,14 +131,14 @@ namespace gnosia{
 				Data.sp.ChangeBgmWithTrust();
 			}
 			
-			protected void _P_365(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void ResetClipAnim(ref GameData.scenarioData sd, ref GameData.actionData ad){
 				Data.sp.SetNormalClipAnim(-1);
 			}
 			
 			
 			
 			
-			protected void _P_367(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void SelectUserAction17(ref GameData.scenarioData sd, ref GameData.actionData ad){
 				// Only applies when at most one action has been taken this turn; later calls keep
 				// the incoming power and speaker.
 				if (Data.gd.actionsDid.Count > 1) return; //既にアクションしていたら終了
@@ -147,20 +147,20 @@ namespace gnosia{
 				ad.mainP = 0;
 			}
 			
-			protected void _P_368(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void DoItAction17(ref GameData.scenarioData sd, ref GameData.actionData ad){
 				List<string> text = Util.Split(Data.sp.m_rs.GetScenarioBaseText(4, 36), new char[]{'|'});
 				Data.sp.SetNormalSerifu(0, -1, 1, text, false, false, true, true);
 			}
 			
-			protected void _P_369(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void DoAfterNone(ref GameData.scenarioData sd, ref GameData.actionData ad){
 			}
 			
-			protected void _P_370(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void FinAtHereNone(ref GameData.scenarioData sd, ref GameData.actionData ad){
 			}
 			
-			protected void _P_371(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void SelectUserAction18(ref GameData.scenarioData sd, ref GameData.actionData ad){
 				// Speakers are those in peopleFlg[0] who are not in peopleFlg[6] (already spoke,
-				// set in _P_372 and _P_376) or peopleFlg[9].
+				// set in DoItAction18 and DoItAction19) or peopleFlg[9].
 				ad.canPlayUser = (ushort)(Data.gd.peopleFlg[0] & ~Data.gd.peopleFlg[6] & ~Data.gd.peopleFlg[9]);
 				
 				// Slot 0 stays a speaker only with id 0, autoMode above 0 and the required skill.
@@ -305,7 +305,7 @@ namespace gnosia{
 				ad.type = list[sele].type;
 			}
 			
-			protected void _P_372(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void DoItAction18(ref GameData.scenarioData sd, ref GameData.actionData ad){
 				Data.gd.peopleFlg[6] |= (ushort)(1<<ad.mainP);
 				
 				if (Data.gd.chara[ad.mainP].id == 0){
@@ -388,7 +388,7 @@ namespace gnosia{
 			
 			
 				
-			protected void _P_373(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void DoAfterAction18(ref GameData.scenarioData sd, ref GameData.actionData ad){
 			
 				// The last byte packs ad.type into the high nibble and the target into the low
 				// nibble; type 1 with target 3 gives 0x13. Both must stay below 16.
@@ -423,7 +423,7 @@ namespace gnosia{
 					}
 					
 					// ad.type is 0 for a white call and 1 for a black call here, so this marks the
-					// target in peopleFlg[7] or peopleFlg[8]; the candidate scan in _P_371 skips
+					// target in peopleFlg[7] or peopleFlg[8]; the candidate scan in SelectUserAction18 skips
 					// anyone already in peopleFlg[7] and anyone in peopleFlg[8] or [9] as a black
 					// target.
 					Data.gd.peopleFlg[7 + ad.type] |= (ushort)(1<<ad.targetP);
@@ -437,7 +437,7 @@ namespace gnosia{
 				Data.sp.ChangeBgmWithTrust();
 			}
 			
-			protected void _P_374(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void FinAtHereAction18(ref GameData.scenarioData sd, ref GameData.actionData ad){
 			
 			
 				Data.sp.SetNormalClipAnim(-1);
@@ -446,7 +446,7 @@ namespace gnosia{
 			
 			
 		
-			protected void _P_375(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void SelectUserAction19(ref GameData.scenarioData sd, ref GameData.actionData ad){
 			
 				//おかしいプレイヤーの割り出し
 				ushort user = 0;
@@ -561,7 +561,7 @@ namespace gnosia{
 				}
 				
 				float f = Util.GetRandF() * all;
-	            // Same weighted pick as in _P_371; sele stays 0 if rounding carries f past the
+	            // Same weighted pick as in SelectUserAction18; sele stays 0 if rounding carries f past the
 	            // last slice.
 	            for (int i = 0; i < list.Count; i++)
 	            {
@@ -580,7 +580,7 @@ namespace gnosia{
 				ad.type = list[sele].type;
 			}
 			
-			protected void _P_376(ref GameData.scenarioData sd, ref GameData.actionData ad){
+			protected void DoItAction19(ref GameData.scenarioData sd, ref GameData.actionData ad){
 				Data.gd.peopleFlg[6] |= (ushort)(1<<ad.mainP);
 				
 				if (ad.mainP == 0){
