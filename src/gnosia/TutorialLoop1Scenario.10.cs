@@ -17,7 +17,7 @@ namespace gnosia
 			/// wait for the fade, show the text, then preload the next image. Unloads come after
 			/// the swap is queued so a texture is never released while it is still shown.
 			/// </summary>
-			internal void vvs(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearWakeUpAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ScriptParser sp = Data.sp;
 				List<uint> list = new List<uint>();
@@ -222,20 +222,22 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, 0, 1, list3, false, true, false, true);
 			}
 
-			internal void vwd(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearWakeUpAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vwe(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearWakeUpFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vwf(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearFirstTalkCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
-				// The gate below is shared by vwf, vwj, vwn, vwt, vxb and vxj: the scripted action
-				// is forced only when bit 64 of sd.flg is set, the day is at most 1 and the phase
-				// is 0. Any one failing test leaves ad untouched, so the normal action choice
-				// stands.
+				// The gate below is shared by AfterClearFirstTalkCondition,
+				// AfterClearSecondTalkCondition, AfterClearLeaveRoomCondition,
+				// AfterClearEncounterCondition, AfterClearGatheringCondition and
+				// DiscussionOpeningCondition: the scripted action is forced only when bit 64 of
+				// sd.flg is set, the day is at most 1 and the phase is 0. Any one failing test
+				// leaves ad untouched, so the normal action choice stands.
 				bool flag = (sd.flg & 64) == 0;
 				if (!flag)
 				{
@@ -255,25 +257,26 @@ namespace gnosia
 				}
 			}
 
-			internal void vwg(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearFirstTalkAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> list = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 218, -1), new char[]
 				{
 					'|'
 				});
-				// Speaker 0 speaks to ad.targetP, so this line depends on the target set by vwf.
+				// Speaker 0 speaks to ad.targetP, so this line depends on the target set by
+				// AfterClearFirstTalkCondition.
 				Data.sp.SetNormalSerifu(0, ad.targetP, 1, list, false, false, true, true);
 			}
 
-			internal void vwh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearFirstTalkAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vwi(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearFirstTalkFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vwj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearSecondTalkCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				bool flag = (sd.flg & 64) == 0;
 				if (!flag)
@@ -292,7 +295,7 @@ namespace gnosia
 				}
 			}
 
-			internal void vwk(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearSecondTalkAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> list = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 220, -1), new char[]
 				{
@@ -301,15 +304,15 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(0, ad.targetP, 1, list, false, false, true, true);
 			}
 
-			internal void vwl(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearSecondTalkAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vwm(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearSecondTalkFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vwn(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearLeaveRoomCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				bool flag = (sd.flg & 64) == 0;
 				if (!flag)
@@ -322,14 +325,15 @@ namespace gnosia
 				}
 				if (!flag)
 				{
-					// Unlike vwf and vwj, this gate sets only the actor and power 1, leaving
-					// canPlayUser and targetP as they already were.
+					// Unlike AfterClearFirstTalkCondition and AfterClearSecondTalkCondition, this
+					// gate sets only the actor and power 1, leaving canPlayUser and targetP as they
+					// already were.
 					ad.mainP = sd.mainP;
 					ad.power = 1f;
 				}
 			}
 
-			internal void vwo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearLeaveRoomAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.FadeBgmInScript(-1f, 0f, 6f, true, -1);
 				List<string> list = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 222, 5), new char[]
@@ -420,15 +424,15 @@ namespace gnosia
 				Data.gd.forwardNext = true;
 			}
 
-			internal void vwr(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearLeaveRoomAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vws(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearLeaveRoomFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vwt(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearEncounterCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				bool flag = (sd.flg & 64) == 0;
 				if (!flag)
@@ -446,7 +450,7 @@ namespace gnosia
 				}
 			}
 
-			internal void vwu(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearEncounterAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.WaitSec(0.4f, true);
 				Data.sp.PlaySeInScript("se_ashioto_02", 0.7f);
@@ -523,15 +527,15 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, 0, 2, list, false, true, false, true);
 			}
 
-			internal void vwz(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearEncounterAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vxa(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearEncounterFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vxb(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearGatheringCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				bool flag = (sd.flg & 64) == 0;
 				if (!flag)
@@ -553,7 +557,7 @@ namespace gnosia
 				}
 			}
 
-			internal void vxc(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearGatheringAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// The extra line is spoken only when person 0 is the actor.
 				if (ad.mainP == 0)
@@ -669,11 +673,11 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(Data.gd.personFromId[11], -1, 2, list2, false, false, false, true);
 			}
 
-			internal void vxh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearGatheringAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vxi(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AfterClearGatheringFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Switches the game state to 8 and restores the music and clip area left changed
 				// by the cutscene.
@@ -682,7 +686,7 @@ namespace gnosia
 				Data.sp.SetNormalClipAnim(-1);
 			}
 
-			internal void vxj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void DiscussionOpeningCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				bool flag = (sd.flg & 64) == 0;
 				if (!flag)

@@ -17,7 +17,7 @@ namespace gnosia
 			/// to the background and character screens with a clip animation. Every Data.sp call
 			/// here only enqueues steps, so the order of calls is the order they run in.
 			/// </summary>
-			internal void vxk(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void DiscussionOpeningAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ad.mainP = sd.mainP;
 				Data.gd.pos = 2;
@@ -252,7 +252,7 @@ namespace gnosia
 			/// <summary>
 			/// Left empty; the empty methods still fill their slots and must keep this signature.
 			/// </summary>
-			internal void vxt(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void DiscussionOpeningAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
@@ -260,7 +260,7 @@ namespace gnosia
 			/// Passing -1 to SetNormalClipAnim gives up the clip band set during the event before
 			/// play goes on.
 			/// </summary>
-			internal void vxu(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void DiscussionOpeningFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.SetNormalClipAnim(-1);
 			}
@@ -270,7 +270,7 @@ namespace gnosia
 			/// event playable. When they hold, the speaker roles come from fixed ids 2 and 3 and
 			/// power 10000 is set; otherwise ad is left as it was.
 			/// </summary>
-			internal void vxv(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneFollowUpCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 64) != 0)
 				{
@@ -292,7 +292,7 @@ namespace gnosia
 			/// Short follow-up: a counterP line, then the music is lowered to 0.3 over 4 s under
 			/// mainP's reply.
 			/// </summary>
-			internal void vxw(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneFollowUpAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ad.mainP = sd.mainP;
 				Data.gd.pos = 2;
@@ -312,15 +312,15 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, ad.counterP, 2, list, false, false, false, true);
 			}
 
-			internal void vxx(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneFollowUpAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vxy(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneFollowUpFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vxz(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneTargetAnswerCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 64) != 0)
 				{
@@ -343,7 +343,7 @@ namespace gnosia
 			/// the line is said by person 0; otherwise personFromId[1] opens the scene toward
 			/// mainP.
 			/// </summary>
-			internal void vya(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneTargetAnswerAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> list;
 				if (ad.mainP == 0)
@@ -422,15 +422,15 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, ad.targetP, 2, list, false, false, false, true);
 			}
 
-			internal void vyf(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneTargetAnswerAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vyg(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneTargetAnswerFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vyh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneJinroRevealCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 64) != 0)
 				{
@@ -452,7 +452,7 @@ namespace gnosia
 			/// The longest event: a mainP-targetP dialogue that ends with the screen cut to a copy
 			/// and a clip effect, and then records targetP's role as known.
 			/// </summary>
-			internal void vyi(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneJinroRevealAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> list;
 				if (ad.mainP == 0)
@@ -673,15 +673,15 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.counterP, ad.mainP, 0, list, false, true, false, true);
 			}
 
-			internal void vyq(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneJinroRevealAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vyr(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneJinroRevealFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vys(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneRevealPictureCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 64) != 0)
 				{
@@ -703,7 +703,7 @@ namespace gnosia
 			/// Shows picture "ivep00_04_02" as one texture on the character screen with clip preset
 			/// 1. When no mainP was set, person 0 first speaks to targetP.
 			/// </summary>
-			internal void vyt(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneRevealPictureAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> list;
 				if (ad.mainP == 0)
@@ -752,14 +752,14 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.targetP, -1, 1, list, false, true, true, true);
 			}
 
-			internal void vyw(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneRevealPictureAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
 			/// <summary>
 			/// Starts bgm01 and gives up the clip set during the event.
 			/// </summary>
-			internal void vyx(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseOneRevealPictureFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.sp.PlayBgmInScript("bgm01", 2f, 1f, -1, true);
 				Data.sp.SetNormalClipAnim(-1);
@@ -768,7 +768,7 @@ namespace gnosia
 			/// <summary>
 			/// Same check as the earlier ones, but for phase 2: the first day's second phase.
 			/// </summary>
-			internal void vyy(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseTwoCounterReturnCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 64) != 0)
 				{
@@ -790,7 +790,7 @@ namespace gnosia
 			/// Phase 2 event: screen 20 is rebuilt as a fresh character screen showing counterP,
 			/// and the picture is unloaded only after the fade back has covered it.
 			/// </summary>
-			internal void vyz(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseTwoCounterReturnAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				ad.mainP = sd.mainP;
 				Data.sp.SetFadeScreen(new List<uint>
@@ -845,15 +845,15 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, ad.targetP, 2, list, false, false, false, true);
 			}
 
-			internal void vzc(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseTwoCounterReturnAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vzd(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseTwoCounterReturnFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void vze(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void PhaseTwoMainAloneCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 64) != 0)
 				{

@@ -16,7 +16,7 @@ namespace gnosia
             /// cast to ad.mainP alone. Every call only enqueues, so the order of calls is the order
             /// things play.
             /// </summary>
-            internal void vzf(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseTwoMainAloneAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 List<string> text;
                 // ad.mainP is 0 only on the first entry. That entry copies the speaker from sd and
@@ -82,11 +82,11 @@ namespace gnosia
                 });
             }
 
-            internal void vzi(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseTwoMainAloneAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
             }
 
-            internal void vzj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseTwoMainAloneFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
             }
 
@@ -95,7 +95,7 @@ namespace gnosia
             /// is 1 or earlier and the phase is exactly 2. Otherwise ad is left untouched. The same
             /// pattern repeats below with phase 3 or 4.
             /// </summary>
-            internal void vzk(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseTwoLeviMessageCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 if ((sd.flg & 64) == 0)
                 {
@@ -124,7 +124,7 @@ namespace gnosia
             /// Scene on the LeviMes screen. Lines alternate between ad.mainP and speaker -2, and
             /// the screen opened here as 35 must be removed before the closing line.
             /// </summary>
-            internal void vzl(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseTwoLeviMessageAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 List<string> text;
                 // Same first-entry rule as above. Only the first entry fades the music, plays the
@@ -194,16 +194,16 @@ namespace gnosia
                 Data.sp.SetNormalSerifu(Data.gd.personFromId[1], -1, 0, text, false, false, false, true);
             }
 
-            internal void vzo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseTwoLeviMessageAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
             }
 
-            internal void vzp(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseTwoLeviMessageFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 Data.sp.SetNormalClipAnim(-1);
             }
 
-            internal void vzq(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseThreeEventPicturesCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 if ((sd.flg & 64) == 0)
                 {
@@ -228,7 +228,7 @@ namespace gnosia
             /// Unlike the other scenes, mainP is copied every time with no first-entry branch. So
             /// this whole sequence, fades included, plays on each entry.
             /// </summary>
-            internal void vzr(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseThreeEventPicturesAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 ad.mainP = sd.mainP;
                 Data.sp.FadeBgmInScript(-1f, 0.55f, 1f, false, -1);
@@ -348,7 +348,8 @@ namespace gnosia
                 );
                 Data.sp.ShowChara(Data.gd.personFromId[1], 0, 0, 20, false);
                 // The clip animation covers screens 0 and 20 with the rectangle 0, 80, 480, 270.
-                // vzp and wah reset it with SetNormalClipAnim(-1).
+                // PhaseTwoLeviMessageFinish and PhaseThreeShortExchangeFinish reset it with
+                // SetNormalClipAnim(-1).
                 Data.sp.SetClipAnim(new List<uint>
                 {
                     0,
@@ -464,19 +465,19 @@ namespace gnosia
                 Data.sp.SetNormalSerifu(ad.counterP, -1, 0, text, false, false, false, true);
             }
 
-            internal void wac(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseThreeEventPicturesAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
             }
 
-            internal void wad(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseThreeEventPicturesFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
             }
 
             /// <summary>
-            /// This gate matches vzq exactly, including phase 3. The same conditions therefore
-            /// select either scene.
+            /// This gate matches PhaseThreeEventPicturesCondition exactly, including phase 3. The
+            /// same conditions therefore select either scene.
             /// </summary>
-            internal void wae(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseThreeShortExchangeCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 if ((sd.flg & 64) == 0)
                 {
@@ -498,10 +499,10 @@ namespace gnosia
             }
 
             /// <summary>
-            /// Same first-entry rule as vzf. The opening line here has no listener (-1), unlike
-            /// vzf's.
+            /// Same first-entry rule as PhaseTwoMainAloneAction. The opening line here has no
+            /// listener (-1), unlike PhaseTwoMainAloneAction's.
             /// </summary>
-            internal void waf(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseThreeShortExchangeAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 List<string> text;
                 if (ad.mainP == 0)
@@ -516,16 +517,16 @@ namespace gnosia
                 Data.sp.SetNormalSerifu(Data.gd.personFromId[1], ad.mainP, 1, text, false, false, false, true);
             }
 
-            internal void wag(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseThreeShortExchangeAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
             }
 
-            internal void wah(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseThreeShortExchangeFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 Data.sp.SetNormalClipAnim(-1);
             }
 
-            internal void wai(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseFourTargetExchangeCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 if ((sd.flg & 64) == 0)
                 {
@@ -550,7 +551,7 @@ namespace gnosia
             /// mainP is copied each time with no opening branch. Only two lines are queued, the
             /// second with its first bool false, ending the scene.
             /// </summary>
-            internal void waj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseFourTargetExchangeAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 ad.mainP = sd.mainP;
                 List<string> text = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 361, 0), '|');
@@ -560,18 +561,18 @@ namespace gnosia
                 Data.sp.SetNormalSerifu(ad.mainP, ad.targetP, 2, text, false, false, false, true);
             }
 
-            internal void wak(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseFourTargetExchangeAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
             }
 
-            internal void wal(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void PhaseFourTargetExchangeFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
             }
 
             /// <summary>
-            /// This gate matches wai exactly, including phase 4.
+            /// This gate matches PhaseFourTargetExchangeCondition exactly, including phase 4.
             /// </summary>
-            internal void wam(ref GameData.scenarioData sd, ref GameData.actionData ad)
+            internal void MeetingEndCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
             {
                 if ((sd.flg & 64) == 0)
                 {

@@ -13,7 +13,7 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 	{
 		public static readonly TutorialLoop1Scenario.jt Instance = new TutorialLoop1Scenario.jt();
 
-		internal void vug(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void AfterFlagNightAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 			Data.sp.LoadPlace(9, select: true);
 			Data.sp.WaitSec(0.5f);
@@ -136,16 +136,16 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 			}, (float e) => !(Data.sp.GetSelect() < 0)));
 		}
 
-		internal void vut(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void AfterFlagNightMemory(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 			Data.gd.RegMemEvent(0, 1);
 		}
 
-		internal void vuu(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void AfterFlagNightFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 		}
 
-		internal void vuv(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void AfterFlagLoopEndCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 			// Fires only on day 2, phase 0, and only when bit 16384 of the scenario flags is set;
 			// otherwise the action data is left untouched.
@@ -158,7 +158,7 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 			}
 		}
 
-		internal void vuw(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void AfterFlagLoopEndAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 			Data.sp.WaitSec(0.1f);
 			List<string> list = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 191, 0), '|');
@@ -297,22 +297,23 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 			Data.gd.forwardNext = true;
 		}
 
-		internal void vvh(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void AfterFlagLoopEndMemory(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 			Data.gd.RegMemEvent(0, 2);
 		}
 
-		internal void vvi(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void AfterFlagLoopEndFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 			Data.gd.clearKouho = true;
 			// clearKouho is set before the state change so that state 20 starts with it set.
 			Data.gd.SetState(20);
 		}
 
-		internal void vvj(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void QuestWithClearTypeCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
-			// Differs from vvn only in requiring pf_clearType to be true; vvn requires it false,
-			// so for a given state at most one of the two fires.
+			// Differs from QuestWithoutClearTypeCondition only in requiring pf_clearType to be
+			// true; QuestWithoutClearTypeCondition requires it false, so for a given state at most
+			// one of the two fires.
 			if (Data.gd.pf_clearNormal && !(Data.gd.clearName == "") && Data.gd.pf_clearType && Data.gd.baseData.day <= 1 && Data.gd.baseData.phase <= 0)
 			{
 				ad.canPlayUser = 1;
@@ -321,10 +322,10 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 			}
 		}
 
-		internal void vvk(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void QuestWithClearTypeAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
-			// Sets bit 0x40 before anything else; vvr checks this bit, so it must stay 64 if
-			// either side changes.
+			// Sets bit 0x40 before anything else; AfterClearWakeUpCondition checks this bit, so it
+			// must stay 64 if either side changes.
 			sd.flg |= 64;
 			Data.sp.FadeBgmInScript(-1f, 0f, 0.4f, b2: true);
 			List<string> list = Util.Split(Data.sp.m_rs.GetScenarioTutorialText(1, 206), '|');
@@ -338,18 +339,18 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 			Data.sp.WaitLoad();
 		}
 
-		internal void vvl(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void QuestWithClearTypeAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 		}
 
-		internal void vvm(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void QuestWithClearTypeFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 		}
 
-		internal void vvn(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void QuestWithoutClearTypeCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
-			// Mirror of vvj with pf_clearType negated, so this path and vvj's never both pass for
-			// the same state.
+			// Mirror of QuestWithClearTypeCondition with pf_clearType negated, so this path and
+			// QuestWithClearTypeCondition's never both pass for the same state.
 			if (Data.gd.pf_clearNormal && !(Data.gd.clearName == "") && !Data.gd.pf_clearType && Data.gd.baseData.day <= 1 && Data.gd.baseData.phase <= 0)
 			{
 				ad.canPlayUser = 1;
@@ -358,7 +359,7 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 			}
 		}
 
-		internal void vvo(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void QuestWithoutClearTypeAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 			sd.flg |= 64;
 			Data.sp.FadeBgmInScript(-1f, 0f, 0.4f, b2: true);
@@ -370,19 +371,19 @@ public partial class TutorialLoop1Scenario : ScenarioContents
 			Data.sp.WaitLoad();
 		}
 
-		internal void vvp(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void QuestWithoutClearTypeAfter(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 		}
 
-		internal void vvq(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void QuestWithoutClearTypeFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
 		}
 
-		internal void vvr(ref GameData.scenarioData sd, ref GameData.actionData ad)
+		internal void AfterClearWakeUpCondition(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
-			// Bit 0x40 is the same bit vvk and vvo set with "sd.flg |= 64", so this fires only
-			// after one of those two events has run, and only on day 1 or earlier, phase 0 or
-			// earlier.
+			// Bit 0x40 is the same bit QuestWithClearTypeAction and QuestWithoutClearTypeAction set
+			// with "sd.flg |= 64", so this fires only after one of those two events has run, and
+			// only on day 1 or earlier, phase 0 or earlier.
 			if ((sd.flg & 0x40) != 0 && Data.gd.baseData.day <= 1 && Data.gd.baseData.phase <= 0)
 			{
 				ad.mainP = sd.mainP;
