@@ -9,7 +9,7 @@ namespace gnosia
 {
 	public partial class TutorialLoop1Scenario : ScenarioContents
 	{
-		private sealed partial class jt
+		private sealed partial class AlternateRouteHandlers
 		{
 			/// <summary>
 			/// Opening wake-up cutscene. Each beat follows the same order: fade out layers 0 and 20

@@ -9,7 +9,7 @@ namespace gnosia
 {
 	public partial class TutorialLoop1Scenario : ScenarioContents
 	{
-		private sealed partial class jt
+		private sealed partial class AlternateRouteHandlers
 		{
 			/// <summary>
 			/// Plays the opening exchange of the first event: mainP, targetP and counterP speak in

@@ -9,7 +9,7 @@ namespace gnosia
 {
 	public partial class TutorialLoop1Scenario : ScenarioContents
 	{
-        sealed private partial class jt
+        sealed private partial class AlternateRouteHandlers
         {
             /// <summary>
             /// Queues the player-facing lines of this scene, then a fade that swaps the on-screen

@@ -9,9 +9,9 @@ namespace gnosia;
 
 public partial class TutorialLoop1Scenario : ScenarioContents
 {
-	private sealed partial class jt
+	private sealed partial class AlternateRouteHandlers
 	{
-		public static readonly TutorialLoop1Scenario.jt Instance = new TutorialLoop1Scenario.jt();
+		public static readonly TutorialLoop1Scenario.AlternateRouteHandlers Instance = new TutorialLoop1Scenario.AlternateRouteHandlers();
 
 		internal void AfterFlagNightAction(ref GameData.scenarioData sd, ref GameData.actionData ad)
 		{
