@@ -16,7 +16,7 @@ namespace gnosia
 			/// two dialogue blocks. The BGM starts after the first block is queued, so it begins
 			/// alongside that line rather than before it.
 			/// </summary>
-			internal void SQ3_000(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetColdScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> serifu_1 = Util.Split(Data.sp.m_rs.GetScenarioSQText(2, 18, 1), new char[]
 				{
@@ -38,10 +38,10 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.targetP, 0, 1, serifu_3, false, true, false, true);
 			}
 
-			internal void SQ3_001(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetColdFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Friendship always drops by 0.1, but love only drops by 0.05 while bit 256 of
-				// this scenario's sce_ind_flg is clear. SQ3_041 sets that bit, so once it has run,
+				// this scenario's sce_ind_flg is clear. RoomPartingSetFlag sets that bit, so once it has run,
 				// later scenes stop touching love.
 				Data.gd.ChangeFriend(ad.targetP, 0, -0.1f, false);
 				if ((Data.gd.baseData.sce_ind_flg[(int)sd.id] & 256) == 0)
@@ -50,15 +50,15 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_002(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetColdNone(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_003(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetWarmCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Every trigger check in this class needs bit 32768 set and bit 4096 clear before
-				// it can pick a speaker. SQ3_044 sets both bits, so after it runs these checks
-				// never fire again, and only SQ3_047's check, which requires 4096, still can.
+				// it can pick a speaker. WithdrawAgainEnterRoom sets both bits, so after it runs these checks
+				// never fire again, and only MeetingCheck, which requires 4096, still can.
 				if ((sd.flg & 32768) <= 0)
 				{
 					return;
@@ -78,7 +78,7 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_004(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetWarmScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> serifu_ = Util.Split(Data.sp.m_rs.GetScenarioSQText(2, 22, 1), new char[]
 				{
@@ -101,7 +101,7 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.targetP, 0, 1, serifu_2, false, false, false, true);
 			}
 
-			internal void SQ3_005(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetWarmFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.ChangeFriend(ad.targetP, 0, 0.2f, false);
 				if ((Data.gd.baseData.sce_ind_flg[(int)sd.id] & 256) == 0)
@@ -112,11 +112,11 @@ namespace gnosia
 				sd.flg |= 64;
 			}
 
-			internal void SQ3_006(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetWarmNone(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_007(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetHarshCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 32768) == 0)
 				{
@@ -135,7 +135,7 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_008(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetHarshSpeak(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> serifu_ = Util.Split(Data.sp.m_rs.GetScenarioSQText(2, 25, 2), new char[]
 				{
@@ -148,7 +148,7 @@ namespace gnosia
 				Data.sp.PlayBgmInScript("bgm17", 0f, 0.5f, -1, true);
 			}
 
-			internal void SQ3_009(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetHarshFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// This branch costs the most: friendship -0.25 and love -0.1 while love is still
 				// allowed to change.
@@ -159,11 +159,11 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_010(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomGreetHarshNone(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_011(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomFollowUpCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 32768) == 0)
 				{
@@ -180,7 +180,7 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_012(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomFollowUpScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> serifu_ = Util.Split(Data.sp.m_rs.GetScenarioSQText(2, 27, 0), new char[]
 				{
@@ -214,15 +214,15 @@ namespace gnosia
 				Data.sp.FadeBgmInScript(-1f, 1f, 1f, false, -1);
 			}
 
-			internal void SQ3_013(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomFollowUpNoneA(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_014(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomFollowUpNoneB(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_015(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomIdleTalkCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 32768) <= 0)
 				{
@@ -239,7 +239,7 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_016(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomIdleTalkSpeak(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Once actionsDid holds more than 7 entries, the newest one is dropped. An 8-entry
 				// list goes back to 7.
@@ -257,15 +257,15 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, 0, 1, serifu_, false, true, false, true);
 			}
 
-			internal void SQ3_017(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomIdleTalkNoneA(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_018(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomIdleTalkNoneB(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_019(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomKyojinFoxCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 32768) <= 0)
 				{
@@ -283,7 +283,7 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_020(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomKyojinFoxScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> serifu_ = Util.Split(Data.sp.m_rs.GetScenarioSQText(2, 32, 1), new char[]
 				{
@@ -355,15 +355,15 @@ namespace gnosia
 				Data.sp.FadeBgmInScript(-1f, 0f, 1.2f, true, -1);
 			}
 
-			internal void SQ3_021(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomKyojinFoxNoneA(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_022(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomKyojinFoxNoneB(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_023(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomHeartToHeartCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 32768) <= 0)
 				{
@@ -381,7 +381,7 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_024(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomHeartToHeartScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> serifu_ = Util.Split(Data.sp.m_rs.GetScenarioSQText(2, 39, 1), new char[]
 				{
@@ -412,23 +412,23 @@ namespace gnosia
 				Data.sp.FadeBgmInScript(-1f, 0f, 1.2f, true, -1);
 			}
 
-			internal void SQ3_025(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomHeartToHeartFinish(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.ChangeFriend(ad.targetP, 0, 0.25f, false);
 				if ((Data.gd.baseData.sce_ind_flg[(int)sd.id] & 256) == 0)
 				{
 					Data.gd.ChangeLove(ad.targetP, 0, 0.1f);
 				}
-				// Bit 128 records that this positive branch was taken. SQ3_028 reads it to choose
+				// Bit 128 records that this positive branch was taken. RoomLookBackScene reads it to choose
 				// the wording for {1} in two of its lines.
 				sd.flg |= 128;
 			}
 
-			internal void SQ3_026(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomHeartToHeartNone(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_027(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomLookBackCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 32768) <= 0)
 				{
@@ -445,7 +445,7 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_028(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomLookBackScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> serifu_ = Util.Split(Data.sp.m_rs.GetScenarioSQText(2, 44, 1), new char[]
 				{
@@ -471,7 +471,7 @@ namespace gnosia
 				Util.Replace(ref t2, "{0}", Data.Chara[(int)Data.gd.chara[0].id].name);
 				serifu_3[0] = t2;
 				string t3 = serifu_3[0];
-				// The {1} text depends on bit 128 from SQ3_025: text 47 if that scene happened,
+				// The {1} text depends on bit 128 from RoomHeartToHeartFinish: text 47 if that scene happened,
 				// text 48 if not.
 				Util.Replace(ref t3, "{1}", ((sd.flg & 128) > 0) ? Data.sp.m_rs.GetScenarioSQText(2, 47, -1) : Data.sp.m_rs.GetScenarioSQText(2, 48, -1));
 				serifu_3[0] = t3;
@@ -490,47 +490,15 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, 0, 1, serifu_4, false, true, false, true);
 			}
 
-			internal void SQ3_029(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomLookBackNoneA(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_030(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomLookBackNoneB(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_031(ref GameData.scenarioData sd, ref GameData.actionData ad)
-			{
-				if ((sd.flg & 32768) <= 0)
-				{
-					return;
-				}
-				if ((sd.flg & 4096) > 0)
-				{
-					return;
-				}
-				if (Data.gd.chara[(int)sd.mainP].place == Data.gd.baseData.place)
-				{
-					ad.canPlayUser = 1;
-					ad.targetP = sd.mainP;
-					ad.power = 0f;
-				}
-			}
-
-			internal void SQ3_032(ref GameData.scenarioData sd, ref GameData.actionData ad)
-			{
-				Data.gd.forwardNext = true;
-			}
-
-			internal void SQ3_033(ref GameData.scenarioData sd, ref GameData.actionData ad)
-			{
-			}
-
-			internal void SQ3_034(ref GameData.scenarioData sd, ref GameData.actionData ad)
-			{
-				Data.gd.forwardNext = true;
-			}
-
-			internal void SQ3_035(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomSilentACheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 32768) <= 0)
 				{
@@ -548,21 +516,53 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_036(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomSilentASkipScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.forwardNext = true;
 			}
 
-			internal void SQ3_037(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomSilentANone(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_038(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomSilentAForward(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.forwardNext = true;
 			}
 
-			internal void SQ3_039(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomSilentBCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			{
+				if ((sd.flg & 32768) <= 0)
+				{
+					return;
+				}
+				if ((sd.flg & 4096) > 0)
+				{
+					return;
+				}
+				if (Data.gd.chara[(int)sd.mainP].place == Data.gd.baseData.place)
+				{
+					ad.canPlayUser = 1;
+					ad.targetP = sd.mainP;
+					ad.power = 0f;
+				}
+			}
+
+			internal void RoomSilentBSkipScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			{
+				Data.gd.forwardNext = true;
+			}
+
+			internal void RoomSilentBNone(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			{
+			}
+
+			internal void RoomSilentBForward(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			{
+				Data.gd.forwardNext = true;
+			}
+
+			internal void RoomPartingCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 32768) <= 0)
 				{
@@ -579,7 +579,7 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_040(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomPartingScene(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				List<string> serifu_ = Util.Split(Data.sp.m_rs.GetScenarioSQText(2, 55, 1), new char[]
 				{
@@ -614,21 +614,21 @@ namespace gnosia
 				Data.gd.forwardNext = true;
 			}
 
-			internal void SQ3_041(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomPartingSetFlag(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
-				// Bit 16384 makes SQ3_043 possible, and sce_ind_flg bit 256 freezes love changes
+				// Bit 16384 makes WithdrawAgainCheck possible, and sce_ind_flg bit 256 freezes love changes
 				// in later scenes. The sce_ind_flg array is kept in baseData rather than in sd.
 				sd.flg |= 16384;
 				Data.gd.baseData.sce_ind_flg[(int)sd.id] |= 256;
 			}
 
-			internal void SQ3_042(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void RoomPartingSetState(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.forwardNext = true;
 				Data.gd.SetState(21);
 			}
 
-			internal void SQ3_043(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void WithdrawAgainCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// This trigger is the reverse of the others: it needs bit 32768 clear, bit 8192
 				// clear and bit 16384 set. It also needs more than 4 people alive and sd.mainP's
@@ -667,10 +667,10 @@ namespace gnosia
 				}
 			}
 
-			internal void SQ3_044(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void WithdrawAgainEnterRoom(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// Setting 32768 and 4096 together turns off every other trigger in this class and
-				// enables SQ3_047.
+				// enables MeetingCheck.
 				sd.flg = (ushort)(sd.flg | 32768);
 				sd.flg |= 4096;
 				// The shift is masked to 5 bits, but the result is cast to ushort, so any mainP of
@@ -687,23 +687,23 @@ namespace gnosia
 				Data.gd.forwardNext = true;
 			}
 
-			internal void SQ3_045(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void WithdrawAgainNone(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 			}
 
-			internal void SQ3_046(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void WithdrawAgainForward(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.forwardNext = true;
 			}
 
-			internal void SQ3_047(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void MeetingCheck(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				if ((sd.flg & 32768) <= 0)
 				{
 					return;
 				}
 				// The only trigger in this class that requires bit 4096, so it can only fire after
-				// SQ3_044. It aims the action at the player (targetP 0) with power 100.
+				// WithdrawAgainEnterRoom. It aims the action at the player (targetP 0) with power 100.
 				if ((sd.flg & 4096) <= 0)
 				{
 					return;
