@@ -431,8 +431,8 @@ namespace gnosia
 			item23.priority = 10;
 			item23.SelectUser = MeetingSteps.Instance.BondBrokenCheck;
 			item23.DoIt = MeetingSteps.Instance.BondBrokenSpeak;
-			item23.DoAfter = ScenarioSteps.Instance.AgreeGainResolve;
-			item23.FinAtHere = ScenarioSteps.Instance.AgreeFadeOut;
+			item23.DoAfter = ScenarioSteps.Instance.BondBrokenGainResolve;
+			item23.FinAtHere = ScenarioSteps.Instance.BondBrokenFadeOut;
 			this.actions.Add(item23);
 			ScenarioContents.ActionContents item24 = default(ScenarioContents.ActionContents);
 			item24.Initialize();
@@ -447,8 +447,8 @@ namespace gnosia
 			item24.priority = 10;
 			item24.SelectUser = ScenarioSteps.Instance.AgreeCheck;
 			item24.DoIt = ScenarioSteps.Instance.AgreeSpeak;
-			item24.DoAfter = ScenarioSteps.Instance.DefendGainResolve;
-			item24.FinAtHere = ScenarioSteps.Instance.DefendFadeOut;
+			item24.DoAfter = ScenarioSteps.Instance.AgreeGainResolve;
+			item24.FinAtHere = ScenarioSteps.Instance.AgreeFadeOut;
 			this.actions.Add(item24);
 			ScenarioContents.ActionContents item25 = default(ScenarioContents.ActionContents);
 			item25.Initialize();

@@ -16,7 +16,7 @@ namespace gnosia
 			/// Shared resolve step: grants a small gain through GainGnos and raises scenarioRes by
 			/// 0.03, capped at 1. For example, 0.99 becomes 1.02, which is clamped to 1.
 			/// </summary>
-			internal void AgreeGainResolve(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void BondBrokenGainResolve(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.GainGnos(ad.mainP, 0.0005f);
 				// GameData.character is read as a copy and written back at the end. Without the
@@ -34,7 +34,7 @@ namespace gnosia
 			/// Fades layers 0, 20 and 50 out through overlay 50002 over 0.25 seconds. It unloads
 			/// the place and then blocks until that fade finishes.
 			/// </summary>
-			internal void AgreeFadeOut(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void BondBrokenFadeOut(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				// forwardNext and the state change are set before the fade is queued, so the
 				// scenario moves on once the queued fade completes.
@@ -106,7 +106,7 @@ namespace gnosia
 				Data.sp.SetNormalSerifu(ad.mainP, 0, Data.gd.pos, lines, false, false, false, true);
 			}
 
-			internal void DefendGainResolve(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AgreeGainResolve(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.GainGnos(ad.mainP, 0.0005f);
 				GameData.character character = Data.gd.chara[ad.mainP];
@@ -118,7 +118,7 @@ namespace gnosia
 				Data.gd.chara[ad.mainP] = character;
 			}
 
-			internal void DefendFadeOut(ref GameData.scenarioData sd, ref GameData.actionData ad)
+			internal void AgreeFadeOut(ref GameData.scenarioData sd, ref GameData.actionData ad)
 			{
 				Data.gd.forwardNext = true;
 				Data.gd.SetState((byte)21);
