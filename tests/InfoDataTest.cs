@@ -154,7 +154,9 @@ namespace Tests
             DayLoopTest.Play(sp, g => g.seState == GameData.ScenarioState.ss_select && g.actionsCanSelect.Count > 0 && sp.scriptQueue.Count == 0);
             sp.select[7] = 9;
             Game.Press("Data", 5);
-            Assert.True(System.Threading.Tasks.Task.Run(() => Game.Press("Submit", 30)).Wait(20000), "the crew list never ends its update");
+            var open = new System.Threading.Thread(() => Game.Press("Submit", 30)) { IsBackground = true };
+            open.Start();
+            Assert.True(open.Join(20000), "the crew list never ends its update");
             At(45001, "DataJoinSelScreen");
 
             Game.Press("Submit", 30);
