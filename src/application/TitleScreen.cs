@@ -520,7 +520,7 @@ namespace application
         public override int MyUpdate(float ellapseSec, ControllerContext controllerContext, bool covered)
         {
             base.MyUpdate(ellapseSec, controllerContext, covered);
-            // Releasing button 1 while nothing covers this screen queues the removal of screen
+            // Releasing the cross button while nothing covers this screen queues the removal of screen
             // 45003 as an interrupting script.
             if (!covered && controllerContext.IsButtonUp(ControllerContext.kButtonCross))
             {

@@ -22,8 +22,8 @@ namespace gnosia
 				// anyone in peopleFlg[6].
 				Data.gd.peopleFlg[6] |= (ushort)(1 << ad.mainP);
 				Data.gd.GainHate(ad.mainP, 0.3f);
-				// The speaker's charisma is boosted by half of the target's charm. CheckDontVoteFollowUp and CheckDontVoteCounter
-				// read this as power3.
+				// The speaker's charisma is boosted by half of the target's charm.
+				// CheckDontVoteFollowUp and CheckDontVoteCounter read this as power3.
 				ad.power3 = Jinro.GetCharismaPower(ad.mainP, Data.gd.GetAbil(ad.mainP, Setting.E_abil.ab_Charisma, false) + Data.gd.GetAbil(ad.targetP, Setting.E_abil.ab_Charm, false) * 0.5f);
 				ad.power = Jinro.GetCoverLogic(ad.mainP, -1, 1f) * 100f;
 				ad.power2 = Jinro.GetCoverPerform(ad.mainP, -1, 1f) * 100f;
@@ -139,9 +139,9 @@ namespace gnosia
 						}
 						else if (i == ad.mainP || (ad.tuizuiP & (ushort)(1 << i)) > 0)
 						{
-							// The speaker and the supporters in tuizuiP always get buf[3] set for
-							// the target. The supporter and rebuttal pickers in CheckDontVoteCounter and CheckDontVoteCounterFollowUp skip
-							// anyone who already has that bit.
+							// The speaker and the supporters in tuizuiP always get buf[3] set for the
+							// target. The supporter and rebuttal pickers in CheckDontVoteCounter and
+							// CheckDontVoteCounterFollowUp skip anyone who already has that bit.
 							Data.gd.chara[i].buf[3] |= (ushort)(1 << ad.targetP);
 						}
 					}
@@ -439,8 +439,9 @@ namespace gnosia
 			{
 				Data.gd.peopleFlg[6] |= (ushort)(1 << ad.mainP);
 				GameData.actionData value = Data.gd.actionsDid[Data.gd.doFinishNum];
-				// The rebuttal is stored in the shared action. counterP becomes this character and
-				// the list of rebuttal supporters is reset, so CheckDontVoteCounterFollowUp and RunDontVoteCounterFollowUp start fresh.
+				// The rebuttal is stored in the shared action. counterP becomes this character and the
+				// list of rebuttal supporters is reset, so CheckDontVoteCounterFollowUp and
+				// RunDontVoteCounterFollowUp start fresh.
 				value.counterP = ad.mainP;
 				value.ctuizuiP = 0;
 				float num = value.power3;
@@ -462,8 +463,9 @@ namespace gnosia
 				{
 					Data.gd.GainHate(ad.mainP, 0.15f);
 				}
-				// The counter's charisma is reduced by the speaker's remaining charisma. CheckDontVoteCounterFollowUp stops
-				// adding rebuttal supporters once this value, after the reductions, reaches 0.
+				// The counter's charisma is reduced by the speaker's remaining charisma.
+				// CheckDontVoteCounterFollowUp stops adding rebuttal supporters once this value, after
+				// the reductions, reaches 0.
 				value.cpower3 = Jinro.GetCharismaPower(ad.mainP, Jinro.GetHanronCharismaRate(ad.mainP, value.mainP)) - num;
 				// The speaker loses trust in and friendship with the counter, and the target loses
 				// more of both. The weights come from the losing side's own attributes.

@@ -477,8 +477,9 @@ namespace gnosia
 			{
 				Data.gd.peopleFlg[6] = (ushort)((int)Data.gd.peopleFlg[6] | 1 << (int)ad.mainP);
 				GameData.actionData actionData = Data.gd.actionsDid[Data.gd.doFinishNum];
-				// The joiner is ORed into the stored action's tuizuiP. CheckZatsudanResult and CheckZatsudanJoin read this count
-				// from there, so the write-back must happen before them.
+				// The joiner is ORed into the stored action's tuizuiP. CheckZatsudanResult and
+				// CheckZatsudanJoin read this count from there, so the write-back must happen before
+				// them.
 				actionData.tuizuiP = (ushort)((int)Data.gd.actionsDid[Data.gd.doFinishNum].tuizuiP | 1 << (int)ad.mainP);
 				Data.gd.actionsDid[Data.gd.doFinishNum] = actionData;
 				Data.gd.GainHate(ad.mainP, 0.05f);
