@@ -520,8 +520,8 @@ namespace application
         public override int MyUpdate(float ellapseSec, ControllerContext controllerContext, bool covered)
         {
             base.MyUpdate(ellapseSec, controllerContext, covered);
-            // Releasing the cross button while nothing covers this screen queues the removal of screen
-            // 45003 as an interrupting script.
+            // Releasing the cross button while nothing covers this screen queues the removal of
+            // screen 45003 as an interrupting script.
             if (!covered && controllerContext.IsButtonUp(ControllerContext.kButtonCross))
             {
                 m_scriptParser.scriptWarikomi = new ScriptParser.Script((float e) =>
