@@ -93,9 +93,7 @@ namespace application {
 				sprite.MyFinalize();
 			}
 			m_spriteMap.Clear();
-			foreach (TextArea textArea in m_textAreaMap.Values) {
-				textArea.MyFinalize();
-			}
+			// The text areas clear themselves when they are destroyed with the screen.
 			m_textAreaMap.Clear();
 			return 1;
 		}

@@ -90,7 +90,8 @@ namespace coreSystem
 
         private static ResourceManager m_resourceManager;
 
-        ~TextArea()
+        // スクリーンと一緒に破棄されたときにメインスレッドで後片付けする
+        private void OnDestroy()
         {
             MyFinalize();
         }
