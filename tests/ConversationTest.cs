@@ -70,6 +70,31 @@ namespace Tests
             Assert.True(Body(3).children[5].GetVisible());
         }
 
+        // A line longer than the text box (30 letters in Japanese, 70 otherwise) goes on in the next
+        // row: a Japanese line with no space is cut at the limit; a full stop that ends a line
+        // may hang past the limit and the next line is still wrapped; a yellow line is yellow
+        // in both rows, and a yellow name before the cut stays in the first.
+        [Theory]
+        [InlineData(0, "ああああああああああああああああああああああああああああああああああああああああ", new[] { "ああああああああああああああああああああああああああああああ", "ああああああああああ" })]
+        [InlineData(1, "Then I will say it plainly: the one who lied to all of us is here, now.\nAnd if nobody speaks up now, we will have to pick someone at random tonight.", new[] { "Then I will say it plainly: the one who lied to all of us is here, now.", "And if nobody speaks up now, we will have to pick someone at random to", "night." })]
+        [InlineData(1, "<color=\"yellow\">Then I will say it plainly: the one who lied to all of us is still here, now.</color>", new[] { "<color=\"yellow\">Then I will say it plainly: the one who lied to all of us is still her", "<color=\"yellow\">e, now.</color>" })]
+        [InlineData(1, "<color=\"yellow\">Gina</color> says the one who lied to all of us is still here, and we must find them.", new[] { "<color=\"yellow\">Gina</color> says the one who lied to all of us is still here, and we must fin", "d them." })]
+        public void LongLineIsWrappedIntoTheNextRows(int language, string text, string[] rows)
+        {
+            Setting.language = language;
+            try
+            {
+                Seat();
+                sp.SetText(text, true);
+                EngineLoop.Run(5);
+                Assert.Equal(rows, sp.m_sb[50].m_textAreaMap["test"].strList);
+            }
+            finally
+            {
+                Setting.language = 0;
+            }
+        }
+
         // A character shown at a slot stands on layer 20 until UnvisibleAllChara hides everyone.
         [Fact]
         public void ShownCharacterIsVisibleUntilAllAreHidden()

@@ -105,7 +105,7 @@ namespace Tests
             Turn(1);
             Hold("SettingView", true);
             application.Screen info = At(45001, "InfoRScreen");
-            Assert.Equal(2, Lines(45001, "yaku2").Count);
+            Assert.Equal(Setting.YakushokuName[1] + Setting.YakushokuName[8], string.Concat(Lines(45001, "yaku2")));
             Assert.Equal(510f, info.m_spriteMap[1100].GetDisplayOffset().x);
             Assert.Equal(566f, info.m_spriteMap[1110].GetDisplayOffset().x);
             Assert.Equal(new[] { "5", "1" }, Lines(45001, "ninzu"));

@@ -364,6 +364,8 @@ namespace coreSystem
                             string strNew = strList[i].Substring(j + 1);
                             //文字列の削除
                             strList[i] = strList[i].Remove(j + 1, strNew.Length);
+                            strList.Insert(i + 1, strNew);
+                            notYet = true;
                         }
 
 
@@ -432,11 +434,10 @@ namespace coreSystem
                         // 句読点が最初の禁則文字になっていた場合一文字以下まで戻って再判定
                         if (kinsoku_kuten.Contains(strList[i][count].ToString()))
                         {
-                            // 文字が最後の時はここで処理を終了
+                            // 文字が最後の時はこの行は切らない
                             if (count + 1 >= strList[i].Length)
                             {
                                 isAddMode = false;
-                                break;
                             }
                             else if (kinsoku_first.Contains(strList[i][count + 1].ToString()))
                             {
@@ -477,13 +478,14 @@ namespace coreSystem
 
                         if (colorEndPos != -1)
                         {
-                            if (!notYet)
+                            // 閉じタグが切った位置より前ならこの行に戻す
+                            if (!notYet || colorEndPos <= strList[i].Length)
                             {
                                 strList[i] = strList[i].Insert(colorEndPos, "</color>");
                             }
                             else
                             {
-                                int size = count - colorEndPos;
+                                int size = colorEndPos - strList[i].Length;
                                 strList[i + 1] = strList[i + 1].Insert(size, "</color>");
                                 strList[i + 1] = "<color=\"yellow\">" + strList[i + 1];
                             }
