@@ -121,6 +121,9 @@ namespace Tests
             ScriptParser sp = Continue((p, g) => g.baseData.loop = 2);
             var states = new HashSet<(int, int, int)>();
             var lines = new List<string>();
+            // The engineer's claim is counted with the claims as it is made.
+            PlayUntil(sp, g => g.chara.Any(c => c.p_yaku == Setting.Yakuwari.y_Uranai), states, lines);
+            Assert.Equal(1, Gd(sp).yakuCONum[(int)Setting.Yakuwari.y_Uranai]);
             PlayUntil(sp, g => LoopBanner(sp, 3), states, lines);
 
             Assert.Contains((2, 1, 8), states);

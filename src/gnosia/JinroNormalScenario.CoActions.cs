@@ -95,8 +95,8 @@ namespace gnosia
                 // p_yaku is the role the character publicly claims. It can differ from i_yaku, and
                 // that difference marks the claim as a lie.
                 character.p_yaku = (Setting.Yakuwari)ad.type;
-                Jinro.MakeYakuAliveNum(ref Data.gd);
                 Data.gd.chara[ad.mainP] = character;
+                Jinro.MakeYakuAliveNum(ref Data.gd);
                 // A false claim sets isLie to 0.2.
                 if (Data.gd.chara[ad.mainP].i_yaku != Data.gd.chara[ad.mainP].p_yaku) {
                     Data.gd.isLie = 0.2f;
@@ -547,8 +547,8 @@ namespace gnosia
                 // Unlike DoCounterCo, the claim is written back before MakeFakeRireki runs, so the
                 // history is built with the new p_yaku already stored.
                 character.p_yaku = (Setting.Yakuwari)ad.type;
-                Jinro.MakeYakuAliveNum(ref Data.gd);
                 Data.gd.chara[ad.mainP] = character;
+                Jinro.MakeYakuAliveNum(ref Data.gd);
                 ushort num = 0;
                 if (ad.mainP != 0 || Data.gd.chara[0].id != 0 || (int)Data.gd.chara[ad.mainP].i_yaku << 2 != 0) {
                     num = Jinro.MakeFakeRireki(ad.mainP, (Setting.Yakuwari)ad.type, ref Data.gd);

@@ -406,12 +406,11 @@ namespace gnosia
                 }
             }
             character.p_yaku = (Setting.Yakuwari)ad.type;
-            // Alive counts are rebuilt after p_yaku changes, before the character copy is
-            // written back.
-            Jinro.MakeYakuAliveNum(ref Data.gd);
             // character is a copy of the struct, so it has to be stored back for the
             // changes to last.
             Data.gd.chara[ad.mainP] = character;
+            // Alive counts are rebuilt once the new claim is stored.
+            Jinro.MakeYakuAliveNum(ref Data.gd);
             ushort targetList = 0;
             if (ad.mainP != 0 || Data.gd.chara[0].id != 0 || ((int)Data.gd.chara[ad.mainP].i_yaku) << 2 != 0)
             {

@@ -564,7 +564,6 @@ namespace gnosia
 					}
 				}
 				chara.p_yaku = (Setting.Yakuwari)ad.type;
-				Jinro.MakeYakuAliveNum(ref Data.gd);
 				// A real y_Uranai gets a fake history built for the claimed role. Anyone else gets
 				// a y_Jinro result against targetP recorded by hand.
 				if (chara.i_yaku == Setting.Yakuwari.y_Uranai)
@@ -579,6 +578,7 @@ namespace gnosia
 					chara.yaku_rireki[Data.gd.baseData.day - 2].Add((byte)(144L | (long)ad.targetP));
 				}
 				Data.gd.chara[ad.mainP] = chara;
+				Jinro.MakeYakuAliveNum(ref Data.gd);
 				// ctuizuiP is a one-bit mask for targetP. For example, targetP 3 gives 0b1000,
 				// which is 8.
 				ad.ctuizuiP = (ushort)(1 << ad.targetP);
