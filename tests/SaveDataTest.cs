@@ -63,7 +63,7 @@ namespace Tests
 
         // Start-up with a damaged slot: with no good backup the run starts empty (state 2), with
         // one the backup is loaded (state 3), and a slot that cannot be read at all is state 4.
-        // The title tells each with its own notice.
+        // The title tells each with its own notice, which an answer removes.
         [Theory]
         [InlineData("garbage", false, "ScreenText 26-0 JP", 0)]
         [InlineData("garbage", true, "ScreenText 26-1 JP", 2)]
@@ -89,6 +89,8 @@ namespace Tests
             Assert.Equal(day == 2, Manager(sp).HaveSlot());
             Assert.Equal(day, Manager(sp).m_gameData.baseData.day);
             Assert.Equal(new[] { notice }, sp.m_sb[60400].m_textAreaMap["mes"].strList);
+            Game.Press("Submit", 30);
+            Assert.False(sp.m_sb.ContainsKey(60400));
         }
 
         [Fact]
